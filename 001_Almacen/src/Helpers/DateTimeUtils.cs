@@ -1,0 +1,42 @@
+using System;
+
+namespace Almacen.Helpers
+{
+    public static class DateTimeUtils
+    {
+        /// <summary>
+        /// Treats the input as UTC whatever Kind it had, then converts it to device local time.
+        /// Null in gives null out. Its result is identical to ConvertUTCToLocalDateTime.
+        /// </summary>
+        public static DateTime? ConvertToLocalDateTime(DateTime? datetimeutc)
+        {
+            if (datetimeutc == null)
+                return null;
+
+            return DateTime.SpecifyKind(datetimeutc.Value, DateTimeKind.Utc).ToLocalTime();
+
+        }
+
+        public static DateTime? ConvertUTCToLocalDateTime(DateTime? datetimeutc)
+        {
+            if (datetimeutc == null)
+                return null;
+
+            return DateTime.SpecifyKind(datetimeutc.Value, DateTimeKind.Utc).ToLocalTime();
+
+        }
+
+        /// <summary>
+        /// Treats the input as local time and converts it to UTC. Null in gives null out. Around a
+        /// clock change, a local time that is skipped or repeated has no exact UTC value.
+        /// </summary>
+        public static DateTime? ConvertLocalDateTimeToUTC(DateTime? datetimelocaltime)
+        {
+            if (datetimelocaltime == null)
+                return null;
+
+            return DateTime.SpecifyKind(datetimelocaltime.Value, DateTimeKind.Local).ToUniversalTime();
+        }
+
+    }
+}

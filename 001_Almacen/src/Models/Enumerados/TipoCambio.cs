@@ -1,0 +1,12 @@
+namespace Almacen.Models.Enumerados
+{
+    /// <summary>
+    /// The kind of change recorded for an entity.
+    /// </summary>
+    public enum TipoCambio
+    {
+        Nuevo,
+        Borrar,
+        Actualizar
+    }
+}

@@ -1,0 +1,256 @@
+using Almacen.Libraries.Extensiones;
+using Almacen.Models;
+using Almacen.ViewModels.Documentos;
+using System.Collections.ObjectModel;
+using System.Windows.Input;
+using Xamarin.CommunityToolkit.ObjectModel;
+using Xamarin.CommunityToolkit.UI.Views;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Almacen.Views.Documentos.Control
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ControlDetalleDocumento : ContentView
+    {
+        public ControlDetalleDocumento()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Each line value is a bindable property so the hosting screen can bind it. This command
+        /// defaults to null.
+        /// </summary>
+        public static readonly BindableProperty CalcularFactorConversionCommandProperty = BindableProperty.Create(nameof(CalcularFactorConversionCommand), typeof(System.Windows.Input.ICommand), typeof(ControlDetalleDocumento), null);
+        public ICommand CalcularFactorConversionCommand
+        {
+            get { return (ICommand)GetValue(CalcularFactorConversionCommandProperty); }
+            set { SetValue(CalcularFactorConversionCommandProperty, value); OnPropertyChanged(nameof(CalcularFactorConversionCommand)); }
+        }
+        /// <summary>
+        /// Defaults to false.
+        /// </summary>
+        public static readonly BindableProperty ValoradoProperty = BindableProperty.Create(nameof(Valorado), typeof(bool), typeof(ControlDetalleDocumento), false);
+        public bool Valorado
+        {
+            get { return (bool)GetValue(ValoradoProperty); }
+            set { SetValue(ValoradoProperty, value); OnPropertyChanged(nameof(Valorado)); }
+        }
+        
+        /// <summary>
+        /// Defaults to false, so stock stays hidden unless the screen turns it on.
+        /// </summary>
+        public static readonly BindableProperty VisibleStockProperty = BindableProperty.Create(nameof(VisibleStock), typeof(bool), typeof(ControlDetalleDocumento), false);
+        public bool VisibleStock
+        {
+            get { return (bool)GetValue(VisibleStockProperty); }
+            set { SetValue(VisibleStockProperty, value); OnPropertyChanged(nameof(VisibleStock)); }
+        }
+        
+        public static readonly BindableProperty StockProductoAlmacenProperty = BindableProperty.Create(nameof(StockProductoAlmacen), typeof(decimal), typeof(ControlDetalleDocumento), 0m);
+        public decimal StockProductoAlmacen
+        {
+            get { return (decimal)GetValue(StockProductoAlmacenProperty); }
+            set { SetValue(StockProductoAlmacenProperty, value); OnPropertyChanged(nameof(StockProductoAlmacen)); }
+        }
+
+        /// <summary>
+        /// This is a plain property rather than a bindable one, so it cannot be the target of a
+        /// binding from the hosting page. It can only be set in code, and it raises its own change
+        /// notification so the control's XAML can still bind to it.
+        /// </summary>
+        private string _textoPlaceHolderProducto2N;
+        public string TextoPlaceHolderProducto2N
+        {
+            get { return _textoPlaceHolderProducto2N; }
+            set
+            {
+                _textoPlaceHolderProducto2N = value;
+                OnPropertyChanged(nameof(TextoPlaceHolderProducto2N));
+            }
+        }
+
+        public static readonly BindableProperty AlmacenesProperty = BindableProperty.Create(nameof(Almacenes), typeof(ObservableCollection<Models.Almacen>), typeof(ControlDetalleDocumento), null);
+        public ObservableCollection<Models.Almacen> Almacenes
+        {
+            get { return (ObservableCollection<Models.Almacen>)GetValue(AlmacenesProperty); }
+            set
+            {
+                SetValue(AlmacenesProperty, value); OnPropertyChanged(nameof(Almacenes));
+            }
+        }
+
+        public static readonly BindableProperty AlmacenSelectedProperty = BindableProperty.Create(nameof(AlmacenSelected), typeof(Models.Almacen), typeof(ControlDetalleDocumento), null);
+        public Models.Almacen AlmacenSelected
+        {
+            get { return (Models.Almacen)GetValue(AlmacenSelectedProperty); }
+            set
+            {
+                SetValue(AlmacenSelectedProperty, value); OnPropertyChanged(nameof(AlmacenSelected));
+            }
+        }
+
+        public static readonly BindableProperty ProductoProperty = BindableProperty.Create(nameof(Producto), typeof(Articulo), typeof(ControlDetalleDocumento), null);
+        public Articulo Producto
+        {
+            get { return (Articulo)GetValue(ProductoProperty); }
+            set { SetValue(ProductoProperty, value); OnPropertyChanged(nameof(Producto)); }
+        }
+
+        public static readonly BindableProperty UnidadMedidaProperty = BindableProperty.Create(nameof(UnidadMedida), typeof(UnidadesMedida), typeof(ControlDetalleDocumento), null);
+        public UnidadesMedida UnidadMedida
+        {
+            get { return (UnidadesMedida)GetValue(UnidadMedidaProperty); }
+            set { SetValue(UnidadMedidaProperty, value); OnPropertyChanged(nameof(UnidadMedida)); }
+        }
+
+        public static readonly BindableProperty UnidadMedidaConversionProperty = BindableProperty.Create(nameof(UnidadMedidaConversion), typeof(UnidadMedidaConversion), typeof(ControlDetalleDocumento), null);
+        public UnidadMedidaConversion UnidadMedidaConversion
+        {
+            get { return (UnidadMedidaConversion)GetValue(UnidadMedidaConversionProperty); }
+            set 
+            { 
+                // Bindings write this bindable property directly and skip this setter, so the
+                // extra notifications below fire only when code assigns the CLR property.
+                SetValue(UnidadMedidaConversionProperty, value); 
+                OnPropertyChanged(nameof(UnidadMedidaConversion));
+                // IsVisibleControlUnidadMedidaConversionDetalle and TieneFormula are computed from
+                // this value and raise no change of their own, so they must be notified here or
+                // the screen keeps their old state.
+                OnPropertyChanged(nameof(IsVisibleControlUnidadMedidaConversionDetalle));
+                OnPropertyChanged(nameof(TieneFormula));
+            }
+        }
+
+        /// <summary>
+        /// Units start at 1 rather than 0, so a new line begins with one unit.
+        /// </summary>
+        public static readonly BindableProperty UnidadesProperty = BindableProperty.Create(nameof(Unidades), typeof(int), typeof(ControlDetalleDocumento), 1);
+        public int Unidades
+        {
+            get { return (int)GetValue(UnidadesProperty); }
+            set { SetValue(UnidadesProperty, value); OnPropertyChanged(nameof(Unidades)); }
+        }
+
+        public static readonly BindableProperty PrecioUnidadProperty = BindableProperty.Create(nameof(PrecioUnidad), typeof(decimal), typeof(ControlDetalleDocumento), 0m);
+        public decimal PrecioUnidad
+        {
+            get { return (decimal)GetValue(PrecioUnidadProperty); }
+            set { SetValue(PrecioUnidadProperty, value); OnPropertyChanged(nameof(PrecioUnidad)); }
+        }
+
+        public static readonly BindableProperty TipoImpuestoProperty = BindableProperty.Create(nameof(TipoImpuesto), typeof(TipoImpuesto), typeof(ControlDetalleDocumento), null);
+        public TipoImpuesto TipoImpuesto
+        {
+            get { return (TipoImpuesto)GetValue(TipoImpuestoProperty); }
+            set { SetValue(TipoImpuestoProperty, value); OnPropertyChanged(nameof(TipoImpuesto)); }
+        }
+
+        public static readonly BindableProperty DescuentoPorcentajeProperty = BindableProperty.Create(nameof(DescuentoPorcentaje), typeof(decimal), typeof(ControlDetalleDocumento), 0m);
+        public decimal DescuentoPorcentaje
+        {
+            get { return (decimal)GetValue(DescuentoPorcentajeProperty); }
+            set { SetValue(DescuentoPorcentajeProperty, value); OnPropertyChanged(nameof(DescuentoPorcentaje)); }
+        }
+
+        public static readonly BindableProperty DescuentoUnidadProperty = BindableProperty.Create(nameof(DescuentoUnidad), typeof(decimal), typeof(ControlDetalleDocumento), 0m);
+        public decimal DescuentoUnidad
+        {
+            get { return (decimal)GetValue(DescuentoUnidadProperty); }
+            set { SetValue(DescuentoUnidadProperty, value); OnPropertyChanged(nameof(DescuentoUnidad)); }
+        }
+
+        public static readonly BindableProperty Producto2NProperty = BindableProperty.Create(nameof(Producto2N), typeof(ProductoServicio2N), typeof(ControlDetalleDocumento), null);
+        public ProductoServicio2N Producto2N
+        {
+            get { return (ProductoServicio2N)GetValue(Producto2NProperty); }
+            set { SetValue(Producto2NProperty, value); OnPropertyChanged(nameof(Producto2N)); }
+        }
+
+        public static readonly BindableProperty IsVisibleProducto2NProperty = BindableProperty.Create(nameof(IsVisibleProducto2N), typeof(bool), typeof(ControlDetalleDocumento), false);
+        public bool IsVisibleProducto2N
+        {
+            get { return (bool)GetValue(IsVisibleProducto2NProperty); }
+            set 
+            { 
+                SetValue(IsVisibleProducto2NProperty, value); 
+                OnPropertyChanged(nameof(IsVisibleProducto2N));
+            }
+        }
+
+        /// <summary>
+        /// No default is given, so Formula starts as null.
+        /// </summary>
+        public static readonly BindableProperty FormulaProperty = BindableProperty.Create(nameof(Formula), typeof(string), typeof(ControlDetalleDocumento));
+        public string Formula
+        {
+            get { return (string)GetValue(FormulaProperty); }
+            set { SetValue(FormulaProperty, value); OnPropertyChanged(nameof(Formula)); }
+        }
+
+        /// <summary>
+        /// No default is given, so Factor starts at the decimal default of zero.
+        /// </summary>
+        public static readonly BindableProperty FactorProperty = BindableProperty.Create(nameof(Factor), typeof(decimal), typeof(ControlDetalleDocumento));
+        public decimal Factor
+        {
+            get { return (decimal)GetValue(FactorProperty); }
+            set { SetValue(FactorProperty, value); OnPropertyChanged(nameof(Factor)); }
+        }
+
+        public static readonly BindableProperty VariablesValorConversionesProperty = BindableProperty.Create(nameof(VariablesValorConversiones), typeof(ObservableCollection<VariableValorConversion>), typeof(ControlDetalleDocumento));
+        public ObservableCollection<VariableValorConversion> VariablesValorConversiones
+        {
+            get { return (ObservableCollection<VariableValorConversion>)GetValue(VariablesValorConversionesProperty); }
+            set { 
+                SetValue(VariablesValorConversionesProperty, value); 
+                OnPropertyChanged(nameof(VariablesValorConversiones));
+                // EditableUnidades depends only on this collection's count, so it is notified
+                // here. Adding or removing items in the same collection does not raise it again;
+                // only assigning a new collection does.
+                OnPropertyChanged(nameof(EditableUnidades));
+                // This re-evaluates the detail visibility, which itself reads only
+                // UnidadMedidaConversion.
+                OnPropertyChanged(nameof(IsVisibleControlUnidadMedidaConversionDetalle));
+            }
+        }
+
+        /// <summary>
+        /// Nullable, so a missing conversion quantity stays null instead of being read as zero.
+        /// </summary>
+        public static readonly BindableProperty UnidadesConversionProperty = BindableProperty.Create(nameof(UnidadesConversion), typeof(decimal?), typeof(ControlDetalleDocumento));
+        public decimal? UnidadesConversion
+        {
+            get { return (decimal?)GetValue(UnidadesConversionProperty); }
+            set { SetValue(UnidadesConversionProperty, value); OnPropertyChanged(nameof(UnidadesConversion)); }
+        }
+
+        /// <summary>
+        /// A null conversion gives false, and so does a conversion whose TieneFormulaConversion is
+        /// not true.
+        /// </summary>
+        public bool TieneFormula => UnidadMedidaConversion?.TieneFormulaConversion == true;
+        /// <summary>
+        /// A null collection counts as empty, so units stay editable until at least one conversion
+        /// variable exists. For example, null gives true, and two variables give false.
+        /// </summary>
+        public bool EditableUnidades => (VariablesValorConversiones?.Count ?? 0) == 0;
+        public bool IsVisibleControlUnidadMedidaConversionDetalle
+        {
+            get
+            {
+                // A conversion whose destination unit id is 0 is treated like no conversion at
+                // all, and the detail stays hidden.
+                if (UnidadMedidaConversion == null || UnidadMedidaConversion.IdUnidadMedidaDestino == 0)
+                {
+                    return false;
+                }
+                else
+                {
+                    return true;
+                }
+            }
+        }
+    }
+}

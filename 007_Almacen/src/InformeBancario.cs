@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace Almacen
+{
+    public partial class InformeBancario : Form
+    {
+    }
+}
