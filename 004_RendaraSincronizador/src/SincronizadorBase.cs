@@ -153,6 +153,10 @@ namespace Rendara.Sincronizador
 
         protected virtual async Task UpdateItem(S itemGuardado, T itemResponse)
         {
+            // Copies the fields of the same name from the server item, keeping the local Id.
+            var id = itemGuardado.Id;
+            JsonConvert.PopulateObject(JsonConvert.SerializeObject(itemResponse), itemGuardado, new JsonSerializerSettings { ObjectCreationHandling = ObjectCreationHandling.Replace });
+            itemGuardado.Id = id;
             // Overrides that copy more fields should keep this assignment, since lookup and
             // deletion both match on IdNubbix.
             itemGuardado.IdNubbix = itemResponse.Id;

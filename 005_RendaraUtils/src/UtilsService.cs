@@ -85,7 +85,7 @@ namespace Rendara.Utils
 
                     // Example: gross 126.20 with base 100 gives 26.20. With 21% tax and 5.2%
                     // surcharge, the tax share is 26.20 * 21 / 26.2 = 21.00.
-                    impuesto = Math.Round(base_impuesto - detalle.BaseImponible, 2);
+                    impuesto = Math.Round(base_impuesto - detalle.BaseImponible, 2, MidpointRounding.AwayFromZero);
                     // Guards the ratio against dividing by zero when both rates are 0.
                     if ((porcentajeImpuesto + porcentajeRecargo) > 0)
                     {

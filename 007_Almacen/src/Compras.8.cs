@@ -8,7 +8,6 @@ using iTextSharp.text;
 using System.Security.Cryptography;
 using System.Web;
 using MySqlConnector;
-using MySqlBackupNET;
 
 using System.Threading;
 using Newtonsoft.Json;

@@ -1,5 +1,4 @@
 using MdiTabControl;
-using MySqlBackup;
 using MySqlConnector;
 using Newtonsoft.Json;
 using System;

@@ -266,13 +266,13 @@ namespace Almacen
 
                         BaseFont subratadOrng = BaseFont.CreateFont(BaseFont.HELVETICA, BaseFont.CP1252, BaseFont.NOT_EMBEDDED);
 
-                        cb.SetColorFill(BaseColor.ORANGE);
+                        cb.SetColorFill(BaseColor.Orange);
                         cb.SetFontAndSize(subratadOrng, 50);
                         cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "______________________________________________________________", doc.PageSize.GetLeft(10), doc.PageSize.GetTop(CuncurrentY), 0);
 
                         cb.EndText();
 
-                        cb.SetColorFill(BaseColor.BLACK);
+                        cb.SetColorFill(BaseColor.Black);
 
                         cb.SetFontAndSize(bf, 9);
                         cb.BeginText();

@@ -17,7 +17,6 @@ namespace Almacen
 {
     public partial class HacerReciboIngreso : Form
     {
-        public static DataTable DTPagoOnline;
 
         private void printDocument1_PrintPage(object sender, PrintPageEventArgs e1)
         {

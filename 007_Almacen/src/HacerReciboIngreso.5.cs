@@ -8,6 +8,7 @@ using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using MdiTabControl;
+using Font = System.Drawing.Font;
 
 namespace Almacen
 {

@@ -10,7 +10,6 @@ using MySqlConnector;
 using System.Drawing.Text;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using static Almacen.FacturaVenta;
 
 namespace Almacen
 {
@@ -73,7 +72,6 @@ namespace Almacen
         public System.Windows.Forms.Button btnDistribuir;
         private System.Windows.Forms.TextBox txtDistribuir;
         private System.Windows.Forms.CheckBox chSoloVencida;
-        public static DataTable DTPagoOnline;
         public System.Windows.Forms.Button buttonBuscarFactura;
         public System.Windows.Forms.Button buttonBuscar;
         private string modo = "T";

@@ -1,5 +1,3 @@
-using Almacen.ClasesPropias;
-using Almacen.Ventas;
 using MdiTabControl;
 using MySqlConnector;
 using System;

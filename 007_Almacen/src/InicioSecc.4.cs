@@ -6,8 +6,6 @@ using System.Net;
 using System.Security.Cryptography;
 using System.Threading;
 using System.Windows.Forms;
-using Ejecutable;
-using Ejecutable.Formulariospronvetariales;
 using MySqlConnector;
 using Newtonsoft.Json;
 
@@ -571,12 +569,24 @@ namespace Almacen
             char[] code = new char[8];
             for (int i = 0; i < code.Length; i++)
             {
-                // GetInt32 draws uniformly from the 36 symbols using the cryptographic generator.
+                // ObtenerEnteroAleatorio draws uniformly from the 36 symbols using the cryptographic generator.
                 // With 8 positions that gives 36^8, about 2.8 trillion, possible codes.
-                code[i] = chars[RandomNumberGenerator.GetInt32(chars.Length)];
+                code[i] = chars[ObtenerEnteroAleatorio(chars.Length)];
             }
             return new string(code);
 
+        }
+
+        // RandomNumberGenerator.GetInt32 does not exist on .NET Framework: bytes that would bias the
+        // remainder are drawn again.
+        private static int ObtenerEnteroAleatorio(int maximo)
+        {
+            byte[] b = new byte[1];
+            using (var rng = RandomNumberGenerator.Create())
+            {
+                do rng.GetBytes(b); while (b[0] >= 256 - 256 % maximo);
+            }
+            return b[0] % maximo;
         }
         public static string ObtenerconexionString()
         {

@@ -1,4 +1,5 @@
 using System;
+using static Almacen.frmActualizacion;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -6,7 +7,6 @@ using System.Net;
 using System.Windows.Forms;
 using MySqlConnector;
 using System.Diagnostics;
-using Almacen.utilidades;
 using System.IO;
 using System.Net.Mail;
 using Microsoft.VisualBasic;

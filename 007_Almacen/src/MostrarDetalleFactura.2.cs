@@ -76,11 +76,11 @@ namespace Almacen
             // further down.
             if (facturaOnline)
             {
-                Nombre = this.Nombre;
-                Direccion = this.Direccion;
-                Telefono = "Tel: " + this.Telefono;
-                RNC = "RNC: " + this.RNC;
-                eslogan = this.eslogan;
+                Nombre = MostrarDetalleFactura.Nombre;
+                Direccion = MostrarDetalleFactura.Direccion;
+                Telefono = "Tel: " + MostrarDetalleFactura.Telefono;
+                RNC = "RNC: " + MostrarDetalleFactura.RNC;
+                eslogan = MostrarDetalleFactura.eslogan;
             }
             float stringHeight = e1.Graphics.MeasureString(Nombre, font, tamañoTxtPage, format).Height;
             RectangleF layoutRectangle = new RectangleF(tamtamañow, (float)CuncurrentY, tamañoTxtPage, stringHeight);

@@ -10,19 +10,6 @@ namespace Almacen
 {
     public partial class MostrarDetalleFactura : Form
     {
-        public static string Nombre, Direccion, Telefono, RNC;
-        public static DateTime fechaVencimientoComprobante;
-        public static string nota;
-        public static int margen;
-        public static string eslogan;
-        public static String esperarVuelta;
-
-        public int IDFactura;
-        public bool facturaOnline = false;
-        public bool preventa = false;
-
-        int CuncurrentY;
-        int x;
 
         /// <summary>
         /// Draws the whole ticket on a single page, top to bottom, advancing CuncurrentY after each

@@ -1,4 +1,3 @@
-using Almacen.CuentasporCobrar;
 using MySqlConnector;
 using Newtonsoft.Json;
 using System;

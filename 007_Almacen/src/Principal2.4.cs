@@ -1,4 +1,3 @@
-using Almacen.ClasesPropias;
 using MySqlConnector;
 using System.Data;
 

@@ -4,7 +4,6 @@ namespace Almacen
     using System.Data;
     using System.Text;
     using System.Windows.Forms;
-    using static Almacen.InventarioForm;
     using static Almacen.Principal2;
     using static System.Resources.ResXFileRef;
     using MySqlConnector;

@@ -271,7 +271,7 @@ namespace Almacen
             barButtonItemReporteFacturas.TextAlign = ContentAlignment.BottomCenter;
             barButtonItemReporteFacturas.UseVisualStyleBackColor = false;
             barButtonItemReporteFacturas.Visible = false;
-            barButtonItemReporteFacturas.Click += barButtonItemReporteFacturas_Click_1;
+            barButtonItemReporteFacturas.Click += barButtonItemReporteFacturas_Click;
             // 
             // buttInformePagos
             // 

@@ -5,27 +5,21 @@ using System.Diagnostics;
 using System.Threading;
 using System.Windows.Forms;
 using MdiTabControl;
-using Almacen.ClasesPropias;
-using Almacen.Almacen;
-using Almacen.Data;
-using Almacen.Juego;
 using System.Collections;
-using Almacen.Ventas;
 using System.Drawing;
-using Almacen.Clases;
 using System.Security.Cryptography;
 
 namespace Almacen
 {
     public partial class Principal2 : System.Windows.Forms.Form
     {
-        private Aimacen.Articulos MIAgregarArticulo;
-        private Ventas.Ventas MiVentas;
-        private Aimacen.Clientes MIAgregarUsuario;
-        private Aimacen.BuscarUsuario MIBuscarUsuario;
-        private Aimacen.VerInventario MIVerInventario;
-        private Aimacen.productosVencidos MIproductosVencidos;
-        private Aimacen.ExistenciMinima MIExistenciMinima;
+        private Articulos MIAgregarArticulo;
+        private Ventas MiVentas;
+        private Clientes MIAgregarUsuario;
+        private BuscarUsuario MIBuscarUsuario;
+        private VerInventario MIVerInventario;
+        private productosVencidos MIproductosVencidos;
+        private ExistenciMinima MIExistenciMinima;
         private Almacen.Cuadre MICuadre;
         private Almacen.Anular MIAnular;
         private Almacen.Facturas MiFacturas;
@@ -63,11 +57,11 @@ namespace Almacen
         private Almacen.CofigurarNCF MICofigurarNCF;
         private ConfigurarImpresora MIConfigurarImpresora;
         private ITBIS MIITBIS;
-        private Nomina.Nomina MINomina;
+        private Nomina MINomina;
         private VerReporteFactura MIVerReporte;
-        private NotaDeCredito.NotaDeCredito MINotaDeCredito;
-        private NotaDeCredito.DebitoODevolucion MIDebitoODevolucion;
-        private Clases.Formato MIFormato;
+        private NotaDeCredito MINotaDeCredito;
+        private DebitoODevolucion MIDebitoODevolucion;
+        private Formato MIFormato;
         private Almacen.frmPagosOnline MIfrmPagosOnline;
         private Almacen.HistorialNotaCredito MIHistorialNotaCredito;
         private Almacen.HistorialDebitoODevolucion MIHistorialDebitoODevolucion;
@@ -108,6 +102,11 @@ namespace Almacen
         /// </summary>
         private int maxInactivity = FuncionesPropias.tiempoInactividad * 60; // Ajusta este valor según tus necesidades
         #endregion
+        /// <summary>
+        /// Static, so one table is shared by every open receipt form; rows added while preparing
+        /// one receipt stay visible to others until removed.
+        /// </summary>
+        public static System.Data.DataTable DTPagoOnline = new System.Data.DataTable();
         /// <summary>
         /// Together with listaFactura and lastRecordIdPago, this holds state shared by the handlers
         /// of this window across calls.

@@ -243,7 +243,6 @@ namespace Almacen
                 DataSet owners = new DataSet();
                 MyAdapter.Fill(owners);
                 
-                MySqlDataAdapter MyAdapter2;
                 MyAdapter2 = new MySqlDataAdapter("SELECT Nombre , Telefono ,id, getdate() FROM usuarios WHERE id = " + owners2.Tables[0].Rows[this.x][0].ToString(), connection);
 
                 DataSet ds2 = new DataSet();

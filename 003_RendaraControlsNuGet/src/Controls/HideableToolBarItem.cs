@@ -1,0 +1,44 @@
+using Xamarin.Forms;
+
+namespace Rendara.ControlsNuGet.Controls
+{
+    /// <summary>
+    /// Toolbar item that can be hidden: while IsVisible is false it is taken out of its page's
+    /// toolbar, and it goes back when IsVisible turns true. It needs the page as its Parent.
+    /// </summary>
+    public class HideableToolBarItem : ToolbarItem
+    {
+        public static readonly BindableProperty IsVisibleProperty = BindableProperty.Create("IsVisible", typeof(bool), typeof(HideableToolBarItem), true,
+            propertyChanged: (bindable, oldValue, newValue) => ((HideableToolBarItem)bindable).ActualizarVisibilidad());
+
+        private Page _pagina;
+
+        public bool IsVisible
+        {
+            get { return (bool)GetValue(IsVisibleProperty); }
+            set { SetValue(IsVisibleProperty, value); }
+        }
+
+        protected override void OnParentSet()
+        {
+            base.OnParentSet();
+            // The page is kept, since leaving the toolbar takes the item's Parent away.
+            if (Parent is Page pagina)
+            {
+                _pagina = pagina;
+            }
+        }
+
+        private void ActualizarVisibilidad()
+        {
+            if (_pagina == null)
+                return;
+
+            var items = _pagina.ToolbarItems;
+            if (IsVisible && !items.Contains(this))
+                items.Add(this);
+            else if (!IsVisible && items.Contains(this))
+                items.Remove(this);
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Rendara.ControlsNuGet.Helpers
+{
+    // Named only in usings so far.
+    internal static class EspacioNombres
+    {
+    }
+}

@@ -1,0 +1,132 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Almacen
+{
+    partial class AjustarProducto
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        private Label labelTitulo;
+        private Label label1;
+        private TextBox textBoxCodigo;
+        private Label label2;
+        private TextBox textBoxNombre;
+        private Label label3;
+        private TextBox textBoxDisponible;
+        private Label label4;
+        private TextBox textBoxCantidad;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            labelTitulo = new Label();
+            label1 = new Label();
+            textBoxCodigo = new TextBox();
+            label2 = new Label();
+            textBoxNombre = new TextBox();
+            label3 = new Label();
+            textBoxDisponible = new TextBox();
+            label4 = new Label();
+            textBoxCantidad = new TextBox();
+            SuspendLayout();
+            // 
+            // labelTitulo
+            // 
+            labelTitulo.BackColor = SystemColors.ControlDarkDark;
+            labelTitulo.Dock = DockStyle.Top;
+            labelTitulo.Font = new Font("Microsoft Sans Serif", 20.25F, FontStyle.Bold);
+            labelTitulo.ForeColor = Color.White;
+            labelTitulo.Name = "labelTitulo";
+            labelTitulo.Size = new Size(1000, 50);
+            labelTitulo.Text = "Ajustar Producto";
+            labelTitulo.TextAlign = ContentAlignment.MiddleLeft;
+            // 
+            // label1
+            // 
+            label1.AutoSize = true;
+            label1.Location = new Point(20, 83);
+            label1.Name = "label1";
+            label1.Text = "Codigo:";
+            // 
+            // textBoxCodigo
+            // 
+            textBoxCodigo.Location = new Point(220, 80);
+            textBoxCodigo.Name = "textBoxCodigo";
+            textBoxCodigo.Size = new Size(260, 26);
+            textBoxCodigo.TabIndex = 0;
+            // 
+            // label2
+            // 
+            label2.AutoSize = true;
+            label2.Location = new Point(20, 123);
+            label2.Name = "label2";
+            label2.Text = "Nombre:";
+            // 
+            // textBoxNombre
+            // 
+            textBoxNombre.Location = new Point(220, 120);
+            textBoxNombre.Name = "textBoxNombre";
+            textBoxNombre.ReadOnly = true;
+            textBoxNombre.Size = new Size(260, 26);
+            textBoxNombre.TabIndex = 1;
+            // 
+            // label3
+            // 
+            label3.AutoSize = true;
+            label3.Location = new Point(20, 163);
+            label3.Name = "label3";
+            label3.Text = "Disponible:";
+            // 
+            // textBoxDisponible
+            // 
+            textBoxDisponible.Location = new Point(220, 160);
+            textBoxDisponible.Name = "textBoxDisponible";
+            textBoxDisponible.ReadOnly = true;
+            textBoxDisponible.Size = new Size(260, 26);
+            textBoxDisponible.TabIndex = 2;
+            // 
+            // label4
+            // 
+            label4.AutoSize = true;
+            label4.Location = new Point(20, 203);
+            label4.Name = "label4";
+            label4.Text = "Nueva cantidad:";
+            // 
+            // textBoxCantidad
+            // 
+            textBoxCantidad.Location = new Point(220, 200);
+            textBoxCantidad.Name = "textBoxCantidad";
+            textBoxCantidad.Size = new Size(260, 26);
+            textBoxCantidad.TabIndex = 3;
+            // 
+            // AjustarProducto
+            // 
+            ClientSize = new Size(1000, 650);
+            Font = new Font("Microsoft Sans Serif", 12F);
+            FormBorderStyle = FormBorderStyle.None;
+            WindowState = FormWindowState.Maximized;
+            Text = "Ajustar Producto";
+            Controls.Add(textBoxCantidad);
+            Controls.Add(label4);
+            Controls.Add(textBoxDisponible);
+            Controls.Add(label3);
+            Controls.Add(textBoxNombre);
+            Controls.Add(label2);
+            Controls.Add(textBoxCodigo);
+            Controls.Add(label1);
+            Controls.Add(labelTitulo);
+            Name = "AjustarProducto";
+            ResumeLayout(false);
+            PerformLayout();
+        }
+    }
+}

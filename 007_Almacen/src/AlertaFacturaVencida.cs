@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace Almacen
+{
+    public partial class AlertaFacturaVencida : Form
+    {
+        public AlertaFacturaVencida()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,75 @@
+using MySqlConnector;
+using System;
+using System.Data;
+using System.Windows.Forms;
+
+namespace Almacen
+{
+    public partial class BuscarUsuario : Form
+    {
+        public BuscarUsuario()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Fills comboBoxID with every client as "C-" + id, the form Principal2 writes into it.
+        /// </summary>
+        public void Cargar()
+        {
+            using (MySqlConnection conexion = new MySqlConnection(ConexionDB.obtenerConexion()))
+            {
+                MySqlCommand comando = new MySqlCommand("SELECT id FROM usuarios ORDER BY id DESC", conexion);
+                conexion.Open();
+                MySqlDataReader lector = comando.ExecuteReader();
+                comboBoxID.Items.Clear();
+                while (lector.Read())
+                {
+                    comboBoxID.Items.Add("C-" + lector[0]);
+                }
+            }
+        }
+
+        public void LimpiarCampos()
+        {
+            comboBoxID.Text = "";
+            textBoxNombre.Text = "";
+            textBoxCedula.Text = "";
+            textBoxDIreccion.Text = "";
+            textBoxTelefono.Text = "";
+            textBoxNombreContacto.Text = "";
+            textBoxTelContacto.Text = "";
+            textBoxMaxAcreditar.Text = "";
+        }
+
+        /// <summary>
+        /// Shows the client whose "C-" + id is in comboBoxID; any other text leaves the fields as
+        /// they are.
+        /// </summary>
+        private void comboBoxID_TextChanged(object sender, EventArgs e)
+        {
+            int id;
+            if (!comboBoxID.Text.StartsWith("C-") || !int.TryParse(comboBoxID.Text.Substring(2), out id))
+            {
+                return;
+            }
+            using (MySqlConnection conexion = new MySqlConnection(ConexionDB.obtenerConexion()))
+            {
+                MySqlDataAdapter adaptador = new MySqlDataAdapter("SELECT * FROM usuarios WHERE id = @id", conexion);
+                adaptador.SelectCommand.Parameters.AddWithValue("@id", id);
+                DataTable tabla = new DataTable();
+                adaptador.Fill(tabla);
+                if (tabla.Rows.Count > 0)
+                {
+                    textBoxNombre.Text = tabla.Rows[0]["Nombre"].ToString();
+                    textBoxCedula.Text = tabla.Rows[0]["Cedula"].ToString();
+                    textBoxDIreccion.Text = tabla.Rows[0]["Direccion"].ToString();
+                    textBoxTelefono.Text = tabla.Rows[0]["Telefono"].ToString();
+                    textBoxNombreContacto.Text = tabla.Rows[0]["Nomb_de_Contacto"].ToString();
+                    textBoxTelContacto.Text = tabla.Rows[0]["Tel_del_Contacto"].ToString();
+                    textBoxMaxAcreditar.Text = tabla.Rows[0]["Maximo_Acreditar"].ToString();
+                }
+            }
+        }
+    }
+}
