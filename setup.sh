@@ -22,6 +22,12 @@ CREATE USER IF NOT EXISTS 'almacen'@'127.0.0.1' IDENTIFIED BY 'almacen';
 GRANT ALL PRIVILEGES ON *.* TO 'almacen'@'localhost' WITH GRANT OPTION;
 GRANT ALL PRIVILEGES ON *.* TO 'almacen'@'127.0.0.1' WITH GRANT OPTION;
 FLUSH PRIVILEGES;"
+# The hosted copy (sqlConnectionOnline) and the vendor registry (sqlConnectionOnlineClientes) as databases on
+# this server, from their shipped schemas; the set-up dialog PrimerInicio points the settings at them.
+for db in almacen_online registro_clientes; do
+    mariadb -e "CREATE DATABASE IF NOT EXISTS $db"
+    mariadb "$db" < "$(dirname "$0")/007_Almacen/$db.sql"
+done
 # CUPS with a PDF printer: Mono's printing and print preview need one installed printer
 if ! lpstat -r 2>/dev/null | grep -q "is running"; then
     service cups start || (cupsd &)

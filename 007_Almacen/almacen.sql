@@ -218,12 +218,18 @@ CREATE TABLE IF NOT EXISTS `formato` (
   `Nombre` varchar(50) DEFAULT NULL
 );
 
--- Leida por posicion: [0] Nombre, [1] Direccion, [2] Telefono, [3] RNC.
+-- Leida por posicion: [0] Nombre, [1] Direccion, [2] Telefono, [3] RNC. Las demas columnas son las
+-- del migrador (esperarVuelta AFTER RNC, mostrarInforacion AFTER eslogan): ConfiguracionEmpresa las
+-- escribe ya en el primer inicio, antes de que el migrador corra.
 CREATE TABLE IF NOT EXISTS `datosempresa` (
   `Nombre` varchar(100) DEFAULT NULL,
   `Direccion` varchar(200) DEFAULT NULL,
   `Telefono` varchar(45) DEFAULT NULL,
-  `RNC` varchar(45) DEFAULT NULL
+  `RNC` varchar(45) DEFAULT NULL,
+  `esperarVuelta` varchar(10) DEFAULT 'True',
+  `fechaVencimientoComprobante` datetime DEFAULT current_timestamp(),
+  `eslogan` varchar(200) DEFAULT NULL,
+  `mostrarInforacion` varchar(10) DEFAULT 'True'
 );
 
 CREATE TABLE IF NOT EXISTS `facturaRevibida` (
@@ -250,6 +256,7 @@ CREATE TABLE IF NOT EXISTS `abonos` (
 );
 
 -- metodopago e idabonos van aqui porque el paso 88 los usa antes de que el migrador los anada.
+-- idnotacredito: la imprime el recibo de pagina completa (HistorialIngresos).
 CREATE TABLE IF NOT EXISTS `historialabonos` (
   `ID` int NOT NULL AUTO_INCREMENT,
   `Fecha` datetime DEFAULT NULL,
@@ -263,6 +270,7 @@ CREATE TABLE IF NOT EXISTS `historialabonos` (
   `NombreBanco` varchar(45) DEFAULT NULL,
   `metodopago` varchar(45) DEFAULT NULL,
   `idabonos` int DEFAULT NULL,
+  `idnotacredito` int DEFAULT NULL,
   PRIMARY KEY (`ID`)
 );
 
@@ -351,6 +359,9 @@ CREATE TABLE IF NOT EXISTS `detallenotacredito` (
 CREATE TABLE IF NOT EXISTS `debitodevolucion` (
   `id` int NOT NULL AUTO_INCREMENT,
   `fecha` datetime(6) DEFAULT NULL,
+  `IDFactura` int DEFAULT NULL,
+  `total` double DEFAULT NULL,
+  `estado` varchar(45) DEFAULT 'normal',
   PRIMARY KEY (`id`)
 );
 

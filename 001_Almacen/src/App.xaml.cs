@@ -8,15 +8,12 @@ using Almacen.ViewModels;
 using Xamarin.Forms;
 using Rendara.XamarinNavigationServiceBase;
 using Rendara.XamarinDialogService;
-using Almacen.ViewModels.Validations.ValidationCorrectRules;
-using Almacen.ViewModels.Validations;
 using Almacen.Resources;
 using Rendara.Utils.ExceptionHandling;
 using Rendara.XamarinDialogServiceBase;
 using Rendara.XamarinSqliteBase;
 using Rendara.XamarinLogBase;
 using Plugin.DeviceInfo;
-using static Almacen.Models.MenuItem;
 
 namespace Almacen
 {

@@ -1,11 +1,11 @@
 using Rendara.StandardLoginServiceBase;
 using Rendara.XamarinLogBase;
 using Plugin.DeviceInfo.Abstractions;
-using static Almacen.Models.Enumerados;
+using Almacen.Models.Enumerados;
 
 namespace Almacen
 {
-    public class GlobalValues
+    public partial class GlobalValues
     {
         public const int PERIODO_SINCRONIZACION = 60;
 

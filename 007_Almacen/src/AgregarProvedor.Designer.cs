@@ -18,6 +18,7 @@ namespace Almacen
         private TextBox textBoxDIreccion;
         private Label label5;
         private MaskedTextBox maskedTextBoxTel;
+        private Button buttonGuardar;
 
         protected override void Dispose(bool disposing)
         {
@@ -41,6 +42,7 @@ namespace Almacen
             textBoxDIreccion = new TextBox();
             label5 = new Label();
             maskedTextBoxTel = new MaskedTextBox();
+            buttonGuardar = new Button();
             SuspendLayout();
             // 
             // labelTitulo
@@ -125,6 +127,15 @@ namespace Almacen
             maskedTextBoxTel.Size = new Size(260, 26);
             maskedTextBoxTel.TabIndex = 4;
             // 
+            // buttonGuardar
+            // 
+            buttonGuardar.Location = new Point(220, 290);
+            buttonGuardar.Name = "buttonGuardar";
+            buttonGuardar.Size = new Size(160, 40);
+            buttonGuardar.TabIndex = 5;
+            buttonGuardar.Text = "Guardar";
+            buttonGuardar.Click += buttonGuardar_Click;
+            // 
             // AgregarProvedor
             // 
             ClientSize = new Size(1000, 650);
@@ -143,6 +154,7 @@ namespace Almacen
             Controls.Add(textBoxCodigo);
             Controls.Add(label1);
             Controls.Add(labelTitulo);
+            Controls.Add(buttonGuardar);
             Name = "AgregarProvedor";
             ResumeLayout(false);
             PerformLayout();

@@ -16,6 +16,7 @@ namespace Almacen
         private TextBox textBoxDisponible;
         private Label label4;
         private TextBox textBoxCantidad;
+        private Button buttonGuardar;
 
         protected override void Dispose(bool disposing)
         {
@@ -37,6 +38,7 @@ namespace Almacen
             textBoxDisponible = new TextBox();
             label4 = new Label();
             textBoxCantidad = new TextBox();
+            buttonGuardar = new Button();
             SuspendLayout();
             // 
             // labelTitulo
@@ -61,6 +63,7 @@ namespace Almacen
             // 
             textBoxCodigo.Location = new Point(220, 80);
             textBoxCodigo.Name = "textBoxCodigo";
+            textBoxCodigo.KeyDown += textBoxCodigo_KeyDown;
             textBoxCodigo.Size = new Size(260, 26);
             textBoxCodigo.TabIndex = 0;
             // 
@@ -108,6 +111,15 @@ namespace Almacen
             textBoxCantidad.Size = new Size(260, 26);
             textBoxCantidad.TabIndex = 3;
             // 
+            // buttonGuardar
+            // 
+            buttonGuardar.Location = new Point(220, 240);
+            buttonGuardar.Name = "buttonGuardar";
+            buttonGuardar.Size = new Size(160, 40);
+            buttonGuardar.TabIndex = 4;
+            buttonGuardar.Text = "Guardar";
+            buttonGuardar.Click += buttonGuardar_Click;
+            // 
             // AjustarProducto
             // 
             ClientSize = new Size(1000, 650);
@@ -124,6 +136,7 @@ namespace Almacen
             Controls.Add(textBoxCodigo);
             Controls.Add(label1);
             Controls.Add(labelTitulo);
+            Controls.Add(buttonGuardar);
             Name = "AjustarProducto";
             ResumeLayout(false);
             PerformLayout();

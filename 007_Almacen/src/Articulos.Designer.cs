@@ -35,6 +35,11 @@ namespace Almacen
         private Label label13;
         private ComboBox comboBoxSubProducto;
         private CheckBox checkBoxGravadoItbis;
+        private Label label14;
+        private TextBox textBoxPrecioPormayor;
+        private Label label15;
+        private TextBox textBoxUnidades;
+        private Button buttonGuardar;
 
         protected override void Dispose(bool disposing)
         {
@@ -75,6 +80,11 @@ namespace Almacen
             label13 = new Label();
             comboBoxSubProducto = new ComboBox();
             checkBoxGravadoItbis = new CheckBox();
+            label14 = new Label();
+            textBoxPrecioPormayor = new TextBox();
+            label15 = new Label();
+            textBoxUnidades = new TextBox();
+            buttonGuardar = new Button();
             SuspendLayout();
             // 
             // labelTitulo
@@ -282,6 +292,43 @@ namespace Almacen
             checkBoxGravadoItbis.TabIndex = 13;
             checkBoxGravadoItbis.Text = "Gravado ITBIS";
             // 
+            // label14
+            // 
+            label14.AutoSize = true;
+            label14.Location = new Point(520, 323);
+            label14.Name = "label14";
+            label14.Text = "Precio por mayor:";
+            // 
+            // textBoxPrecioPormayor
+            // 
+            textBoxPrecioPormayor.Location = new Point(720, 320);
+            textBoxPrecioPormayor.Name = "textBoxPrecioPormayor";
+            textBoxPrecioPormayor.Size = new Size(260, 26);
+            textBoxPrecioPormayor.TabIndex = 15;
+            // 
+            // label15
+            // 
+            label15.AutoSize = true;
+            label15.Location = new Point(520, 363);
+            label15.Name = "label15";
+            label15.Text = "Unidades:";
+            // 
+            // textBoxUnidades
+            // 
+            textBoxUnidades.Location = new Point(720, 360);
+            textBoxUnidades.Name = "textBoxUnidades";
+            textBoxUnidades.Size = new Size(260, 26);
+            textBoxUnidades.TabIndex = 16;
+            // 
+            // buttonGuardar
+            // 
+            buttonGuardar.Location = new Point(220, 410);
+            buttonGuardar.Name = "buttonGuardar";
+            buttonGuardar.Size = new Size(160, 40);
+            buttonGuardar.TabIndex = 17;
+            buttonGuardar.Text = "Guardar";
+            buttonGuardar.Click += buttonGuardar_Click;
+            // 
             // Articulos
             // 
             ClientSize = new Size(1000, 650);
@@ -317,6 +364,11 @@ namespace Almacen
             Controls.Add(textBoxCodigo);
             Controls.Add(label1);
             Controls.Add(labelTitulo);
+            Controls.Add(buttonGuardar);
+            Controls.Add(textBoxUnidades);
+            Controls.Add(label15);
+            Controls.Add(textBoxPrecioPormayor);
+            Controls.Add(label14);
             Name = "Articulos";
             ResumeLayout(false);
             PerformLayout();

@@ -24,6 +24,7 @@ namespace Almacen
         private TextBox textBoxTelContacto;
         private Label label8;
         private TextBox textBoxMaxAcreditar;
+        private Button buttonGuardar;
 
         protected override void Dispose(bool disposing)
         {
@@ -53,6 +54,7 @@ namespace Almacen
             textBoxTelContacto = new TextBox();
             label8 = new Label();
             textBoxMaxAcreditar = new TextBox();
+            buttonGuardar = new Button();
             SuspendLayout();
             // 
             // labelTitulo
@@ -92,7 +94,6 @@ namespace Almacen
             // 
             textBoxNombre.Location = new Point(220, 120);
             textBoxNombre.Name = "textBoxNombre";
-            textBoxNombre.ReadOnly = true;
             textBoxNombre.Size = new Size(260, 26);
             textBoxNombre.TabIndex = 1;
             // 
@@ -107,7 +108,6 @@ namespace Almacen
             // 
             textBoxCedula.Location = new Point(220, 160);
             textBoxCedula.Name = "textBoxCedula";
-            textBoxCedula.ReadOnly = true;
             textBoxCedula.Size = new Size(260, 26);
             textBoxCedula.TabIndex = 2;
             // 
@@ -122,7 +122,6 @@ namespace Almacen
             // 
             textBoxDIreccion.Location = new Point(220, 200);
             textBoxDIreccion.Name = "textBoxDIreccion";
-            textBoxDIreccion.ReadOnly = true;
             textBoxDIreccion.Size = new Size(260, 26);
             textBoxDIreccion.TabIndex = 3;
             // 
@@ -137,7 +136,6 @@ namespace Almacen
             // 
             textBoxTelefono.Location = new Point(220, 240);
             textBoxTelefono.Name = "textBoxTelefono";
-            textBoxTelefono.ReadOnly = true;
             textBoxTelefono.Size = new Size(260, 26);
             textBoxTelefono.TabIndex = 4;
             // 
@@ -152,7 +150,6 @@ namespace Almacen
             // 
             textBoxNombreContacto.Location = new Point(220, 280);
             textBoxNombreContacto.Name = "textBoxNombreContacto";
-            textBoxNombreContacto.ReadOnly = true;
             textBoxNombreContacto.Size = new Size(260, 26);
             textBoxNombreContacto.TabIndex = 5;
             // 
@@ -167,7 +164,6 @@ namespace Almacen
             // 
             textBoxTelContacto.Location = new Point(220, 320);
             textBoxTelContacto.Name = "textBoxTelContacto";
-            textBoxTelContacto.ReadOnly = true;
             textBoxTelContacto.Size = new Size(260, 26);
             textBoxTelContacto.TabIndex = 6;
             // 
@@ -182,9 +178,17 @@ namespace Almacen
             // 
             textBoxMaxAcreditar.Location = new Point(220, 360);
             textBoxMaxAcreditar.Name = "textBoxMaxAcreditar";
-            textBoxMaxAcreditar.ReadOnly = true;
             textBoxMaxAcreditar.Size = new Size(260, 26);
             textBoxMaxAcreditar.TabIndex = 7;
+            // 
+            // buttonGuardar
+            // 
+            buttonGuardar.Location = new Point(220, 410);
+            buttonGuardar.Name = "buttonGuardar";
+            buttonGuardar.Size = new Size(160, 40);
+            buttonGuardar.TabIndex = 8;
+            buttonGuardar.Text = "Guardar";
+            buttonGuardar.Click += buttonGuardar_Click;
             // 
             // BuscarUsuario
             // 
@@ -193,6 +197,7 @@ namespace Almacen
             FormBorderStyle = FormBorderStyle.None;
             WindowState = FormWindowState.Maximized;
             Text = "Buscar Cliente";
+            Controls.Add(buttonGuardar);
             Controls.Add(textBoxMaxAcreditar);
             Controls.Add(label8);
             Controls.Add(textBoxTelContacto);

@@ -71,5 +71,45 @@ namespace Almacen
                 }
             }
         }
+
+        /// <summary>
+        /// Saves the changes to the client shown; the name is required.
+        /// </summary>
+        private void buttonGuardar_Click(object sender, EventArgs e)
+        {
+            int id;
+            if (!comboBoxID.Text.StartsWith("C-") || !int.TryParse(comboBoxID.Text.Substring(2), out id))
+            {
+                MessageBox.Show("Seleccione un cliente");
+                return;
+            }
+            if (textBoxNombre.Text.Trim() == "")
+            {
+                MessageBox.Show("Escriba el nombre del cliente");
+                return;
+            }
+            decimal maximo = 0;
+            if (textBoxMaxAcreditar.Text.Trim() != "" && !decimal.TryParse(textBoxMaxAcreditar.Text, out maximo))
+            {
+                MessageBox.Show("Maximo a acreditar invalido");
+                return;
+            }
+            using (MySqlConnection conexion = new MySqlConnection(ConexionDB.obtenerConexion()))
+            {
+                MySqlCommand comando = new MySqlCommand("UPDATE usuarios SET Nombre = @Nombre, Cedula = @Cedula, Direccion = @Direccion, Telefono = @Telefono, Nomb_de_Contacto = @NombContacto, Tel_del_Contacto = @TelContacto, Maximo_Acreditar = @Maximo WHERE id = @id", conexion);
+                comando.Parameters.AddWithValue("@Nombre", textBoxNombre.Text.Trim());
+                comando.Parameters.AddWithValue("@Cedula", textBoxCedula.Text.Trim());
+                comando.Parameters.AddWithValue("@Direccion", textBoxDIreccion.Text.Trim());
+                comando.Parameters.AddWithValue("@Telefono", textBoxTelefono.Text.Trim());
+                comando.Parameters.AddWithValue("@NombContacto", textBoxNombreContacto.Text.Trim());
+                comando.Parameters.AddWithValue("@TelContacto", textBoxTelContacto.Text.Trim());
+                comando.Parameters.AddWithValue("@Maximo", maximo);
+                comando.Parameters.AddWithValue("@id", id);
+                conexion.Open();
+                comando.ExecuteNonQuery();
+            }
+            FuncionesPropias.InsertarRegistro(id, "UPDATE", "usuarios");
+            MessageBox.Show("Cliente guardado");
+        }
     }
 }

@@ -22,6 +22,19 @@ namespace Almacen
         public MaskedTextBox maskedTextBoxTelContacto;
         private Label label7;
         public ComboBox cbVendedor;
+        private Label label8;
+        private TextBox textBoxMaxAcreditar;
+        private Label label9;
+        private ComboBox comboBoxTipoNCF;
+        private Label label10;
+        private TextBox textBoxProvincia;
+        private Label label11;
+        private TextBox textBoxRegion;
+        private Label label12;
+        private TextBox textBoxCorreo;
+        private Label label13;
+        private TextBox textBoxFacturasPermitidas;
+        private Button buttonGuardar;
 
         protected override void Dispose(bool disposing)
         {
@@ -49,6 +62,19 @@ namespace Almacen
             maskedTextBoxTelContacto = new MaskedTextBox();
             label7 = new Label();
             cbVendedor = new ComboBox();
+            label8 = new Label();
+            textBoxMaxAcreditar = new TextBox();
+            label9 = new Label();
+            comboBoxTipoNCF = new ComboBox();
+            label10 = new Label();
+            textBoxProvincia = new TextBox();
+            label11 = new Label();
+            textBoxRegion = new TextBox();
+            label12 = new Label();
+            textBoxCorreo = new TextBox();
+            label13 = new Label();
+            textBoxFacturasPermitidas = new TextBox();
+            buttonGuardar = new Button();
             SuspendLayout();
             // 
             // labelTitulo
@@ -73,6 +99,7 @@ namespace Almacen
             // 
             textBoxNombre.Location = new Point(220, 80);
             textBoxNombre.Name = "textBoxNombre";
+            textBoxNombre.MaxLength = 100;
             textBoxNombre.Size = new Size(260, 26);
             textBoxNombre.TabIndex = 0;
             // 
@@ -157,10 +184,105 @@ namespace Almacen
             // 
             // cbVendedor
             // 
+            cbVendedor.DropDownStyle = ComboBoxStyle.DropDownList;
             cbVendedor.Location = new Point(220, 320);
             cbVendedor.Name = "cbVendedor";
             cbVendedor.Size = new Size(260, 26);
             cbVendedor.TabIndex = 6;
+            // 
+            // label8
+            // 
+            label8.AutoSize = true;
+            label8.Location = new Point(520, 83);
+            label8.Name = "label8";
+            label8.Text = "Maximo a acreditar:";
+            // 
+            // textBoxMaxAcreditar
+            // 
+            textBoxMaxAcreditar.Location = new Point(720, 80);
+            textBoxMaxAcreditar.Name = "textBoxMaxAcreditar";
+            textBoxMaxAcreditar.Size = new Size(260, 26);
+            textBoxMaxAcreditar.TabIndex = 7;
+            // 
+            // label9
+            // 
+            label9.AutoSize = true;
+            label9.Location = new Point(520, 123);
+            label9.Name = "label9";
+            label9.Text = "Tipo de NCF:";
+            // 
+            // comboBoxTipoNCF
+            // 
+            comboBoxTipoNCF.Location = new Point(720, 120);
+            comboBoxTipoNCF.Name = "comboBoxTipoNCF";
+            comboBoxTipoNCF.Size = new Size(260, 26);
+            comboBoxTipoNCF.TabIndex = 8;
+            comboBoxTipoNCF.DropDownStyle = ComboBoxStyle.DropDownList;
+            // 
+            // label10
+            // 
+            label10.AutoSize = true;
+            label10.Location = new Point(520, 163);
+            label10.Name = "label10";
+            label10.Text = "Provincia:";
+            // 
+            // textBoxProvincia
+            // 
+            textBoxProvincia.Location = new Point(720, 160);
+            textBoxProvincia.Name = "textBoxProvincia";
+            textBoxProvincia.Size = new Size(260, 26);
+            textBoxProvincia.TabIndex = 9;
+            // 
+            // label11
+            // 
+            label11.AutoSize = true;
+            label11.Location = new Point(520, 203);
+            label11.Name = "label11";
+            label11.Text = "Region:";
+            // 
+            // textBoxRegion
+            // 
+            textBoxRegion.Location = new Point(720, 200);
+            textBoxRegion.Name = "textBoxRegion";
+            textBoxRegion.Size = new Size(260, 26);
+            textBoxRegion.TabIndex = 10;
+            // 
+            // label12
+            // 
+            label12.AutoSize = true;
+            label12.Location = new Point(520, 243);
+            label12.Name = "label12";
+            label12.Text = "Correo:";
+            // 
+            // textBoxCorreo
+            // 
+            textBoxCorreo.Location = new Point(720, 240);
+            textBoxCorreo.Name = "textBoxCorreo";
+            textBoxCorreo.Size = new Size(260, 26);
+            textBoxCorreo.TabIndex = 11;
+            // 
+            // label13
+            // 
+            label13.AutoSize = true;
+            label13.Location = new Point(520, 283);
+            label13.Name = "label13";
+            label13.Text = "Facturas permitidas:";
+            // 
+            // textBoxFacturasPermitidas
+            // 
+            textBoxFacturasPermitidas.Location = new Point(720, 280);
+            textBoxFacturasPermitidas.Name = "textBoxFacturasPermitidas";
+            textBoxFacturasPermitidas.Size = new Size(260, 26);
+            textBoxFacturasPermitidas.TabIndex = 12;
+            // 
+            // buttonGuardar
+            // 
+            buttonGuardar.Location = new Point(220, 380);
+            buttonGuardar.Name = "buttonGuardar";
+            buttonGuardar.Size = new Size(160, 40);
+            buttonGuardar.TabIndex = 13;
+            buttonGuardar.Text = "Guardar";
+            buttonGuardar.Click += buttonGuardar_Click;
             // 
             // Clientes
             // 
@@ -169,6 +291,19 @@ namespace Almacen
             FormBorderStyle = FormBorderStyle.None;
             WindowState = FormWindowState.Maximized;
             Text = "Clientes";
+            Controls.Add(textBoxMaxAcreditar);
+            Controls.Add(label8);
+            Controls.Add(comboBoxTipoNCF);
+            Controls.Add(label9);
+            Controls.Add(textBoxProvincia);
+            Controls.Add(label10);
+            Controls.Add(textBoxRegion);
+            Controls.Add(label11);
+            Controls.Add(textBoxCorreo);
+            Controls.Add(label12);
+            Controls.Add(textBoxFacturasPermitidas);
+            Controls.Add(label13);
+            Controls.Add(buttonGuardar);
             Controls.Add(cbVendedor);
             Controls.Add(label7);
             Controls.Add(maskedTextBoxTelContacto);

@@ -9,6 +9,7 @@ namespace Almacen
 
         private Label labelTitulo;
         private DataGridView dataGridView1;
+        private Button buttonGuardar;
 
         protected override void Dispose(bool disposing)
         {
@@ -23,6 +24,7 @@ namespace Almacen
         {
             labelTitulo = new Label();
             dataGridView1 = new DataGridView();
+            buttonGuardar = new Button();
             ((System.ComponentModel.ISupportInitialize)dataGridView1).BeginInit();
             SuspendLayout();
             // 
@@ -44,8 +46,15 @@ namespace Almacen
             dataGridView1.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             dataGridView1.Dock = DockStyle.Fill;
             dataGridView1.Name = "dataGridView1";
-            dataGridView1.ReadOnly = true;
-            dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            dataGridView1.SelectionMode = DataGridViewSelectionMode.CellSelect;
+            // 
+            // buttonGuardar
+            // 
+            buttonGuardar.Dock = DockStyle.Bottom;
+            buttonGuardar.Name = "buttonGuardar";
+            buttonGuardar.Size = new Size(1000, 40);
+            buttonGuardar.Text = "Guardar";
+            buttonGuardar.Click += buttonGuardar_Click;
             // 
             // CofigurarNCF
             // 
@@ -55,6 +64,7 @@ namespace Almacen
             WindowState = FormWindowState.Maximized;
             Text = "Configurar NCF";
             Controls.Add(dataGridView1);
+            Controls.Add(buttonGuardar);
             Controls.Add(labelTitulo);
             Name = "CofigurarNCF";
             ((System.ComponentModel.ISupportInitialize)dataGridView1).EndInit();

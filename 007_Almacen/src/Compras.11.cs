@@ -113,18 +113,26 @@ namespace Almacen
                 }
             }
 
-            // The row gets its values before it is added (Mono raises RowsAdded for Rows.Add(values)
-            // before filling the cells); RowsAdded then caps the quantity at the stock and
-            // recalculates ITBIS and totals.
-            DataGridViewRow nueva = new DataGridViewRow();
-            nueva.CreateCells(dataGridViewFactura, new object[] { a["ID"].ToString(), a["Codigo"].ToString(), a["Nombre"].ToString(),
+            // RowsAdded then caps the quantity at the stock and recalculates ITBIS and totals.
+            AgregarFila(a["ID"].ToString(), a["Codigo"].ToString(), a["Nombre"].ToString(),
                 disponible.ToString(), precioVenta.ToString(), cantidad.ToString(), formato,
                 FuncionesPropias.PonerComa((precioVenta * cantidad).ToString()), marcador, a["GravadoITBIS"].ToString(), a["ITBIS"].ToString(),
                 a["SubArticulo"].ToString(), a["IDArticuloPadre"].ToString(), a["SubDividir"].ToString(),
-                cargandoEditado ? cantidad.ToString() : "0", cargandoEditado.ToString() });
-            dataGridViewFactura.Rows.Add(nueva);
+                cargandoEditado ? cantidad.ToString() : "0", cargandoEditado.ToString());
             textBoxBusqueda.Text = "";
             textBoxBusqueda.Select();
+        }
+
+        /// <summary>
+        /// Adds an invoice line whose cells already hold their values. Mono's Rows.Add(values)
+        /// raises RowsAdded before it fills the cells, so the stock check, ITBIS and totals that
+        /// RowsAdded works out would read an empty line.
+        /// </summary>
+        public void AgregarFila(params object[] valores)
+        {
+            DataGridViewRow fila = new DataGridViewRow();
+            fila.CreateCells(dataGridViewFactura, valores);
+            dataGridViewFactura.Rows.Add(fila);
         }
 
         private DataTable BuscarArticuloVenta(string condicion, string valor)
@@ -144,13 +152,36 @@ namespace Almacen
         /// <summary>
         /// Runs before dataGridView3_EditingControlShowing (both attached in
         /// MyDataGridViewInitializationMethod). The grid reuses one editing TextBox, so the key
-        /// handler attached there is taken off here first and stays attached once.
+        /// handler attached there is taken off here first and stays attached once; the same goes
+        /// for the handler that keeps the line total in step with the quantity being typed.
         /// </summary>
         private void dataGridView2_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             if (e.Control is TextBox tb)
             {
                 tb.KeyDown -= textBoxAbono_KeyDown;
+                tb.TextChanged -= cantidadEscrita_TextChanged;
+                tb.TextChanged += cantidadEscrita_TextChanged;
+            }
+        }
+
+        /// <summary>
+        /// As the receipt grid of HacerReciboIngreso keeps its total up to date while an amount is
+        /// typed, the line total here follows the quantity typed (price × quantity); CellEndEdit
+        /// then caps the quantity at the stock and works out ITBIS and the invoice total from the
+        /// line totals.
+        /// </summary>
+        private void cantidadEscrita_TextChanged(object sender, EventArgs e)
+        {
+            DataGridViewCell celda = dataGridViewFactura.CurrentCell;
+            if (celda == null || celda.ColumnIndex != ColumnCantidad)
+            {
+                return;
+            }
+            if (decimal.TryParse(FuncionesPropias.QuitaCaracter(((TextBox)sender).Text, ','), out decimal cantidad))
+            {
+                DataGridViewRow fila = dataGridViewFactura.Rows[celda.RowIndex];
+                fila.Cells[ColumnTotal].Value = FuncionesPropias.PonerComa((decimal.Parse(fila.Cells[ColumnPrecio].Value.ToString()) * cantidad).ToString());
             }
         }
 

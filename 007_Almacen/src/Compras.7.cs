@@ -97,7 +97,7 @@ namespace Almacen
                 // Line total is unit price times quantity. For example, 45.00 × 3 gives 135.00.
                 Total2 = decimal.Parse(precioUnida) * decimal.Parse(dataRow[6].ToString());
 
-                dataGridViewFactura.Rows.Add(new object[] { dataRow[0].ToString() , dataRow[1].ToString() ,
+                AgregarFila(new object[] { dataRow[0].ToString() , dataRow[1].ToString() ,
                     dataRow[2].ToString(), DS7.Tables[0].Rows[0][0].ToString() , precioUnida  ,
                     dataRow[6].ToString() , DetalleCompre , Total2 , dataRow[7].ToString() , dataRow[10].ToString(), dataRow[11].ToString() });
 
@@ -384,7 +384,7 @@ namespace Almacen
                         }
 
                         if(Agregar)
-                        dataGridViewFactura.Rows.Add(new object[] { DataTable2.Rows[i]["ID"].ToString(), DataTable2.Rows[i]["Codigo"].ToString(), DataTable2.Rows[i]["Nombre"].ToString(),
+                        AgregarFila(new object[] { DataTable2.Rows[i]["ID"].ToString(), DataTable2.Rows[i]["Codigo"].ToString(), DataTable2.Rows[i]["Nombre"].ToString(),
                             DataTable2.Rows[i]["Disponibles"].ToString(), 
                             Precio.ToString() ,
                          Dispo , Formato , FuncionesPropias.PonerComa(total.ToString()) , formatoPD , DataTable2.Rows[i]["GravadoITBIS"].ToString(), dataTable.Rows[0]["ITBIS"].ToString()});

@@ -627,6 +627,7 @@ namespace Almacen
             // Compras
             // 
             this.ClientSize = new System.Drawing.Size(1100, 700);
+            this.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
             this.Controls.Add(this.dataGridViewFactura);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.panel3);

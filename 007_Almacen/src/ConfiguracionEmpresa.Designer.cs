@@ -16,6 +16,12 @@ namespace Almacen
         private TextBox textBoxTelefono;
         private Label label4;
         private TextBox textBoxRNC;
+        private Label label5;
+        private TextBox textBoxEslogan;
+        private Label label6;
+        private DateTimePicker dtpVencimientoComprobante;
+        private CheckBox ckMostrarInformacion;
+        private CheckBox ckEsperarVuelta;
         public CheckBox ckArticulosDisponibles;
         private Button buttonGuardar;
 
@@ -39,6 +45,12 @@ namespace Almacen
             textBoxTelefono = new TextBox();
             label4 = new Label();
             textBoxRNC = new TextBox();
+            label5 = new Label();
+            textBoxEslogan = new TextBox();
+            label6 = new Label();
+            dtpVencimientoComprobante = new DateTimePicker();
+            ckMostrarInformacion = new CheckBox();
+            ckEsperarVuelta = new CheckBox();
             ckArticulosDisponibles = new CheckBox();
             buttonGuardar = new Button();
             SuspendLayout();
@@ -110,20 +122,67 @@ namespace Almacen
             textBoxRNC.Size = new Size(400, 26);
             textBoxRNC.TabIndex = 3;
             // 
+            // label5
+            // 
+            label5.AutoSize = true;
+            label5.Location = new Point(20, 243);
+            label5.Name = "label5";
+            label5.Text = "Eslogan:";
+            // 
+            // textBoxEslogan
+            // 
+            textBoxEslogan.Location = new Point(220, 240);
+            textBoxEslogan.Name = "textBoxEslogan";
+            textBoxEslogan.Size = new Size(400, 26);
+            textBoxEslogan.TabIndex = 4;
+            // 
+            // label6
+            // 
+            label6.AutoSize = true;
+            label6.Location = new Point(20, 283);
+            label6.Name = "label6";
+            label6.Text = "Vence comprobante:";
+            // 
+            // dtpVencimientoComprobante
+            // 
+            dtpVencimientoComprobante.Format = DateTimePickerFormat.Short;
+            dtpVencimientoComprobante.Location = new Point(220, 280);
+            dtpVencimientoComprobante.Name = "dtpVencimientoComprobante";
+            dtpVencimientoComprobante.Size = new Size(200, 26);
+            dtpVencimientoComprobante.TabIndex = 5;
+            // 
+            // ckMostrarInformacion
+            // 
+            ckMostrarInformacion.AutoSize = true;
+            ckMostrarInformacion.Checked = true;
+            ckMostrarInformacion.Location = new Point(220, 320);
+            ckMostrarInformacion.Name = "ckMostrarInformacion";
+            ckMostrarInformacion.TabIndex = 6;
+            ckMostrarInformacion.Text = "Mostrar datos de la empresa en facturas sin NCF";
+            // 
+            // ckEsperarVuelta
+            // 
+            ckEsperarVuelta.AutoSize = true;
+            ckEsperarVuelta.Checked = true;
+            ckEsperarVuelta.Location = new Point(220, 355);
+            ckEsperarVuelta.Name = "ckEsperarVuelta";
+            ckEsperarVuelta.TabIndex = 7;
+            ckEsperarVuelta.Text = "Pedir efectivo recibido y vuelta al vender";
+            // 
             // ckArticulosDisponibles
             // 
             ckArticulosDisponibles.AutoSize = true;
-            ckArticulosDisponibles.Location = new Point(220, 240);
+            ckArticulosDisponibles.Location = new Point(220, 390);
             ckArticulosDisponibles.Name = "ckArticulosDisponibles";
-            ckArticulosDisponibles.TabIndex = 4;
+            ckArticulosDisponibles.TabIndex = 8;
             ckArticulosDisponibles.Text = "Vender articulos sin disponibilidad";
             // 
             // buttonGuardar
             // 
-            buttonGuardar.Location = new Point(220, 280);
+            buttonGuardar.Location = new Point(220, 430);
             buttonGuardar.Name = "buttonGuardar";
             buttonGuardar.Size = new Size(130, 34);
-            buttonGuardar.TabIndex = 5;
+            buttonGuardar.TabIndex = 9;
             buttonGuardar.Text = "Guardar";
             buttonGuardar.Click += buttonGuardar_Click;
             // 
@@ -136,6 +195,12 @@ namespace Almacen
             Text = "Configuracion General";
             Controls.Add(buttonGuardar);
             Controls.Add(ckArticulosDisponibles);
+            Controls.Add(ckEsperarVuelta);
+            Controls.Add(ckMostrarInformacion);
+            Controls.Add(dtpVencimientoComprobante);
+            Controls.Add(label6);
+            Controls.Add(textBoxEslogan);
+            Controls.Add(label5);
             Controls.Add(textBoxRNC);
             Controls.Add(label4);
             Controls.Add(textBoxTelefono);

@@ -9,8 +9,9 @@ namespace Almacen
     {
         // Set by Principal2 from Configuracion.xml; MostrarDetalleFactura shows btnConvertir with it.
         public static bool convertirFactura = false;
-        // Whether a sale asks for cash received and change; true is the column default of
-        // datosempresa.esperarVuelta ('True').
+        // Whether a sale asks for cash received and change (Compras) and the ticket prints them
+        // (MostrarDetalleFactura): datosempresa.esperarVuelta, whose column default is 'True'. This
+        // form sets it when it loads the row and when it saves it.
         public static bool esperarVuelta = true;
 
         public ConfiguracionEmpresa()
@@ -34,15 +35,22 @@ namespace Almacen
                     textBoxDireccion.Text = tabla.Rows[0]["Direccion"].ToString();
                     textBoxTelefono.Text = tabla.Rows[0]["Telefono"].ToString();
                     textBoxRNC.Text = tabla.Rows[0]["RNC"].ToString();
+                    textBoxEslogan.Text = tabla.Rows[0]["eslogan"].ToString();
+                    if (tabla.Rows[0]["fechaVencimientoComprobante"] != DBNull.Value)
+                    {
+                        dtpVencimientoComprobante.Value = Convert.ToDateTime(tabla.Rows[0]["fechaVencimientoComprobante"]);
+                    }
+                    ckMostrarInformacion.Checked = tabla.Rows[0]["mostrarInforacion"].ToString().ToLower() == "true";
+                    ckEsperarVuelta.Checked = tabla.Rows[0]["esperarVuelta"].ToString().ToLower() == "true";
+                    esperarVuelta = ckEsperarVuelta.Checked;
                 }
             }
         }
 
         /// <summary>
         /// Writes the company data into datosempresa (a first row is inserted when the table is
-        /// empty, as on the first start, before the migrator has added its other columns) and the
-        /// stock setting into the configuration. Opened as a dialog by InicioSecc, it then closes
-        /// with OK.
+        /// empty, as on the first start) and the stock setting into the configuration. Opened as a
+        /// dialog by InicioSecc, it then closes with OK.
         /// </summary>
         private void buttonGuardar_Click(object sender, EventArgs e)
         {
@@ -56,14 +64,21 @@ namespace Almacen
                 conexion.Open();
                 bool existe = Convert.ToInt32(new MySqlCommand("SELECT COUNT(*) FROM datosempresa", conexion).ExecuteScalar()) > 0;
                 MySqlCommand comando = new MySqlCommand(existe
-                    ? "UPDATE datosempresa SET Nombre = @Nombre, Direccion = @Direccion, Telefono = @Telefono, RNC = @RNC"
-                    : "INSERT INTO datosempresa (Nombre, Direccion, Telefono, RNC) VALUES (@Nombre, @Direccion, @Telefono, @RNC)", conexion);
+                    ? "UPDATE datosempresa SET Nombre = @Nombre, Direccion = @Direccion, Telefono = @Telefono, RNC = @RNC, eslogan = @eslogan, " +
+                      "fechaVencimientoComprobante = @fechaVencimientoComprobante, mostrarInforacion = @mostrarInforacion, esperarVuelta = @esperarVuelta"
+                    : "INSERT INTO datosempresa (Nombre, Direccion, Telefono, RNC, eslogan, fechaVencimientoComprobante, mostrarInforacion, esperarVuelta) " +
+                      "VALUES (@Nombre, @Direccion, @Telefono, @RNC, @eslogan, @fechaVencimientoComprobante, @mostrarInforacion, @esperarVuelta)", conexion);
                 comando.Parameters.AddWithValue("@Nombre", textBoxNombre.Text);
                 comando.Parameters.AddWithValue("@Direccion", textBoxDireccion.Text);
                 comando.Parameters.AddWithValue("@Telefono", textBoxTelefono.Text);
                 comando.Parameters.AddWithValue("@RNC", textBoxRNC.Text);
+                comando.Parameters.AddWithValue("@eslogan", textBoxEslogan.Text);
+                comando.Parameters.AddWithValue("@fechaVencimientoComprobante", dtpVencimientoComprobante.Value.Date);
+                comando.Parameters.AddWithValue("@mostrarInforacion", ckMostrarInformacion.Checked.ToString());
+                comando.Parameters.AddWithValue("@esperarVuelta", ckEsperarVuelta.Checked.ToString());
                 comando.ExecuteNonQuery();
             }
+            esperarVuelta = ckEsperarVuelta.Checked;
             FuncionesPropias.ModificarConfiguracion("ArticulosSinDisponivilidad", ckArticulosDisponibles.Checked);
             MessageBox.Show("Datos guardados");
             if (Modal)

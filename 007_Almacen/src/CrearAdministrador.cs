@@ -1,5 +1,7 @@
 using MySqlConnector;
 using System;
+using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Almacen
@@ -14,8 +16,9 @@ namespace Almacen
         /// <summary>
         /// Creates the administrator as empleados id 1 (the id the rest of the program treats as
         /// the administrator), with its privilegios and ConfImpresora rows as CrearEmpleado does,
-        /// and returns OK. InicioSecc only opens this dialog while empleados is empty, before the
-        /// migrator has added its columns (app, ...), so only the base columns are written.
+        /// every privilege granted ('Y', as for the Cargo 'Administrador'), and returns OK.
+        /// InicioSecc only opens this dialog while empleados is empty, before the migrator has
+        /// added its columns (app, ...), so only the base columns are written.
         /// </summary>
         private void buttonAceptar_Click(object sender, EventArgs e)
         {
@@ -40,6 +43,9 @@ namespace Almacen
                 comando.Parameters.AddWithValue("@NombreUsuario", textBoxUsuario.Text);
                 comando.ExecuteNonQuery();
                 new MySqlCommand("INSERT INTO privilegios (idEmpleado) VALUES (1)", conexion).ExecuteNonQuery();
+                DataTable columnas = new DataTable();
+                new MySqlDataAdapter("SHOW COLUMNS FROM privilegios WHERE Field NOT IN ('id', 'idEmpleado')", conexion).Fill(columnas);
+                new MySqlCommand("UPDATE privilegios SET " + string.Join(", ", columnas.Rows.Cast<DataRow>().Select(c => "`" + c["Field"] + "` = 'Y'")) + " WHERE idEmpleado = 1", conexion).ExecuteNonQuery();
                 new MySqlCommand("INSERT INTO ConfImpresora (IDEmpleados) VALUES (1)", conexion).ExecuteNonQuery();
             }
             DialogResult = DialogResult.OK;

@@ -34,22 +34,24 @@ namespace Almacen
             Document doc = new Document();
 
             PdfWriter writer;
+            FileStream salida;
+
+            // The "cuadres" folder sits in the working directory; a fresh install has none yet.
+            Directory.CreateDirectory("cuadres");
 
             if (tipo == "led")
             {
-                // FileMode.Create replaces an existing report of the same type. The "cuadres"
-                // folder must already exist relative to the working directory, or the FileStream
-                // constructor throws.
-                writer = PdfWriter.GetInstance(doc, new FileStream("cuadres/cuadreled.pdf", FileMode.Create));
+                // FileMode.Create replaces an existing report of the same type.
+                writer = PdfWriter.GetInstance(doc, salida = new FileStream("cuadres/cuadreled.pdf", FileMode.Create));
             }
             else if (tipo == "F")
             {
-                writer = PdfWriter.GetInstance(doc, new FileStream("cuadres/cuadreF.pdf", FileMode.Create));
+                writer = PdfWriter.GetInstance(doc, salida = new FileStream("cuadres/cuadreF.pdf", FileMode.Create));
 
             }
             else
             {
-                writer = PdfWriter.GetInstance(doc, new FileStream("cuadres/cuadre.pdf", FileMode.Create));
+                writer = PdfWriter.GetInstance(doc, salida = new FileStream("cuadres/cuadre.pdf", FileMode.Create));
             }
 
 
@@ -135,9 +137,7 @@ namespace Almacen
 
                     CuncurrentY = CuncurrentY + 20;
                     cb.BeginText();
-                    // Only this first header line converts CuncurrentY from millimetres. The
-                    // following lines pass the running offset to GetTop as points.
-                    cb.ShowTextAligned(1, principal, (doc.PageSize.Left + doc.PageSize.Right) / 2, doc.PageSize.GetTop(Utilities.MillimetersToPoints(CuncurrentY)), 0);
+                    cb.ShowTextAligned(1, principal, (doc.PageSize.Left + doc.PageSize.Right) / 2, doc.PageSize.GetTop(CuncurrentY), 0);
                     cb.EndText();
 
                     CuncurrentY = CuncurrentY + 20;
@@ -464,8 +464,10 @@ namespace Almacen
             x = 0;
             z = 0;
 
-            // Closing the document flushes the content and finishes the PDF file.
+            // Closing the document flushes the content and finishes the PDF file. This port of
+            // iTextSharp leaves the file open, and the next reconciliation must write it again.
             doc.Close();
+            salida.Close();
         }//Fin de Funcion PDF
 
         //Zona de botones

@@ -329,8 +329,22 @@ namespace Almacen
         {
 
         }
+
         /// <summary>
-        /// Sends the summary mail with cuadres\cuadre.pdf attached, then starts a thread for the
+        /// The mail server of config.json: servidorCorreo, puertoCorreo and sslCorreo (true/false).
+        /// A key that is missing keeps smtp.gmail.com, port 587 and TLS.
+        /// </summary>
+        SmtpClient ServidorCorreo()
+        {
+            string host = FuncionesPropias.LeerConfiguracion<string>("servidorCorreo");
+            string puerto = FuncionesPropias.LeerConfiguracion<string>("puertoCorreo");
+            string ssl = FuncionesPropias.LeerConfiguracion<string>("sslCorreo");
+            SmtpClient servidor = new SmtpClient(host == "" ? "smtp.gmail.com" : host, puerto == "" ? 587 : int.Parse(puerto));
+            servidor.EnableSsl = ssl == "" || bool.Parse(ssl);
+            return servidor;
+        }
+        /// <summary>
+        /// Sends the summary mail with cuadres/cuadre.pdf attached, then starts a thread for the
         /// Led mail. That thread starts the F mail in turn, so the three mails go out one after
         /// another.
         /// </summary>
@@ -338,8 +352,7 @@ namespace Almacen
         {
             try {
 
-                SmtpClient servidor = new SmtpClient("smtp.gmail.com", 587);
-                servidor.EnableSsl = true;
+                SmtpClient servidor = ServidorCorreo();
                 servidor.Timeout = 10000;
                 servidor.DeliveryMethod = SmtpDeliveryMethod.Network;
                 servidor.UseDefaultCredentials = false;
@@ -351,7 +364,7 @@ namespace Almacen
                 // This is a relative path, so it resolves against the process working directory.
                 // pdf("") must have written the file before this runs, or the Attachment
                 // constructor throws and the catch shows the message.
-                string dir = @"cuadres\cuadre.pdf";
+                string dir = "cuadres/cuadre.pdf";
                 Attachment archivo = new Attachment(dir, "application/octet-stream");
                 System.Net.Mime.ContentDisposition disposition = archivo.ContentDisposition;
                 disposition.CreationDate = System.IO.File.GetCreationTime(dir);
@@ -469,14 +482,13 @@ namespace Almacen
         }
 
         /// <summary>
-        /// Mails cuadres\cuadreled.pdf with an empty body, then starts the F mail.
+        /// Mails cuadres/cuadreled.pdf with an empty body, then starts the F mail.
         /// </summary>
         public void enviarCorreoCuadreLed()
         {
             try {
 
-                SmtpClient servidor = new SmtpClient("smtp.gmail.com", 587);
-                servidor.EnableSsl = true;
+                SmtpClient servidor = ServidorCorreo();
                 servidor.Timeout = 10000;
                 servidor.DeliveryMethod = SmtpDeliveryMethod.Network;
                 servidor.UseDefaultCredentials = false;
@@ -485,7 +497,7 @@ namespace Almacen
                             servidor.Credentials = new System.Net.NetworkCredential("cuadre@empresa.example", "<SMTP_PASSWORD>");
                                 MailMessage msg = new MailMessage();
 
-                string dir = @"cuadres\cuadreled.pdf";
+                string dir = "cuadres/cuadreled.pdf";
                 Attachment archivo = new Attachment(dir, "application/octet-stream");
                 System.Net.Mime.ContentDisposition disposition = archivo.ContentDisposition;
                 disposition.CreationDate = System.IO.File.GetCreationTime(dir);
@@ -518,15 +530,14 @@ namespace Almacen
             }
         }
         /// <summary>
-        /// Last mail in the chain: it sends cuadres\cuadreF.pdf and starts no further mail.
+        /// Last mail in the chain: it sends cuadres/cuadreF.pdf and starts no further mail.
         /// </summary>
         public void enviarCorreoCuadreF()
         {
             try
             {
 
-                SmtpClient servidor = new SmtpClient("smtp.gmail.com", 587);
-                servidor.EnableSsl = true;
+                SmtpClient servidor = ServidorCorreo();
                 servidor.Timeout = 10000;
                 servidor.DeliveryMethod = SmtpDeliveryMethod.Network;
                 servidor.UseDefaultCredentials = false;
@@ -535,7 +546,7 @@ namespace Almacen
               servidor.Credentials = new System.Net.NetworkCredential("cuadre@empresa.example", "<SMTP_PASSWORD>");
                                 MailMessage msg = new MailMessage();
 
-                string dir = @"cuadres\cuadreF.pdf";
+                string dir = "cuadres/cuadreF.pdf";
                 Attachment archivo = new Attachment(dir, "application/octet-stream");
                 System.Net.Mime.ContentDisposition disposition = archivo.ContentDisposition;
                 disposition.CreationDate = System.IO.File.GetCreationTime(dir);

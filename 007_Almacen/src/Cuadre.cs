@@ -198,9 +198,7 @@ namespace Almacen
 
             }
 
-            // This box shows the raw query result rather than TotalContado, so it stays empty when
-            // nothing matched.
-            textBoxVetanContado.Text = FuncionesPropias.PonerComa(data.Tables[0].Rows[0][0].ToString());
+            textBoxVetanContado.Text = FuncionesPropias.PonerComa(TotalContado.ToString());
         }
 
         private void CalTotalCobrado(string s = "", string strFactura = "")
@@ -508,9 +506,9 @@ namespace Almacen
         private void CalDesembolso(string s = "")
         {
             MySqlDataAdapter mysqlData;
-            // Index 0 and index 1 both query disbursements for all employees. Only indexes above 1
-            // filter by employee.
-            if (comboBoxEmpleados.SelectedIndex > 1)
+            // Index 0 ("Todos") queries disbursements for all employees; any other index filters by
+            // that employee, as the other totals do.
+            if (comboBoxEmpleados.SelectedIndex > 0)
             {
                 mysqlData = new MySqlDataAdapter(" SELECT SUM( total) FROM desembolso  where estado <>'cancelado'  and idempleado= @idEmpleado " + s, MySqlConnection1);
                 mysqlData.SelectCommand.Parameters.AddWithValue("@idEmpleado", miTablaEmpleado.Rows[comboBoxEmpleados.SelectedIndex - 1][0].ToString());

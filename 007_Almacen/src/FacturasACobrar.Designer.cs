@@ -46,6 +46,7 @@ namespace Almacen
             dataGridView1.Name = "dataGridView1";
             dataGridView1.ReadOnly = true;
             dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            dataGridView1.CellDoubleClick += new DataGridViewCellEventHandler(dataGridView1_CellDoubleClick);
             // 
             // FacturasACobrar
             // 
@@ -57,6 +58,7 @@ namespace Almacen
             Controls.Add(dataGridView1);
             Controls.Add(labelTitulo);
             Name = "FacturasACobrar";
+            VisibleChanged += new System.EventHandler(FacturasACobrar_VisibleChanged);
             ((System.ComponentModel.ISupportInitialize)dataGridView1).EndInit();
             ResumeLayout(false);
             PerformLayout();

@@ -24,5 +24,33 @@ namespace Almacen
                 dataGridView1.DataSource = tabla;
             }
         }
+
+        /// <summary>
+        /// Agrega un formato; el nombre es obligatorio y no se repite.
+        /// </summary>
+        private void buttonAgregar_Click(object sender, System.EventArgs e)
+        {
+            if (textBoxNombre.Text.Trim() == "")
+            {
+                MessageBox.Show("Escriba el nombre del formato");
+                return;
+            }
+            using (MySqlConnection conexion = new MySqlConnection(ConexionDB.obtenerConexion()))
+            {
+                conexion.Open();
+                MySqlCommand comando = new MySqlCommand("SELECT COUNT(*) FROM formato WHERE Nombre = @Nombre", conexion);
+                comando.Parameters.AddWithValue("@Nombre", textBoxNombre.Text.Trim());
+                if (System.Convert.ToInt32(comando.ExecuteScalar()) > 0)
+                {
+                    MessageBox.Show("Ese formato ya existe");
+                    return;
+                }
+                comando = new MySqlCommand("INSERT INTO formato (Nombre) VALUES (@Nombre)", conexion);
+                comando.Parameters.AddWithValue("@Nombre", textBoxNombre.Text.Trim());
+                comando.ExecuteNonQuery();
+            }
+            textBoxNombre.Text = "";
+            CargarFormatos();
+        }
     }
 }

@@ -102,7 +102,7 @@ namespace Almacen
             // 
             // buttonAceptar
             // 
-            this.buttonAceptar.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.buttonAceptar.Click += new System.EventHandler(this.buttonAceptar_Click);
             this.buttonAceptar.Location = new System.Drawing.Point(190, 172);
             this.buttonAceptar.Name = "buttonAceptar";
             this.buttonAceptar.Size = new System.Drawing.Size(110, 32);

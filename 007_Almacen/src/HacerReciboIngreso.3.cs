@@ -334,9 +334,9 @@ namespace Almacen
             {
                 textBoxNoCheque.Enabled = false;
                 textBoxNombreBanco.Enabled = false;
-                // Any method other than Cheque or Transferencia clears the combo text, which also
-                // fires this handler again.
-                comboBoxTipoPago.Text = "";
+                // Any method other than Cheque or Transferencia clears the cheque number, so an
+                // earlier one is not recorded with this payment.
+                textBoxNoCheque.Text = "";
             }
 
             BuscarDatos();

@@ -393,8 +393,10 @@ namespace Almacen
             this.Controls.Add(this.panel5);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.panel1);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "HacerReciboIngreso";
             this.Text = "Recibo de Ingreso";
+            this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.Load += new System.EventHandler(this.EstadoCuenta_Load);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();

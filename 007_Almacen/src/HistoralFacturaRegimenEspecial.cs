@@ -17,7 +17,7 @@ namespace Almacen
         }
 
         /// <summary>
-        /// Lista las facturas con comprobante fiscal (NCF) del periodo, de todos los tipos de
+        /// Lista las facturas con comprobante fiscal (NCF) del periodo, sin las canceladas, de todos los tipos de
         /// comprobante o del escogido (factura.FacturaEspeciales guarda la descripcion del NCF).
         /// </summary>
         public void cargarCatos()
@@ -33,23 +33,32 @@ namespace Almacen
                 }
                 comboBoxTipo.SelectedIndex = 0;
             }
-            string sql = "SELECT CONCAT(f.Codigo,'-',f.IDFactura) AS Codigo, f.FechaFactura AS Fecha, f.NCF, f.FacturaEspeciales AS Comprobante, IF(f.ClienteNuevo = 'Y', f.NombreCliente, u.Nombre) AS Cliente, FORMAT(f.ITBIS, 2) AS ITBIS, FORMAT(f.Total, 2) AS Total, f.Estado FROM factura f LEFT JOIN usuarios u ON u.id = f.IDusuario WHERE f.NCF <> '' AND DATE(f.FechaFactura) BETWEEN @desde AND @hasta";
+            string sql = "SELECT CONCAT(f.Codigo,'-',f.IDFactura) AS Codigo, f.FechaFactura AS Fecha, f.NCF, f.FacturaEspeciales AS Comprobante, IF(f.ClienteNuevo = 'Y', f.NombreCliente, u.Nombre) AS Cliente, FORMAT(f.ITBIS, 2) AS ITBIS, FORMAT(f.Total, 2) AS Total, f.Estado FROM factura f LEFT JOIN usuarios u ON u.id = f.IDusuario WHERE f.NCF <> '' AND f.Estado <> 'Cancelado' AND DATE(f.FechaFactura) BETWEEN @desde AND @hasta";
             if (comboBoxTipo.SelectedIndex > 0)
             {
                 sql += " AND f.FacturaEspeciales = @tipo";
             }
-            MySqlDataAdapter da = new MySqlDataAdapter(sql + " ORDER BY f.IDFactura DESC", new MySqlConnection(ConexionDB.obtenerConexion()));
-            da.SelectCommand.Parameters.AddWithValue("@desde", dateTimePickerDesde.Value.Date);
-            da.SelectCommand.Parameters.AddWithValue("@hasta", dateTimePickerHasta.Value.Date);
-            da.SelectCommand.Parameters.AddWithValue("@tipo", comboBoxTipo.Text);
-            DataTable tabla = new DataTable();
-            da.Fill(tabla);
+            DataTable tabla = ReporteTabla.Llenar(sql + " ORDER BY f.IDFactura DESC", "@desde", dateTimePickerDesde.Value.Date, "@hasta", dateTimePickerHasta.Value.Date, "@tipo", comboBoxTipo.Text);
             dataGridView1.DataSource = tabla;
+            labelTotales.Text = "Facturas : " + tabla.Rows.Count + "     ITBIS : " + ReporteTabla.Monto(ReporteTabla.Sumar(tabla, "ITBIS")) + "     Total : " + ReporteTabla.Monto(ReporteTabla.Sumar(tabla, "Total"));
         }
 
         private void buttonBuscar_Click(object sender, EventArgs e)
         {
             cargarCatos();
+        }
+
+        private void buttonImprimir_Click(object sender, EventArgs e)
+        {
+            ReporteTabla.Imprimir("Facturas Formales - " + comboBoxTipo.Text, ReporteTabla.Periodo(dateTimePickerDesde, dateTimePickerHasta), (DataTable)dataGridView1.DataSource, labelTotales.Text);
+        }
+
+        private void dataGridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0)
+            {
+                ReporteTabla.AbrirFactura(dataGridView1.Rows[e.RowIndex].Cells["Codigo"].Value.ToString(), false);
+            }
         }
     }
 }

@@ -1008,6 +1008,7 @@ namespace Almacen
             this.dataGridView1.Margin = new Padding(4, 3, 4, 3);
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.ReadOnly = true;
+            this.dataGridView1.RowTemplate.Height = 28;
             this.dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.dataGridView1.Size = new Size(1450, 328);
             this.dataGridView1.TabIndex = 100;

@@ -1,12 +1,11 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using MySqlConnector;
 
 namespace Almacen
 {
     /// <summary>
-    /// Historial de notas de debito o devolucion (tabla debitodevolucion) por periodo.
+    /// Historial de debitos o devoluciones a facturas de compra (tabla debitodevolucion) por periodo.
     /// </summary>
     public partial class HistorialDebitoODevolucion : Form
     {
@@ -18,17 +17,27 @@ namespace Almacen
 
         public void cargar()
         {
-            MySqlDataAdapter da = new MySqlDataAdapter("SELECT * FROM debitodevolucion WHERE DATE(fecha) BETWEEN @desde AND @hasta ORDER BY fecha DESC", new MySqlConnection(ConexionDB.obtenerConexion()));
-            da.SelectCommand.Parameters.AddWithValue("@desde", dateTimePickerDesde.Value.Date);
-            da.SelectCommand.Parameters.AddWithValue("@hasta", dateTimePickerHasta.Value.Date);
-            DataTable tabla = new DataTable();
-            da.Fill(tabla);
+            DataTable tabla = ReporteTabla.Llenar("SELECT d.id AS No, d.fecha AS Fecha, CONCAT(f.codigo, '-', f.idFacrturaCompra) AS Factura, p.nombre AS Proveedor, FORMAT(d.total, 2) AS Total, d.estado AS Estado FROM debitodevolucion d JOIN facturacompra f ON f.idFacrturaCompra = d.IDFactura LEFT JOIN proveedores p ON p.id = f.IDProveedor WHERE d.estado <> 'Cancelado' AND DATE(d.fecha) BETWEEN @desde AND @hasta ORDER BY d.id DESC", "@desde", dateTimePickerDesde.Value.Date, "@hasta", dateTimePickerHasta.Value.Date);
             dataGridView1.DataSource = tabla;
+            labelTotales.Text = "Documentos : " + tabla.Rows.Count + "     Total : " + ReporteTabla.Monto(ReporteTabla.Sumar(tabla, "Total"));
         }
 
         private void buttonBuscar_Click(object sender, EventArgs e)
         {
             cargar();
+        }
+
+        private void buttonImprimir_Click(object sender, EventArgs e)
+        {
+            ReporteTabla.Imprimir("Historial de Debito o Devolucion", ReporteTabla.Periodo(dateTimePickerDesde, dateTimePickerHasta), (DataTable)dataGridView1.DataSource, labelTotales.Text);
+        }
+
+        private void dataGridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0)
+            {
+                ReporteTabla.AbrirFactura(dataGridView1.Rows[e.RowIndex].Cells["Factura"].Value.ToString(), true);
+            }
         }
     }
 }

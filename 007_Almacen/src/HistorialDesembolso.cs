@@ -1,12 +1,11 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using MySqlConnector;
 
 namespace Almacen
 {
     /// <summary>
-    /// Historial de desembolsos (gastos menores) por periodo.
+    /// Historial de desembolsos (gastos menores) por periodo; se recarga cada vez que se muestra.
     /// </summary>
     public partial class HistorialDesembolso : Form
     {
@@ -16,24 +15,29 @@ namespace Almacen
             dateTimePickerDesde.Value = DateTime.Today.AddDays(1 - DateTime.Today.Day);
         }
 
-        private void HistorialDesembolso_Load(object sender, EventArgs e)
-        {
-            RecargarDatos();
-        }
-
         public void RecargarDatos()
         {
-            MySqlDataAdapter da = new MySqlDataAdapter("SELECT Fecha, Concepto, EntregadoA AS 'Entregado a', TipoGasto AS 'Tipo de gasto', FORMAT(Total, 2) AS Total, estado AS Estado FROM desembolso WHERE DATE(Fecha) BETWEEN @desde AND @hasta ORDER BY Fecha DESC", new MySqlConnection(ConexionDB.obtenerConexion()));
-            da.SelectCommand.Parameters.AddWithValue("@desde", dateTimePickerDesde.Value.Date);
-            da.SelectCommand.Parameters.AddWithValue("@hasta", dateTimePickerHasta.Value.Date);
-            DataTable tabla = new DataTable();
-            da.Fill(tabla);
+            DataTable tabla = ReporteTabla.Llenar("SELECT d.Fecha, d.Concepto, d.EntregadoA AS 'Entregado a', d.TipoGasto AS 'Tipo de gasto', e.NombreUsuario AS Empleado, FORMAT(d.Total, 2) AS Total, d.estado AS Estado FROM desembolso d LEFT JOIN empleados e ON e.id = d.idempleado WHERE d.estado <> 'Cancelado' AND DATE(d.Fecha) BETWEEN @desde AND @hasta ORDER BY d.Fecha DESC", "@desde", dateTimePickerDesde.Value.Date, "@hasta", dateTimePickerHasta.Value.Date);
             dataGridView1.DataSource = tabla;
+            labelTotales.Text = "Desembolsos : " + tabla.Rows.Count + "     Total : " + ReporteTabla.Monto(ReporteTabla.Sumar(tabla, "Total"));
+        }
+
+        private void HistorialDesembolso_VisibleChanged(object sender, EventArgs e)
+        {
+            if (Visible)
+            {
+                RecargarDatos();
+            }
         }
 
         private void buttonBuscar_Click(object sender, EventArgs e)
         {
             RecargarDatos();
+        }
+
+        private void buttonImprimir_Click(object sender, EventArgs e)
+        {
+            ReporteTabla.Imprimir("Reporte de Desembolsos", ReporteTabla.Periodo(dateTimePickerDesde, dateTimePickerHasta), (DataTable)dataGridView1.DataSource, labelTotales.Text);
         }
     }
 }

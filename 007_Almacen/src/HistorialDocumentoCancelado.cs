@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using MySqlConnector;
 
 namespace Almacen
 {
@@ -18,17 +17,19 @@ namespace Almacen
 
         public void cargar()
         {
-            MySqlDataAdapter da = new MySqlDataAdapter("SELECT h.codigoDocumento AS 'Codigo Documento', h.Fecha, CONCAT(e.Nombre, ' ', e.Apellido) AS 'Cancelado Por', h.Motivo FROM historialanulado h LEFT JOIN empleados e ON e.id = h.usuario WHERE DATE(h.Fecha) BETWEEN @desde AND @hasta ORDER BY h.Fecha DESC", new MySqlConnection(ConexionDB.obtenerConexion()));
-            da.SelectCommand.Parameters.AddWithValue("@desde", dateTimePickerDesde.Value.Date);
-            da.SelectCommand.Parameters.AddWithValue("@hasta", dateTimePickerHasta.Value.Date);
-            DataTable tabla = new DataTable();
-            da.Fill(tabla);
+            DataTable tabla = ReporteTabla.Llenar("SELECT h.codigoDocumento AS 'Codigo Documento', h.Fecha, CONCAT(e.Nombre, ' ', e.Apellido) AS 'Cancelado Por', h.Motivo FROM historialanulado h LEFT JOIN empleados e ON e.id = h.usuario WHERE DATE(h.Fecha) BETWEEN @desde AND @hasta ORDER BY h.Fecha DESC", "@desde", dateTimePickerDesde.Value.Date, "@hasta", dateTimePickerHasta.Value.Date);
             dataGridView1.DataSource = tabla;
+            labelTotales.Text = "Documentos cancelados : " + tabla.Rows.Count;
         }
 
         private void buttonBuscar_Click(object sender, EventArgs e)
         {
             cargar();
+        }
+
+        private void buttonImprimir_Click(object sender, EventArgs e)
+        {
+            ReporteTabla.Imprimir("Documentos Cancelados", ReporteTabla.Periodo(dateTimePickerDesde, dateTimePickerHasta), (DataTable)dataGridView1.DataSource, labelTotales.Text);
         }
     }
 }

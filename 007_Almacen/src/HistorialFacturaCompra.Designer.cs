@@ -38,7 +38,9 @@ namespace Almacen
             this.labelDateTimePickerHasta = new System.Windows.Forms.Label();
             this.dateTimePickerHasta = new System.Windows.Forms.DateTimePicker();
             this.buttonBuscar = new System.Windows.Forms.Button();
+            this.buttonImprimir = new System.Windows.Forms.Button();
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
+            this.labelTotales = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
             this.panelTitulo.SuspendLayout();
             this.panelCampos.SuspendLayout();
@@ -122,6 +124,16 @@ namespace Almacen
             this.buttonBuscar.UseVisualStyleBackColor = true;
             this.buttonBuscar.Click += new System.EventHandler(this.buttonBuscar_Click);
             // 
+            // buttonImprimir
+            // 
+            this.buttonImprimir.Location = new System.Drawing.Point(702, 28);
+            this.buttonImprimir.Name = "buttonImprimir";
+            this.buttonImprimir.Size = new System.Drawing.Size(110, 32);
+            this.buttonImprimir.TabIndex = 8;
+            this.buttonImprimir.Text = "Imprimir";
+            this.buttonImprimir.UseVisualStyleBackColor = true;
+            this.buttonImprimir.Click += new System.EventHandler(this.buttonImprimir_Click);
+            // 
             // panelCampos
             // 
             this.panelCampos.Controls.Add(this.labelComboBoxProveedor);
@@ -131,11 +143,12 @@ namespace Almacen
             this.panelCampos.Controls.Add(this.labelDateTimePickerHasta);
             this.panelCampos.Controls.Add(this.dateTimePickerHasta);
             this.panelCampos.Controls.Add(this.buttonBuscar);
+            this.panelCampos.Controls.Add(this.buttonImprimir);
             this.panelCampos.Dock = System.Windows.Forms.DockStyle.Top;
             this.panelCampos.Location = new System.Drawing.Point(0, 65);
             this.panelCampos.Name = "panelCampos";
             this.panelCampos.Size = new System.Drawing.Size(1359, 70);
-            this.panelCampos.TabIndex = 8;
+            this.panelCampos.TabIndex = 9;
             // 
             // dataGridView1
             // 
@@ -149,7 +162,19 @@ namespace Almacen
             this.dataGridView1.ReadOnly = true;
             this.dataGridView1.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dataGridView1.Size = new System.Drawing.Size(800, 400);
-            this.dataGridView1.TabIndex = 9;
+            this.dataGridView1.TabIndex = 10;
+            this.dataGridView1.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellDoubleClick);
+            // 
+            // labelTotales
+            // 
+            this.labelTotales.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.labelTotales.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
+            this.labelTotales.Location = new System.Drawing.Point(0, 672);
+            this.labelTotales.Name = "labelTotales";
+            this.labelTotales.Padding = new System.Windows.Forms.Padding(12, 0, 0, 0);
+            this.labelTotales.Size = new System.Drawing.Size(1359, 40);
+            this.labelTotales.TabIndex = 11;
+            this.labelTotales.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // HistorialFacturaCompra
             // 
@@ -157,6 +182,7 @@ namespace Almacen
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1359, 712);
             this.Controls.Add(this.dataGridView1);
+            this.Controls.Add(this.labelTotales);
             this.Controls.Add(this.panelCampos);
             this.Controls.Add(this.panelTitulo);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
@@ -184,6 +210,8 @@ namespace Almacen
         private System.Windows.Forms.Label labelDateTimePickerHasta;
         private System.Windows.Forms.DateTimePicker dateTimePickerHasta;
         private System.Windows.Forms.Button buttonBuscar;
+        private System.Windows.Forms.Button buttonImprimir;
         private System.Windows.Forms.DataGridView dataGridView1;
+        private System.Windows.Forms.Label labelTotales;
     }
 }

@@ -1,12 +1,11 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using MySqlConnector;
 
 namespace Almacen
 {
     /// <summary>
-    /// Historial de notas de credito (NT-n) por periodo.
+    /// Historial de notas de credito (NT-n) por periodo; doble clic abre la factura acreditada.
     /// </summary>
     public partial class HistorialNotaCredito : Form
     {
@@ -18,17 +17,27 @@ namespace Almacen
 
         public void cargar()
         {
-            MySqlDataAdapter da = new MySqlDataAdapter("SELECT CONCAT('NT-', n.id) AS Codigo, n.Fecha, CONCAT(f.Codigo, '-', f.IDFactura) AS Factura, f.NCF, FORMAT(n.total, 2) AS Total, n.estado AS Estado FROM notacredito n LEFT JOIN factura f ON f.IDFactura = n.IDFactura WHERE DATE(n.Fecha) BETWEEN @desde AND @hasta ORDER BY n.id DESC", new MySqlConnection(ConexionDB.obtenerConexion()));
-            da.SelectCommand.Parameters.AddWithValue("@desde", dateTimePickerDesde.Value.Date);
-            da.SelectCommand.Parameters.AddWithValue("@hasta", dateTimePickerHasta.Value.Date);
-            DataTable tabla = new DataTable();
-            da.Fill(tabla);
+            DataTable tabla = ReporteTabla.Llenar("SELECT CONCAT('NT-', n.id) AS Codigo, n.Fecha, CONCAT(f.Codigo, '-', f.IDFactura) AS Factura, f.NCF, IF(f.ClienteNuevo = 'Y', f.NombreCliente, u.Nombre) AS Cliente, FORMAT(n.ITBIS, 2) AS ITBIS, FORMAT(n.total, 2) AS Total, n.estado AS Estado FROM notacredito n JOIN factura f ON f.IDFactura = n.IDFactura LEFT JOIN usuarios u ON u.id = f.IDusuario WHERE n.estado <> 'Cancelado' AND DATE(n.Fecha) BETWEEN @desde AND @hasta ORDER BY n.id DESC", "@desde", dateTimePickerDesde.Value.Date, "@hasta", dateTimePickerHasta.Value.Date);
             dataGridView1.DataSource = tabla;
+            labelTotales.Text = "Notas : " + tabla.Rows.Count + "     ITBIS : " + ReporteTabla.Monto(ReporteTabla.Sumar(tabla, "ITBIS")) + "     Total : " + ReporteTabla.Monto(ReporteTabla.Sumar(tabla, "Total"));
         }
 
         private void buttonBuscar_Click(object sender, EventArgs e)
         {
             cargar();
+        }
+
+        private void buttonImprimir_Click(object sender, EventArgs e)
+        {
+            ReporteTabla.Imprimir("Historial de Notas de Credito", ReporteTabla.Periodo(dateTimePickerDesde, dateTimePickerHasta), (DataTable)dataGridView1.DataSource, labelTotales.Text);
+        }
+
+        private void dataGridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0)
+            {
+                ReporteTabla.AbrirFactura(dataGridView1.Rows[e.RowIndex].Cells["Factura"].Value.ToString(), false);
+            }
         }
     }
 }

@@ -25,5 +25,36 @@ namespace Almacen
             da.Fill(tabla);
             dataGridView1.DataSource = tabla;
         }
+
+        /// <summary>
+        /// Agrega un grupo de ITBIS con su tasa; los dos son obligatorios y el grupo no se repite.
+        /// </summary>
+        private void buttonAgregar_Click(object sender, EventArgs e)
+        {
+            decimal tasa;
+            if (textBoxGrupo.Text.Trim() == "" || !decimal.TryParse(textBoxTasa.Text, out tasa))
+            {
+                MessageBox.Show("Escriba el grupo y su tasa");
+                return;
+            }
+            using (MySqlConnection conexion = new MySqlConnection(ConexionDB.obtenerConexion()))
+            {
+                conexion.Open();
+                MySqlCommand comando = new MySqlCommand("SELECT COUNT(*) FROM itbis WHERE Grupo = @Grupo", conexion);
+                comando.Parameters.AddWithValue("@Grupo", textBoxGrupo.Text.Trim());
+                if (Convert.ToInt32(comando.ExecuteScalar()) > 0)
+                {
+                    MessageBox.Show("Ese grupo ya existe");
+                    return;
+                }
+                comando = new MySqlCommand("INSERT INTO itbis (ITBIS, Grupo) VALUES (@ITBIS, @Grupo)", conexion);
+                comando.Parameters.AddWithValue("@ITBIS", tasa);
+                comando.Parameters.AddWithValue("@Grupo", textBoxGrupo.Text.Trim());
+                comando.ExecuteNonQuery();
+            }
+            textBoxGrupo.Text = "";
+            textBoxTasa.Text = "";
+            Cargaritbis();
+        }
     }
 }

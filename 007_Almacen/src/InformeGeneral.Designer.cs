@@ -46,6 +46,7 @@ namespace Almacen
             this.labelTextBoxPorPagar = new System.Windows.Forms.Label();
             this.textBoxPorPagar = new System.Windows.Forms.TextBox();
             this.buttonBuscar = new System.Windows.Forms.Button();
+            this.buttonImprimir = new System.Windows.Forms.Button();
             this.panelTitulo.SuspendLayout();
             this.panelCampos.SuspendLayout();
             this.SuspendLayout();
@@ -192,6 +193,16 @@ namespace Almacen
             this.buttonBuscar.UseVisualStyleBackColor = true;
             this.buttonBuscar.Click += new System.EventHandler(this.buttonBuscar_Click);
             // 
+            // buttonImprimir
+            // 
+            this.buttonImprimir.Location = new System.Drawing.Point(285, 272);
+            this.buttonImprimir.Name = "buttonImprimir";
+            this.buttonImprimir.Size = new System.Drawing.Size(110, 24);
+            this.buttonImprimir.TabIndex = 16;
+            this.buttonImprimir.Text = "Imprimir";
+            this.buttonImprimir.UseVisualStyleBackColor = true;
+            this.buttonImprimir.Click += new System.EventHandler(this.buttonImprimir_Click);
+            // 
             // panelCampos
             // 
             this.panelCampos.Controls.Add(this.labelDateTimePickerDesde);
@@ -209,11 +220,12 @@ namespace Almacen
             this.panelCampos.Controls.Add(this.labelTextBoxPorPagar);
             this.panelCampos.Controls.Add(this.textBoxPorPagar);
             this.panelCampos.Controls.Add(this.buttonBuscar);
+            this.panelCampos.Controls.Add(this.buttonImprimir);
             this.panelCampos.Dock = System.Windows.Forms.DockStyle.Top;
             this.panelCampos.Location = new System.Drawing.Point(0, 65);
             this.panelCampos.Name = "panelCampos";
             this.panelCampos.Size = new System.Drawing.Size(1359, 318);
-            this.panelCampos.TabIndex = 16;
+            this.panelCampos.TabIndex = 17;
             // 
             // InformeGeneral
             // 
@@ -254,5 +266,6 @@ namespace Almacen
         private System.Windows.Forms.Label labelTextBoxPorPagar;
         private System.Windows.Forms.TextBox textBoxPorPagar;
         private System.Windows.Forms.Button buttonBuscar;
+        private System.Windows.Forms.Button buttonImprimir;
     }
 }

@@ -18,14 +18,15 @@ namespace Almacen
 
         /// <summary>
         /// Suma las ventas, compras y desembolsos del periodo (sin lo cancelado) y los saldos
-        /// pendientes de cobrar y de pagar.
+        /// pendientes de cobrar (total menos pagado de las facturas adeudadas, como
+        /// HacerReciboIngreso) y de pagar.
         /// </summary>
         public void Cargar()
         {
             string sql = "SELECT (SELECT IFNULL(SUM(Total), 0) FROM factura WHERE Estado <> 'Cancelado' AND DATE(FechaFactura) BETWEEN @desde AND @hasta), " +
                 "(SELECT IFNULL(SUM(Total), 0) FROM facturacompra WHERE estado <> 'Cancelado' AND DATE(FechaFactura) BETWEEN @desde AND @hasta), " +
                 "(SELECT IFNULL(SUM(Total), 0) FROM desembolso WHERE IFNULL(estado, '') <> 'Cancelado' AND DATE(Fecha) BETWEEN @desde AND @hasta), " +
-                "(SELECT IFNULL(SUM(Adeudado), 0) FROM factura WHERE Estado = 'adeudado'), " +
+                "(SELECT IFNULL(SUM(Total - Pagado), 0) FROM factura WHERE Estado = 'adeudado'), " +
                 "(SELECT IFNULL(SUM(Total - IFNULL(pagado, 0)), 0) FROM facturacompra WHERE estado <> 'Cancelado' AND Total - IFNULL(pagado, 0) > 0)";
             MySqlDataAdapter da = new MySqlDataAdapter(sql, new MySqlConnection(ConexionDB.obtenerConexion()));
             da.SelectCommand.Parameters.AddWithValue("@desde", dateTimePickerDesde.Value.Date);
@@ -42,6 +43,18 @@ namespace Almacen
         private void buttonBuscar_Click(object sender, EventArgs e)
         {
             Cargar();
+        }
+
+        private void buttonImprimir_Click(object sender, EventArgs e)
+        {
+            DataTable tabla = new DataTable();
+            tabla.Columns.Add("Concepto");
+            tabla.Columns.Add("Monto");
+            foreach (Label etiqueta in new[] { labelTextBoxVentas, labelTextBoxCompras, labelTextBoxDesembolsos, labelTextBoxPorCobrar, labelTextBoxPorPagar })
+            {
+                tabla.Rows.Add(etiqueta.Text, panelCampos.Controls["textBox" + etiqueta.Name.Substring(12)].Text);
+            }
+            ReporteTabla.Imprimir("Informe General", ReporteTabla.Periodo(dateTimePickerDesde, dateTimePickerHasta), tabla, "");
         }
     }
 }

@@ -59,6 +59,7 @@ namespace Almacen
             this.comboBoxItbis = new System.Windows.Forms.ComboBox();
             this.checkBoxGravadoItbisSimple = new System.Windows.Forms.CheckBox();
             this.Ledcheck = new System.Windows.Forms.CheckBox();
+            this.buttonActualizar = new System.Windows.Forms.Button();
             this.panelTitulo.SuspendLayout();
             this.panelCampos.SuspendLayout();
             this.SuspendLayout();
@@ -296,6 +297,16 @@ namespace Almacen
             this.Ledcheck.TabIndex = 28;
             this.Ledcheck.Text = "Articulo LED";
             // 
+            // buttonActualizar
+            // 
+            this.buttonActualizar.Location = new System.Drawing.Point(160, 560);
+            this.buttonActualizar.Name = "buttonActualizar";
+            this.buttonActualizar.Size = new System.Drawing.Size(140, 34);
+            this.buttonActualizar.TabIndex = 29;
+            this.buttonActualizar.Text = "Actualizar";
+            this.buttonActualizar.UseVisualStyleBackColor = true;
+            this.buttonActualizar.Click += new System.EventHandler(this.buttonActualizar_Click);
+            // 
             // panelCampos
             // 
             this.panelCampos.Controls.Add(this.labelTextBoxCodigo);
@@ -326,10 +337,11 @@ namespace Almacen
             this.panelCampos.Controls.Add(this.comboBoxItbis);
             this.panelCampos.Controls.Add(this.checkBoxGravadoItbisSimple);
             this.panelCampos.Controls.Add(this.Ledcheck);
+            this.panelCampos.Controls.Add(this.buttonActualizar);
             this.panelCampos.Dock = System.Windows.Forms.DockStyle.Top;
             this.panelCampos.Location = new System.Drawing.Point(0, 65);
             this.panelCampos.Name = "panelCampos";
-            this.panelCampos.Size = new System.Drawing.Size(1359, 570);
+            this.panelCampos.Size = new System.Drawing.Size(1359, 610);
             this.panelCampos.TabIndex = 29;
             // 
             // ModificarArtSimple
@@ -342,6 +354,7 @@ namespace Almacen
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "ModificarArtSimple";
             this.Text = "Modificar Articulo";
+            this.Load += new System.EventHandler(this.ModificarArtSimple_Load);
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.panelTitulo.ResumeLayout(false);
             this.panelTitulo.PerformLayout();
@@ -384,5 +397,6 @@ namespace Almacen
         public System.Windows.Forms.ComboBox comboBoxItbis;
         public System.Windows.Forms.CheckBox checkBoxGravadoItbisSimple;
         public System.Windows.Forms.CheckBox Ledcheck;
+        private System.Windows.Forms.Button buttonActualizar;
     }
 }

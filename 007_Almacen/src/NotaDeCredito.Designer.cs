@@ -43,9 +43,14 @@ namespace Almacen
             this.textBoxTelefono = new System.Windows.Forms.TextBox();
             this.lbCodFactura = new System.Windows.Forms.Label();
             this.dataGridViewArticulos = new System.Windows.Forms.DataGridView();
+            this.panelTotal = new System.Windows.Forms.Panel();
+            this.labelTotalNota = new System.Windows.Forms.Label();
+            this.textBoxTotalNota = new System.Windows.Forms.TextBox();
+            this.buttonGuardar = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewArticulos)).BeginInit();
             this.panelTitulo.SuspendLayout();
             this.panelCampos.SuspendLayout();
+            this.panelTotal.SuspendLayout();
             this.SuspendLayout();
             // 
             // panelTitulo
@@ -179,10 +184,44 @@ namespace Almacen
             this.dataGridViewArticulos.Location = new System.Drawing.Point(0, 0);
             this.dataGridViewArticulos.MultiSelect = false;
             this.dataGridViewArticulos.Name = "dataGridViewArticulos";
-            this.dataGridViewArticulos.ReadOnly = true;
-            this.dataGridViewArticulos.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dataGridViewArticulos.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.dataGridViewArticulos_DataBindingComplete);
             this.dataGridViewArticulos.Size = new System.Drawing.Size(800, 400);
             this.dataGridViewArticulos.TabIndex = 13;
+            this.dataGridViewArticulos.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewArticulos_CellEndEdit);
+            // 
+            // panelTotal
+            // 
+            this.panelTotal.Controls.Add(this.labelTotalNota);
+            this.panelTotal.Controls.Add(this.textBoxTotalNota);
+            this.panelTotal.Controls.Add(this.buttonGuardar);
+            this.panelTotal.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panelTotal.Name = "panelTotal";
+            this.panelTotal.Size = new System.Drawing.Size(1359, 60);
+            this.panelTotal.TabIndex = 14;
+            // 
+            // labelTotalNota
+            // 
+            this.labelTotalNota.AutoSize = true;
+            this.labelTotalNota.Location = new System.Drawing.Point(12, 20);
+            this.labelTotalNota.Name = "labelTotalNota";
+            this.labelTotalNota.Text = "Total nota";
+            // 
+            // textBoxTotalNota
+            // 
+            this.textBoxTotalNota.Location = new System.Drawing.Point(110, 17);
+            this.textBoxTotalNota.Name = "textBoxTotalNota";
+            this.textBoxTotalNota.ReadOnly = true;
+            this.textBoxTotalNota.Size = new System.Drawing.Size(150, 24);
+            this.textBoxTotalNota.Text = "0";
+            // 
+            // buttonGuardar
+            // 
+            this.buttonGuardar.Location = new System.Drawing.Point(290, 10);
+            this.buttonGuardar.Name = "buttonGuardar";
+            this.buttonGuardar.Size = new System.Drawing.Size(160, 40);
+            this.buttonGuardar.TabIndex = 15;
+            this.buttonGuardar.Text = "Guardar";
+            this.buttonGuardar.Click += new System.EventHandler(this.buttonGuardar_Click);
             // 
             // NotaDeCredito
             // 
@@ -190,6 +229,7 @@ namespace Almacen
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1359, 712);
             this.Controls.Add(this.dataGridViewArticulos);
+            this.Controls.Add(this.panelTotal);
             this.Controls.Add(this.panelCampos);
             this.Controls.Add(this.panelTitulo);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
@@ -201,6 +241,8 @@ namespace Almacen
             this.panelTitulo.PerformLayout();
             this.panelCampos.ResumeLayout(false);
             this.panelCampos.PerformLayout();
+            this.panelTotal.ResumeLayout(false);
+            this.panelTotal.PerformLayout();
             this.ResumeLayout(false);
 
         }
@@ -222,5 +264,9 @@ namespace Almacen
         public System.Windows.Forms.TextBox textBoxTelefono;
         public System.Windows.Forms.Label lbCodFactura;
         private System.Windows.Forms.DataGridView dataGridViewArticulos;
+        private System.Windows.Forms.Panel panelTotal;
+        private System.Windows.Forms.Label labelTotalNota;
+        private System.Windows.Forms.TextBox textBoxTotalNota;
+        private System.Windows.Forms.Button buttonGuardar;
     }
 }

@@ -171,7 +171,7 @@ namespace Almacen
                         // The values are passed in the grid's column order, so a column added to
                         // dataGridViewFactura must be inserted here and in the legacy branch in
                         // the same position.
-                        fOnline.dataGridViewFactura.Rows.Add(
+                        fOnline.AgregarFila(
                             IDArticulo,
                             codigo,
                             nombre,
@@ -252,7 +252,7 @@ namespace Almacen
 
 
                     //Una vez ya teniendo los precios, especificamos cual es por detalle y cual es por mayor
-                    fOnline.dataGridViewFactura.Rows.Add(
+                    fOnline.AgregarFila(
                        fOnline.DTFacturaOnline.Rows[i]["idarticulo"].ToString(),
                        fOnline.DTFacturaOnline.Rows[i]["Codigo"].ToString(),
                        fOnline.DTFacturaOnline.Rows[i]["Nombre"].ToString(),
@@ -290,7 +290,7 @@ namespace Almacen
                 MIAgregarUsuario = new Clientes();
             }
 
-            MIAgregarUsuario.MdiParent = this;
+            MIAgregarUsuario.TopLevel = false;
             MIAgregarUsuario.Parent = panelFondo;
             MIAgregarUsuario.Show();
             //cargamos los Datos
@@ -386,7 +386,7 @@ namespace Almacen
                 // Cargar runs before credito and pagadoFactura are set below, so it sees the
                 // values left from the previous call.
                 MINotaDeCredito.Cargar();
-                MINotaDeCredito.MdiParent = this;
+                MINotaDeCredito.TopLevel = false;
                 MINotaDeCredito.Parent = panelFondo;
                 MINotaDeCredito.Show();
                 // Every type other than exactly "Contado" is treated as credit and brings the
@@ -414,7 +414,7 @@ namespace Almacen
         {
             MiEstadoCuenta = new HacerReciboIngreso();
             MiEstadoCuenta.CargarComboClienteo();
-            MiEstadoCuenta.MdiParent = this;
+            MiEstadoCuenta.TopLevel = false;
             MiEstadoCuenta.Parent = panelFondo;
 
             //aqui se encontrara el id del cliente

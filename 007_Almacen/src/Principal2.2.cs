@@ -341,7 +341,7 @@ namespace Almacen
 
             }
             esconderVentanas();
-            miFacturaOnline.MdiParent = this;
+            miFacturaOnline.TopLevel = false;
             miFacturaOnline.Parent = panelFondo;
             // carga runs on its own thread, so Show returns without waiting for the load to
             // finish.
@@ -363,7 +363,7 @@ namespace Almacen
 
             }
             esconderVentanas();
-            MIfrmPagosOnline.MdiParent = this;
+            MIfrmPagosOnline.TopLevel = false;
             MIfrmPagosOnline.Parent = panelFondo;
 
             MIfrmPagosOnline.Show();

@@ -350,7 +350,7 @@ public partial class Principal2 : Form
         // box's change event happens after Cargar.
         MICuadre.comboBoxtTipoFactura.Text = "Todas";
 
-        MICuadre.MdiParent = this;
+        MICuadre.TopLevel = false;
         MICuadre.Parent = panelFondo;
         MICuadre.Show();
     }
@@ -402,7 +402,7 @@ public partial class Principal2 : Form
         }
 
 
-        miFactura_de_Compra.MdiParent = this;
+        miFactura_de_Compra.TopLevel = false;
         miFactura_de_Compra.Parent = panelFondo;
         miFactura_de_Compra.Show();
     }
@@ -421,7 +421,7 @@ public partial class Principal2 : Form
             barButtonItemCobrar.BackColor = System.Drawing.Color.Red;
             esconderVentanas();
 
-            MIFacturasACobrar.MdiParent = this;
+            MIFacturasACobrar.TopLevel = false;
             MIFacturasACobrar.Parent = panelFondo;
             MIFacturasACobrar.Show();
             FacturasACobrar.recibir = false;
@@ -431,7 +431,7 @@ public partial class Principal2 : Form
             barButtonItemCobrar.BackColor = System.Drawing.Color.Green;
             esconderVentanas();
 
-            MIFacturasACobrar.MdiParent = this;
+            MIFacturasACobrar.TopLevel = false;
             MIFacturasACobrar.Parent = panelFondo;
             MIFacturasACobrar.Show();
             FacturasACobrar.recibir = true;
@@ -469,7 +469,7 @@ public partial class Principal2 : Form
 
             MiFacturas = new Facturas();
             MiFacturas.MostrarDatos = false;
-            MiFacturas.MdiParent = this;
+            MiFacturas.TopLevel = false;
             MiFacturas.Parent = panelFondo;
             MiFacturas.Show();
             MiFacturas.comboBoxPeriodo.Text = "Dia";
@@ -499,7 +499,7 @@ public partial class Principal2 : Form
         MIVerReporte.CargarUsuario();
         MIVerReporte.CargarEmpleados();
 
-        MIVerReporte.MdiParent = this;
+        MIVerReporte.TopLevel = false;
         MIVerReporte.Parent = panelFondo;
         MIVerReporte.Show();
     }
@@ -518,7 +518,7 @@ public partial class Principal2 : Form
         // screen. DTPagoOnline is also recreated on each click.
         MiEstadoCuenta = new HacerReciboIngreso();   
         MiEstadoCuenta.CargarComboClienteo();
-        MiEstadoCuenta.MdiParent = this;
+        MiEstadoCuenta.TopLevel = false;
         MiEstadoCuenta.Parent = panelFondo;
         MiEstadoCuenta.Show();
 
@@ -542,12 +542,10 @@ public partial class Principal2 : Form
             MICuentaPorPagar = new CuentaPorPagar();
         }
 
-        MICuentaPorPagar.CargarProveedor();
-
-        // The provider list is loaded into the old instance. The instance that is shown is a new
-        // one, created after CargarProveedor.
+        // A new instance each click, so each payment starts on a fresh screen.
         MICuentaPorPagar = new CuentaPorPagar();
-        MICuentaPorPagar.MdiParent = this;
+        MICuentaPorPagar.CargarProveedor();
+        MICuentaPorPagar.TopLevel = false;
         MICuentaPorPagar.Parent = panelFondo;
         MICuentaPorPagar.Show();
     }
@@ -652,7 +650,7 @@ public partial class Principal2 : Form
 
                 MINotaDeCredito.Cargar();
 
-                MINotaDeCredito.MdiParent = this;
+                MINotaDeCredito.TopLevel = false;
                 MINotaDeCredito.Parent = panelFondo;
                 MINotaDeCredito.Show();
 
@@ -766,7 +764,7 @@ public partial class Principal2 : Form
                 MIDebitoODevolucion.VentaBrutaGlobal = float.Parse(dataSet.Tables[0].Rows[0][3].ToString());
                 MIDebitoODevolucion.itbisGlobal = float.Parse(dataSet.Tables[0].Rows[0][4].ToString());
 
-                MIDebitoODevolucion.MdiParent = this;
+                MIDebitoODevolucion.TopLevel = false;
                 MIDebitoODevolucion.Parent = panelFondo;
                 MIDebitoODevolucion.Show();
             }
@@ -787,7 +785,7 @@ public partial class Principal2 : Form
         esconderVentanas();
 
 
-        miFacturaOnline.MdiParent = this;
+        miFacturaOnline.TopLevel = false;
         miFacturaOnline.Parent = panelFondo;
 
         try
@@ -815,7 +813,7 @@ public partial class Principal2 : Form
 
         esconderVentanas();
 
-        mifrmVendedorVentas.MdiParent = this;
+        mifrmVendedorVentas.TopLevel = false;
         mifrmVendedorVentas.Parent = panelFondo;
         mifrmVendedorVentas.Show();
     }
@@ -828,7 +826,7 @@ public partial class Principal2 : Form
             MIAgregarUsuario = new Clientes();
         }
 
-        MIAgregarUsuario.MdiParent = this;
+        MIAgregarUsuario.TopLevel = false;
         MIAgregarUsuario.Parent = panelFondo;
         MIAgregarUsuario.Show();
     }
@@ -842,7 +840,7 @@ public partial class Principal2 : Form
 
         esconderVentanas();
 
-        MIBuscarUsuario.MdiParent = this;
+        MIBuscarUsuario.TopLevel = false;
         MIBuscarUsuario.Parent = panelFondo;
         MIBuscarUsuario.Cargar();
         MIBuscarUsuario.LimpiarCampos();
@@ -860,7 +858,7 @@ public partial class Principal2 : Form
             DataAdapter.SelectCommand.Parameters.AddWithValue("@id", obtenerCliente.dataGridView1.CurrentRow.Cells[0].Value.ToString().Substring(2));
             DataTable DTU = new DataTable();
             DataAdapter.Fill(DTU);
-            MIBuscarUsuario.MdiParent = this;
+            MIBuscarUsuario.TopLevel = false;
             MIBuscarUsuario.Parent = panelFondo;
             MIBuscarUsuario.comboBoxID.Text = "C-" + DTU.Rows[0][0].ToString();
             MIBuscarUsuario.Show();

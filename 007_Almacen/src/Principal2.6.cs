@@ -76,7 +76,7 @@ namespace Almacen
             }
             
             esconderVentanas();
-            mifrmListaClientes.MdiParent = this;
+            mifrmListaClientes.TopLevel = false;
             mifrmListaClientes.Parent = panelFondo;
             mifrmListaClientes.Show();
         }
@@ -91,7 +91,7 @@ namespace Almacen
             }
             
            
-            MiCrearEmpleado.MdiParent = this;
+            MiCrearEmpleado.TopLevel = false;
             MiCrearEmpleado.Parent = panelFondo;
             MiCrearEmpleado.setFecha(dateTimePicker1.MinDate.ToString());
             MiCrearEmpleado.Show();
@@ -115,7 +115,7 @@ namespace Almacen
             {
                 esconderVentanas();
                 miActualizarEmpleado.cargar();
-                miActualizarEmpleado.MdiParent = this;
+                miActualizarEmpleado.TopLevel = false;
                 miActualizarEmpleado.Parent = panelFondo;
                 miActualizarEmpleado.comboBoxID.Text = "E-" + MIBuscarEmpleado.dataGridViewArticulos.CurrentRow.Cells[0].Value.ToString();
                 miActualizarEmpleado.textBoxNombre.Text = MIBuscarEmpleado.dataGridViewArticulos.CurrentRow.Cells[1].Value.ToString();
@@ -375,7 +375,7 @@ namespace Almacen
             }
             esconderVentanas();
             
-                MIAgregarProvedor.MdiParent = this;
+                MIAgregarProvedor.TopLevel = false;
                 MIAgregarProvedor.Parent = panelFondo;
                 MIAgregarProvedor.Show();
             

@@ -54,7 +54,7 @@ namespace Almacen
               
                 // Each child gets this form as its MDI parent and is then placed inside
                 // panelFondo, which keeps it drawn within the background panel.
-                MiVerProveedores.MdiParent = this;
+                MiVerProveedores.TopLevel = false;
                 MiVerProveedores.Parent = panelFondo;
                 // Cells 1 to 5 of the selected search row are read by position, so the field
                 // mapping depends on the column order of the search grid.
@@ -86,7 +86,7 @@ namespace Almacen
                 MIVerInventario = new VerInventario();
             }
             esconderVentanas();
-            MIVerInventario.MdiParent = this;
+            MIVerInventario.TopLevel = false;
             MIVerInventario.Parent = panelFondo;
             // Reloads the inventory before the total is calculated, so the total matches the rows
             // just loaded.
@@ -114,7 +114,7 @@ namespace Almacen
             MIAgregarArticulo.CargarITBIS();
             MIAgregarArticulo.CargarFormato();
             MIAgregarArticulo.CargarSubProductos();
-            MIAgregarArticulo.MdiParent = this;
+            MIAgregarArticulo.TopLevel = false;
             MIAgregarArticulo.Parent = panelFondo;
             MIAgregarArticulo.Show();
         }
@@ -150,7 +150,7 @@ namespace Almacen
                 // editor; any other value opens the dual editor with wholesale and retail formats.
                 if (FuncionesPropias.ds.Tables[0].Rows[0][17].ToString().ToLower() == "N".ToLower())
                 {
-                    MiModificarArtSimple.MdiParent = this;
+                    MiModificarArtSimple.TopLevel = false;
                     MiModificarArtSimple.Parent = panelFondo;
                     MiModificarArtSimple.CargarITBIS();
                     MiModificarArtSimple.CargarCategoria();
@@ -210,7 +210,7 @@ namespace Almacen
                     {
                         MiModificarArticuloDuo = new ModificarArticuloDuo();
                     }
-                    MiModificarArticuloDuo.MdiParent = this;
+                    MiModificarArticuloDuo.TopLevel = false;
                     MiModificarArticuloDuo.Parent = panelFondo;
                     MiModificarArticuloDuo.CargarITBIS();
                     MiModificarArticuloDuo.Show();
@@ -258,7 +258,7 @@ namespace Almacen
             {
                 MIAjustarProducto = new AjustarProducto();
             }
-            MIAjustarProducto.MdiParent = this;
+            MIAjustarProducto.TopLevel = false;
             MIAjustarProducto.Parent = panelFondo;
             MIAjustarProducto.Show();
 
@@ -514,7 +514,7 @@ namespace Almacen
             {
                 MIAlertaFacturaVencida = new AlertaFacturaVencida();
             }
-            MIAlertaFacturaVencida.MdiParent = this;
+            MIAlertaFacturaVencida.TopLevel = false;
             MIAlertaFacturaVencida.Parent = panelFondo;
             MIAlertaFacturaVencida.Show();
 
@@ -535,7 +535,7 @@ namespace Almacen
             }
             // The general report recalculates on every open, before it is shown.
             miInformeGeneral.Cargar();
-            miInformeGeneral.MdiParent = this;
+            miInformeGeneral.TopLevel = false;
             miInformeGeneral.Parent = panelFondo;
             miInformeGeneral.Show();
         }
@@ -553,7 +553,7 @@ namespace Almacen
             {
                 MIReportePagos = new ReportePagosCxC();
             }
-            MIReportePagos.MdiParent = this;
+            MIReportePagos.TopLevel = false;
             MIReportePagos.Parent = panelFondo;
             // The user list for the receivables payment report is reloaded on every open.
             MIReportePagos.cargarUsuario();
@@ -577,7 +577,7 @@ namespace Almacen
             // records.
             MIVerReporte.CargarUsuario();
             MIVerReporte.CargarEmpleados();
-            MIVerReporte.MdiParent = this;
+            MIVerReporte.TopLevel = false;
             MIVerReporte.Parent = panelFondo;
 
             MIVerReporte.Show();
@@ -595,7 +595,7 @@ namespace Almacen
             {
                 MIReporteFacturaCompra = new ReporteFacturaCompra();
             }
-            MIReporteFacturaCompra.MdiParent = this;
+            MIReporteFacturaCompra.TopLevel = false;
             MIReporteFacturaCompra.Parent = panelFondo;
             MIReporteFacturaCompra.Show();
         }
@@ -615,7 +615,7 @@ namespace Almacen
             // The employee list is refreshed each time before the purchase payment report is
             // shown.
             MiReportePagosFacturaCompra.CargarEmpleados();
-            MiReportePagosFacturaCompra.MdiParent = this;
+            MiReportePagosFacturaCompra.TopLevel = false;
             MiReportePagosFacturaCompra.Parent = panelFondo;
             MiReportePagosFacturaCompra.Show();
         }
@@ -633,7 +633,7 @@ namespace Almacen
             {
                 MifrmMovimientoMercancia = new frmMovimientoMercancia();
             }
-            MifrmMovimientoMercancia.MdiParent = this;
+            MifrmMovimientoMercancia.TopLevel = false;
             MifrmMovimientoMercancia.Parent = panelFondo;
             MifrmMovimientoMercancia.Show();
 
@@ -646,7 +646,7 @@ namespace Almacen
                 miInformeEgreso = new InformeEgreso();
             }
             esconderVentanas();
-            miInformeEgreso.MdiParent = this;
+            miInformeEgreso.TopLevel = false;
             miInformeEgreso.Parent = panelFondo;
             miInformeEgreso.Show();
         }
@@ -664,7 +664,7 @@ namespace Almacen
                 mifrmReporteVenta = new frmReporteVenta();
             }
             esconderVentanas();
-            mifrmReporteVenta.MdiParent = this;
+            mifrmReporteVenta.TopLevel = false;
             mifrmReporteVenta.Parent = panelFondo;
             mifrmReporteVenta.Show();
         }
@@ -681,7 +681,7 @@ namespace Almacen
                 MIAnular = new Anular();
             }
             esconderVentanas();
-            MIAnular.MdiParent = this;
+            MIAnular.TopLevel = false;
             MIAnular.Parent = panelFondo;
             MIAnular.Show();
 
@@ -724,7 +724,7 @@ namespace Almacen
             {
                MIHistorialDesembolso = new HistorialDesembolso();
             }
-            MIHistorialDesembolso.MdiParent = this;
+            MIHistorialDesembolso.TopLevel = false;
             MIHistorialDesembolso.Parent = panelFondo;
             MIHistorialDesembolso.Show();
         }
@@ -744,7 +744,7 @@ namespace Almacen
             esconderVentanas();
             // Payroll data is reloaded on every open, before the form is shown.
             MINomina.Cargar();
-            MINomina.MdiParent = this;
+            MINomina.TopLevel = false;
             MINomina.Parent = panelFondo;
             MINomina.Show();
         }
@@ -761,11 +761,8 @@ namespace Almacen
             {
                 MiHistorialCuentaPagar = new HistorialCuentaPagar();
             }
-            // CargarProveedores is called on the instance that exists before the one shown below
-            // is created, and the shown instance is a new form on every click.
             MiHistorialCuentaPagar.CargarProveedores();   
-            MiHistorialCuentaPagar = new HistorialCuentaPagar();
-            MiHistorialCuentaPagar.MdiParent = this;
+            MiHistorialCuentaPagar.TopLevel = false;
             MiHistorialCuentaPagar.Parent = panelFondo;
             MiHistorialCuentaPagar.Show();
         }
@@ -786,7 +783,7 @@ namespace Almacen
             // The user list is loaded before the account data, on every open.
             MIHistorialCuentasPorCobrar.CargarUsuario();
             MIHistorialCuentasPorCobrar.cargar();
-            MIHistorialCuentasPorCobrar.MdiParent = this;
+            MIHistorialCuentasPorCobrar.TopLevel = false;
             MIHistorialCuentasPorCobrar.Parent = panelFondo;
             MIHistorialCuentasPorCobrar.Show();
         }

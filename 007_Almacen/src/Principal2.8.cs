@@ -19,7 +19,7 @@ namespace Almacen
             MIHistorialFacturaCompra = new HistorialFacturaCompra();
             MIHistorialFacturaCompra.CargarProveedor();
             MIHistorialFacturaCompra.cargar();
-            MIHistorialFacturaCompra.MdiParent = this;
+            MIHistorialFacturaCompra.TopLevel = false;
             MIHistorialFacturaCompra.Parent = panelFondo;
             MIHistorialFacturaCompra.Show();
         }
@@ -33,7 +33,7 @@ namespace Almacen
             }
             MIHistorialIngresos.CargarUsuario();
             MIHistorialIngresos.cargar();
-            MIHistorialIngresos.MdiParent = this;
+            MIHistorialIngresos.TopLevel = false;
             MIHistorialIngresos.Parent = panelFondo;
             MIHistorialIngresos.Show();
         }
@@ -47,7 +47,7 @@ namespace Almacen
             }
             MIHistorialEgreso.CargarProveedor();
             MIHistorialEgreso.cargar();
-            MIHistorialEgreso.MdiParent = this;
+            MIHistorialEgreso.TopLevel = false;
             MIHistorialEgreso.Parent = panelFondo;
             MIHistorialEgreso.Show();
         }
@@ -61,7 +61,7 @@ namespace Almacen
             esconderVentanas();
             MIHistoralFacturaRegimenEspecial = new HistoralFacturaRegimenEspecial();
             MIHistoralFacturaRegimenEspecial.cargarCatos();
-            MIHistoralFacturaRegimenEspecial.MdiParent = this;
+            MIHistoralFacturaRegimenEspecial.TopLevel = false;
             MIHistoralFacturaRegimenEspecial.Parent = panelFondo;
             MIHistoralFacturaRegimenEspecial.Show();
         }
@@ -75,7 +75,7 @@ namespace Almacen
             
             esconderVentanas();
             MIHistorialDebitoODevolucion.cargar();
-            MIHistorialDebitoODevolucion.MdiParent = this;
+            MIHistorialDebitoODevolucion.TopLevel = false;
             MIHistorialDebitoODevolucion.Parent = panelFondo;
             MIHistorialDebitoODevolucion.Show();
         }
@@ -88,7 +88,7 @@ namespace Almacen
             }
             esconderVentanas();
             MIHistorialDocumentoCancelado.cargar();
-            MIHistorialDocumentoCancelado.MdiParent = this;
+            MIHistorialDocumentoCancelado.TopLevel = false;
             MIHistorialDocumentoCancelado.Parent = panelFondo;
             MIHistorialDocumentoCancelado.Show();
         }
@@ -100,7 +100,7 @@ namespace Almacen
             {
                 miHistorialCotizacion = new HistorialCotizacion();
             }
-            miHistorialCotizacion.MdiParent = this;
+            miHistorialCotizacion.TopLevel = false;
             miHistorialCotizacion.Parent = panelFondo;
             miHistorialCotizacion.CargarUsuario();
             miHistorialCotizacion.cargar();
@@ -114,7 +114,7 @@ namespace Almacen
                 mifrmHistorialVentaVendedor = new frmHistorialVentaVendedor(); 
             }
             esconderVentanas();
-            mifrmHistorialVentaVendedor.MdiParent = this;
+            mifrmHistorialVentaVendedor.TopLevel = false;
             mifrmHistorialVentaVendedor.Parent = panelFondo;
             mifrmHistorialVentaVendedor.Show();
         }
@@ -129,7 +129,7 @@ namespace Almacen
                 MIConfiguracioncs = new ConfiguracionEmpresa();
             }
             MIConfiguracioncs.ckArticulosDisponibles.Checked =FuncionesPropias.LeerConfiguracion<bool>("ArticulosSinDisponivilidad");
-            MIConfiguracioncs.MdiParent = this;
+            MIConfiguracioncs.TopLevel = false;
             MIConfiguracioncs.Parent = panelFondo;
             MIConfiguracioncs.Show();
         }
@@ -142,7 +142,7 @@ namespace Almacen
                 MIPermisoEmpleados = new PermisoEmpleados(); 
             }
             MIPermisoEmpleados.CargarEmpleados();
-            MIPermisoEmpleados.MdiParent = this;
+            MIPermisoEmpleados.TopLevel = false;
             MIPermisoEmpleados.Parent = panelFondo;
             MIPermisoEmpleados.Show();
         }
@@ -155,7 +155,7 @@ namespace Almacen
             }
             esconderVentanas();
             MICofigurarNCF.cargar();
-            MICofigurarNCF.MdiParent = this;
+            MICofigurarNCF.TopLevel = false;
             MICofigurarNCF.Parent = panelFondo;
             MICofigurarNCF.Show();
         }
@@ -176,7 +176,7 @@ namespace Almacen
                 MIITBIS = new ITBIS();
             }
             MIITBIS.Cargaritbis();
-            MIITBIS.MdiParent = this;
+            MIITBIS.TopLevel = false;
             MIITBIS.Parent = panelFondo;
             MIITBIS.Show();
         }
@@ -189,7 +189,7 @@ namespace Almacen
             }
             esconderVentanas();
             MIFormato.CargarFormatos();
-            MIFormato.MdiParent = this;
+            MIFormato.TopLevel = false;
             MIFormato.Parent = panelFondo;
             MIFormato.Show();
         }
@@ -201,7 +201,7 @@ namespace Almacen
                 MIcopiadeSeguridad = new copiadeSeguridad();
             }
             esconderVentanas();
-            MIcopiadeSeguridad.MdiParent = this;
+            MIcopiadeSeguridad.TopLevel = false;
             MIcopiadeSeguridad.Parent = panelFondo;
             MIcopiadeSeguridad.Show();
 
@@ -247,7 +247,7 @@ namespace Almacen
                         mifrmActualizacion = new frmActualizacion();
                     }
                     esconderVentanas();
-                    mifrmActualizacion.MdiParent = this;
+                    mifrmActualizacion.TopLevel = false;
                     mifrmActualizacion.Parent = panelFondo;
                     mifrmActualizacion.Show();
 
@@ -609,7 +609,7 @@ namespace Almacen
             }
             esconderVentanas();
             MIHistorialNotaCredito.cargar();
-            MIHistorialNotaCredito.MdiParent = this;
+            MIHistorialNotaCredito.TopLevel = false;
             MIHistorialNotaCredito.Parent = panelFondo;
             MIHistorialNotaCredito.Show();
 

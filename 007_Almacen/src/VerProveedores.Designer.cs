@@ -42,6 +42,7 @@ namespace Almacen
             this.labelMaskedTextBoxTel = new System.Windows.Forms.Label();
             this.maskedTextBoxTel = new System.Windows.Forms.MaskedTextBox();
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
+            this.buttonGuardar = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
             this.panelTitulo.SuspendLayout();
             this.panelCampos.SuspendLayout();
@@ -155,11 +156,21 @@ namespace Almacen
             this.panelCampos.Controls.Add(this.textBoxDIreccion);
             this.panelCampos.Controls.Add(this.labelMaskedTextBoxTel);
             this.panelCampos.Controls.Add(this.maskedTextBoxTel);
+            this.panelCampos.Controls.Add(this.buttonGuardar);
             this.panelCampos.Dock = System.Windows.Forms.DockStyle.Top;
             this.panelCampos.Location = new System.Drawing.Point(0, 65);
             this.panelCampos.Name = "panelCampos";
             this.panelCampos.Size = new System.Drawing.Size(1359, 70);
             this.panelCampos.TabIndex = 11;
+            // 
+            // buttonGuardar
+            // 
+            this.buttonGuardar.Location = new System.Drawing.Point(930, 25);
+            this.buttonGuardar.Name = "buttonGuardar";
+            this.buttonGuardar.Size = new System.Drawing.Size(130, 34);
+            this.buttonGuardar.TabIndex = 13;
+            this.buttonGuardar.Text = "Guardar";
+            this.buttonGuardar.Click += new System.EventHandler(this.buttonGuardar_Click);
             // 
             // dataGridView1
             // 
@@ -212,5 +223,6 @@ namespace Almacen
         private System.Windows.Forms.Label labelMaskedTextBoxTel;
         public System.Windows.Forms.MaskedTextBox maskedTextBoxTel;
         private System.Windows.Forms.DataGridView dataGridView1;
+        private System.Windows.Forms.Button buttonGuardar;
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using MySqlConnector;
 
@@ -34,6 +35,31 @@ namespace Almacen
             DataTable tabla = new DataTable();
             da.Fill(tabla);
             dataGridView1.DataSource = tabla;
+        }
+
+        /// <summary>
+        /// Guarda los cambios al proveedor idproovedor; el nombre es obligatorio.
+        /// </summary>
+        private void buttonGuardar_Click(object sender, EventArgs e)
+        {
+            if (textBoxNombre.Text.Trim() == "")
+            {
+                MessageBox.Show("Escriba el nombre del proveedor");
+                return;
+            }
+            using (MySqlConnection conexion = new MySqlConnection(ConexionDB.obtenerConexion()))
+            {
+                MySqlCommand comando = new MySqlCommand("UPDATE proveedores SET codigo = @codigo, nombre = @nombre, RNC = @RNC, direccion = @direccion, telefono = @telefono WHERE id = @id", conexion);
+                comando.Parameters.AddWithValue("@codigo", textBoxCodigo.Text.Trim());
+                comando.Parameters.AddWithValue("@nombre", textBoxNombre.Text.Trim());
+                comando.Parameters.AddWithValue("@RNC", textBoxRNC.Text.Trim());
+                comando.Parameters.AddWithValue("@direccion", textBoxDIreccion.Text.Trim());
+                comando.Parameters.AddWithValue("@telefono", maskedTextBoxTel.Text.Any(char.IsDigit) ? maskedTextBoxTel.Text : "");
+                comando.Parameters.AddWithValue("@id", idproovedor);
+                conexion.Open();
+                comando.ExecuteNonQuery();
+            }
+            MessageBox.Show("Proveedor guardado");
         }
     }
 }

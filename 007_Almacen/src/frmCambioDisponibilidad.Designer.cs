@@ -108,13 +108,13 @@ namespace Almacen
             // buttonAceptar
             // 
             this.buttonAceptar.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.buttonAceptar.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.buttonAceptar.Location = new System.Drawing.Point(550, 9);
             this.buttonAceptar.Name = "buttonAceptar";
             this.buttonAceptar.Size = new System.Drawing.Size(110, 32);
             this.buttonAceptar.TabIndex = 1;
             this.buttonAceptar.Text = "Aceptar";
             this.buttonAceptar.UseVisualStyleBackColor = true;
+            this.buttonAceptar.Click += new System.EventHandler(this.buttonAceptar_Click);
             // 
             // buttonCancelar
             // 
@@ -152,6 +152,7 @@ namespace Almacen
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Cambio de Disponibilidad";
+            this.Load += new System.EventHandler(this.frmCambioDisponibilidad_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.panelBotones.ResumeLayout(false);
             this.ResumeLayout(false);

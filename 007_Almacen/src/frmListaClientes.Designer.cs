@@ -30,7 +30,13 @@ namespace Almacen
         {
             this.panelTitulo = new System.Windows.Forms.Panel();
             this.labelTitulo = new System.Windows.Forms.Label();
+            this.panelBuscar = new System.Windows.Forms.Panel();
+            this.labelBuscar = new System.Windows.Forms.Label();
+            this.textBoxBuscar = new System.Windows.Forms.TextBox();
+            this.dataGridView1 = new System.Windows.Forms.DataGridView();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
             this.panelTitulo.SuspendLayout();
+            this.panelBuscar.SuspendLayout();
             this.SuspendLayout();
             // 
             // panelTitulo
@@ -51,20 +57,63 @@ namespace Almacen
             this.labelTitulo.Location = new System.Drawing.Point(12, 15);
             this.labelTitulo.Name = "labelTitulo";
             this.labelTitulo.TabIndex = 0;
-            this.labelTitulo.Text = "Lista Clientes";
+            this.labelTitulo.Text = "Lista de Clientes";
+            // 
+            // panelBuscar
+            // 
+            this.panelBuscar.Controls.Add(this.labelBuscar);
+            this.panelBuscar.Controls.Add(this.textBoxBuscar);
+            this.panelBuscar.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panelBuscar.Name = "panelBuscar";
+            this.panelBuscar.Size = new System.Drawing.Size(1359, 50);
+            this.panelBuscar.TabIndex = 1;
+            // 
+            // labelBuscar
+            // 
+            this.labelBuscar.AutoSize = true;
+            this.labelBuscar.Location = new System.Drawing.Point(12, 16);
+            this.labelBuscar.Name = "labelBuscar";
+            this.labelBuscar.Text = "Buscar";
+            // 
+            // textBoxBuscar
+            // 
+            this.textBoxBuscar.Location = new System.Drawing.Point(90, 13);
+            this.textBoxBuscar.Name = "textBoxBuscar";
+            this.textBoxBuscar.Size = new System.Drawing.Size(300, 24);
+            this.textBoxBuscar.TabIndex = 2;
+            this.textBoxBuscar.TextChanged += new System.EventHandler(this.textBoxBuscar_TextChanged);
+            // 
+            // dataGridView1
+            // 
+            this.dataGridView1.AllowUserToAddRows = false;
+            this.dataGridView1.AllowUserToDeleteRows = false;
+            this.dataGridView1.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+            this.dataGridView1.BackgroundColor = System.Drawing.Color.White;
+            this.dataGridView1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dataGridView1.Name = "dataGridView1";
+            this.dataGridView1.ReadOnly = true;
+            this.dataGridView1.RowHeadersVisible = false;
+            this.dataGridView1.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dataGridView1.TabIndex = 3;
             // 
             // frmListaClientes
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1359, 712);
+            this.Controls.Add(this.dataGridView1);
+            this.Controls.Add(this.panelBuscar);
             this.Controls.Add(this.panelTitulo);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "frmListaClientes";
-            this.Text = "Lista Clientes";
+            this.Text = "Lista de Clientes";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            this.VisibleChanged += new System.EventHandler(this.frmListaClientes_VisibleChanged);
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.panelTitulo.ResumeLayout(false);
             this.panelTitulo.PerformLayout();
+            this.panelBuscar.ResumeLayout(false);
+            this.panelBuscar.PerformLayout();
             this.ResumeLayout(false);
 
         }
@@ -73,5 +122,9 @@ namespace Almacen
 
         private System.Windows.Forms.Panel panelTitulo;
         private System.Windows.Forms.Label labelTitulo;
+        private System.Windows.Forms.Panel panelBuscar;
+        private System.Windows.Forms.Label labelBuscar;
+        private System.Windows.Forms.TextBox textBoxBuscar;
+        private System.Windows.Forms.DataGridView dataGridView1;
     }
 }

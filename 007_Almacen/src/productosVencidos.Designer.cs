@@ -30,7 +30,13 @@ namespace Almacen
         {
             this.panelTitulo = new System.Windows.Forms.Panel();
             this.labelTitulo = new System.Windows.Forms.Label();
+            this.panelCampos = new System.Windows.Forms.Panel();
+            this.buttonImprimir = new System.Windows.Forms.Button();
+            this.dataGridView1 = new System.Windows.Forms.DataGridView();
+            this.labelTotales = new System.Windows.Forms.Label();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
             this.panelTitulo.SuspendLayout();
+            this.panelCampos.SuspendLayout();
             this.SuspendLayout();
             // 
             // panelTitulo
@@ -53,18 +59,69 @@ namespace Almacen
             this.labelTitulo.TabIndex = 0;
             this.labelTitulo.Text = "Productos Vencidos";
             // 
+            // buttonImprimir
+            // 
+            this.buttonImprimir.Location = new System.Drawing.Point(12, 28);
+            this.buttonImprimir.Name = "buttonImprimir";
+            this.buttonImprimir.Size = new System.Drawing.Size(110, 32);
+            this.buttonImprimir.TabIndex = 1;
+            this.buttonImprimir.Text = "Imprimir";
+            this.buttonImprimir.UseVisualStyleBackColor = true;
+            this.buttonImprimir.Click += new System.EventHandler(this.buttonImprimir_Click);
+            // 
+            // panelCampos
+            // 
+            this.panelCampos.Controls.Add(this.buttonImprimir);
+            this.panelCampos.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panelCampos.Location = new System.Drawing.Point(0, 65);
+            this.panelCampos.Name = "panelCampos";
+            this.panelCampos.Size = new System.Drawing.Size(1359, 70);
+            this.panelCampos.TabIndex = 2;
+            // 
+            // dataGridView1
+            // 
+            this.dataGridView1.AllowUserToAddRows = false;
+            this.dataGridView1.AllowUserToDeleteRows = false;
+            this.dataGridView1.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+            this.dataGridView1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dataGridView1.Location = new System.Drawing.Point(0, 0);
+            this.dataGridView1.MultiSelect = false;
+            this.dataGridView1.Name = "dataGridView1";
+            this.dataGridView1.ReadOnly = true;
+            this.dataGridView1.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dataGridView1.Size = new System.Drawing.Size(800, 400);
+            this.dataGridView1.TabIndex = 3;
+            // 
+            // labelTotales
+            // 
+            this.labelTotales.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.labelTotales.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
+            this.labelTotales.Location = new System.Drawing.Point(0, 672);
+            this.labelTotales.Name = "labelTotales";
+            this.labelTotales.Padding = new System.Windows.Forms.Padding(12, 0, 0, 0);
+            this.labelTotales.Size = new System.Drawing.Size(1359, 40);
+            this.labelTotales.TabIndex = 4;
+            this.labelTotales.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
             // productosVencidos
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1359, 712);
+            this.Controls.Add(this.dataGridView1);
+            this.Controls.Add(this.labelTotales);
+            this.Controls.Add(this.panelCampos);
             this.Controls.Add(this.panelTitulo);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "productosVencidos";
             this.Text = "Productos Vencidos";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            this.VisibleChanged += new System.EventHandler(this.productosVencidos_VisibleChanged);
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.panelTitulo.ResumeLayout(false);
             this.panelTitulo.PerformLayout();
+            this.panelCampos.ResumeLayout(false);
+            this.panelCampos.PerformLayout();
             this.ResumeLayout(false);
 
         }
@@ -73,5 +130,9 @@ namespace Almacen
 
         private System.Windows.Forms.Panel panelTitulo;
         private System.Windows.Forms.Label labelTitulo;
+        private System.Windows.Forms.Panel panelCampos;
+        private System.Windows.Forms.Button buttonImprimir;
+        private System.Windows.Forms.DataGridView dataGridView1;
+        private System.Windows.Forms.Label labelTotales;
     }
 }

@@ -1,10 +1,12 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
 using Microsoft.WindowsAzure.Storage;
 using Microsoft.WindowsAzure.Storage.Blob;
+using Almacenamiento = Rendara.Utils.AzureStorage.AzureStorage;
 
-namespace Rendara.AzureStorage
+namespace Rendara.Utils.AzureStorage
 {
     /// <summary>
     /// Blobs in the app's storage accounts. Each account is reached through its connection string
@@ -47,6 +49,58 @@ namespace Rendara.AzureStorage
         private static CloudBlobContainer Contenedor(StorageAccount cuenta, string contenedor)
         {
             return CloudStorageAccount.Parse(Cuentas[cuenta]).CreateCloudBlobClient().GetContainerReference(contenedor);
+        }
+    }
+}
+
+namespace Rendara.AzureStorage
+{
+    /// <summary>
+    /// The photos of the documents, in the subscription's container of the ImagenesPRD account.
+    /// </summary>
+    public class StoreFileService : XamarinSqliteBase.IStoreFileService
+    {
+        /// <summary>False, and written to the log, when the upload fails.</summary>
+        public async Task<bool> UploadImageToAzure(string aplicacion, string suscripcion, int dispositivo, string numeroDocumento, string ruta)
+        {
+            try
+            {
+                using (var imagen = File.OpenRead(ruta))
+                {
+                    return await Almacenamiento.CargarBlob(Almacenamiento.StorageAccount.ImagenesPRD, suscripcion.ToLower(), $"{aplicacion}/{dispositivo}/{numeroDocumento}.png", imagen, "image/png");
+                }
+            }
+            catch (Exception ex)
+            {
+                XamarinLogBase.GlobalValues.LOG?.WriteLogErr(typeof(StoreFileService).ToString(), nameof(UploadImageToAzure), ex);
+                return false;
+            }
+        }
+    }
+
+    /// <summary>Sends the app's database to the maker, to look into a fault.</summary>
+    public class DiagnosticoService
+    {
+        /// <summary>
+        /// Uploads the database file at ruta as "{aplicacion}/{dispositivo}/diagnostico/{momento}_{nombre}"
+        /// in the subscription's container; false when that fails.
+        /// </summary>
+        public async Task<bool> EnviarDatosDiagnostico(string aplicacion, string nombre, string ruta, string suscripcion, int dispositivo)
+        {
+            try
+            {
+                // The database stays open meanwhile, so the file is read without locking it.
+                using (var datos = new FileStream(ruta, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                {
+                    var blob = $"{aplicacion}/{dispositivo}/diagnostico/{DateTime.Now:yyyyMMddHHmmss}_{nombre}";
+                    return await Almacenamiento.CargarBlob(Almacenamiento.StorageAccount.ImagenesPRD, suscripcion.ToLower(), blob, datos, "application/octet-stream");
+                }
+            }
+            catch (Exception ex)
+            {
+                XamarinLogBase.GlobalValues.LOG?.WriteLogErr(typeof(DiagnosticoService).ToString(), nameof(EnviarDatosDiagnostico), ex);
+                return false;
+            }
         }
     }
 }

@@ -1,9 +1,19 @@
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
 using Rendara.StandardEntitiesBase;
 using Rendara.XamarinServiciosWebExtension;
 
 namespace Rendara.StandardEntitiesBase
 {
+    /// <summary>
+    /// A record of the domain with its key; screens hand records to each other as this.
+    /// </summary>
+    public interface IEntidadDominioBaseConId
+    {
+        int Id { get; set; }
+    }
+
     /// <summary>
     /// Header of a priced document; the totals are the sums of its lines.
     /// </summary>
@@ -20,10 +30,12 @@ namespace Rendara.StandardEntitiesBase
 
     /// <summary>
     /// Priced line of a document. PrecioUnidad includes taxes when the document says so; rates and
-    /// discounts are percentages, DescuentoUnidad an amount off each unit.
+    /// discounts are percentages, DescuentoUnidad an amount off each unit. IdProductoServicio is
+    /// the product of the line.
     /// </summary>
-    public interface IEntidadDocumentoDetalle
+    public interface IEntidadDocumentoDetalle : IEntidadDominioBaseConId
     {
+        int IdProductoServicio { get; set; }
         decimal Unidades { get; set; }
         decimal PrecioUnidad { get; set; }
         decimal DescuentoPorcentaje { get; set; }
@@ -36,6 +48,49 @@ namespace Rendara.StandardEntitiesBase
         decimal Impuestos { get; set; }
         decimal? Recargos { get; set; }
         decimal Importe { get; set; }
+    }
+}
+
+namespace Rendara.StandardEntities
+{
+    /// <summary>
+    /// A record of the domain that is no row of the local database, with its key and change
+    /// notices.
+    /// </summary>
+    public class EntidadDominioBaseConId : IEntidadDominioBaseConId, INotifyPropertyChanged
+    {
+        public int Id { get; set; }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+    }
+}
+
+namespace Rendara.StandardLoginServiceBase
+{
+    /// <summary>The login details an app keeps.</summary>
+    public interface ICredenciales
+    {
+    }
+
+    /// <summary>
+    /// What the server tells of the user behind a token: the permission group and, in Erp, the
+    /// person of the ERP the user stands for.
+    /// </summary>
+    public class TokenUsuario
+    {
+        public int? Grupo { get; set; }
+
+        public UsuarioErp Erp { get; set; }
+    }
+
+    public class UsuarioErp
+    {
+        public int PersonaAsociada { get; set; }
     }
 }
 

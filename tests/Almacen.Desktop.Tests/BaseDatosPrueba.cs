@@ -2,6 +2,11 @@ using System;
 using System.IO;
 using System.Reflection;
 using MySqlConnector;
+using Xunit;
+
+// BaseDatosPrueba points the program's one connection (config.json conexionServidor) at its own
+// database, so test classes that use it must not run at the same time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Almacen.Desktop.Tests
 {

@@ -25,6 +25,8 @@ namespace Almacen.Mobile.Tests
 
         private class Linea : IEntidadDocumentoDetalle
         {
+            public int Id { get; set; }
+            public int IdProductoServicio { get; set; }
             public decimal Unidades { get; set; }
             public decimal PrecioUnidad { get; set; }
             public decimal DescuentoPorcentaje { get; set; }

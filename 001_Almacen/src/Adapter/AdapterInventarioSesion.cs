@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Almacen.Helpers.Saldo;
 using Almacen.Models;
 using Rendara.XamarinAdapter;
 

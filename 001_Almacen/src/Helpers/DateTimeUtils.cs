@@ -38,5 +38,19 @@ namespace Almacen.Helpers
             return DateTime.SpecifyKind(datetimelocaltime.Value, DateTimeKind.Local).ToUniversalTime();
         }
 
+        public static DateTime ConvertLocalDateTimeToUTC(this DateTime datetime)
+        {
+            // ToUniversalTime treats an Unspecified kind as local, and a value already in UTC is
+            // returned unchanged.
+            return datetime.ToUniversalTime();
+        }
+
+        public static DateTime ConvertUTCToLocalDateTime(this DateTime datetime)
+        {
+            // ToLocalTime treats an Unspecified kind as UTC, and a value already local is returned
+            // unchanged.
+            return datetime.ToLocalTime();
+        }
+
     }
 }

@@ -22,7 +22,7 @@ namespace Almacen.configuracion
         MySqlConnection MySqlConnectionOline;
         MySqlDataAdapter ad;
         DataTable ds = new DataTable();
-        string conexionOnline = "Server=203.0.113.1;User=clientes_user;Database=clientes_db;Password=<db-password>;";
+        string conexionOnline = ConexionDB.sqlConnectionOnlineClietes;
         string FilasSelecionadas = "  SELECT * FROM clientes;  ";
         public frmAdministradorSistema()
         {
@@ -89,10 +89,11 @@ namespace Almacen.configuracion
             try
             {
                 // Credentials
-                string ftpServerIp = "ftp://backups.example";
-                string ftpUserName = "<ftp-user>";
-                string ftpPassword = "<ftp-password>";
-                string uri = "ftp://203.0.113.10/backUpDB/";
+                // Servidor de copias (config.json): ftpCopias es la carpeta backUpDB en FTP.
+                string ftpServerIp = FuncionesPropias.LeerConfiguracion<string>("ftpCopias");
+                string ftpUserName = FuncionesPropias.LeerConfiguracion<string>("ftpUsuario");
+                string ftpPassword = FuncionesPropias.LeerConfiguracion<string>("ftpClave");
+                string uri = ftpServerIp;
                 // Conect ot server
                 FtpWebRequest request = (FtpWebRequest)WebRequest.Create(uri);
                 request.Credentials = new NetworkCredential(ftpUserName, ftpPassword);
@@ -148,7 +149,7 @@ namespace Almacen.configuracion
         /// </summary>
         public async void cargarFacturas()
         {
-            MySqlConnection MySqlConnectionOline = new MySqlConnection("Server=203.0.113.1;User=clientes_user;Database=clientes_db;Password=<db-password>;");
+            MySqlConnection MySqlConnectionOline = new MySqlConnection(ConexionDB.sqlConnectionOnlineClietes);
 
             MySqlDataAdapter ad = new MySqlDataAdapter(FilasSelecionadas, MySqlConnectionOline);
             DataTable DT = new DataTable();
@@ -236,7 +237,7 @@ namespace Almacen.configuracion
             // real rows start a download.
             if (e.RowIndex >= 0 && e.ColumnIndex == dataGridView1.Columns["Descargar"].Index)
             {
-                comprobarDatos("https://backups.example/backUpDB/" + dataGridView1.Rows[e.RowIndex].Cells["Nombre"].Value.ToString(), dataGridView1.Rows[e.RowIndex].Cells["Nombre"].Value.ToString());
+                comprobarDatos(FuncionesPropias.LeerConfiguracion<string>("urlCopias") + dataGridView1.Rows[e.RowIndex].Cells["Nombre"].Value.ToString(), dataGridView1.Rows[e.RowIndex].Cells["Nombre"].Value.ToString());
             }
 
         }
@@ -307,7 +308,8 @@ namespace Almacen.configuracion
             {
 
 
-                String nameServer = "Server=localhost;User=root;Database=backup;Port=3306;Password=<local-password>;";
+                // The local server of config.json (conexionServidor), database backup.
+                String nameServer = new MySqlConnectionStringBuilder(ConexionDB.obtenerConexion()) { Database = "backup" }.ConnectionString;
                 // The connection opened just below comes from ConexionDB.obtenerConexion, which is
                 // called after this registration of the local server. The order of these two lines
                 // therefore decides which server receives the import.

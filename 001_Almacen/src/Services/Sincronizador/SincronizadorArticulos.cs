@@ -243,7 +243,7 @@ namespace Almacen.Services.Sincronizador
         public async override Task<bool> SincronizaItemsAsync(bool cargaInicial = false)
         {
             _cargaInicial = cargaInicial;
-            _webService = Locator.Instance.Resolve<IWebService>();
+            _webService = Rendara.XamarinViewModelsBase.Locator.Instance.Resolve<IWebService>();
             return await base.SincronizaItemsAsync(cargaInicial);
         }
     }

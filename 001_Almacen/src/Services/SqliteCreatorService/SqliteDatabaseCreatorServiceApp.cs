@@ -42,7 +42,7 @@ namespace Almacen.Services.SqliteCreatorService
 					await SqlCon.CreateTableAsync<CompraDetalle>().ConfigureAwait(false);
 					await SqlCon.CreateTableAsync<InventarioSesion>().ConfigureAwait(false);
 					await SqlCon.CreateTableAsync<InventarioSesionDetalle>().ConfigureAwait(false);
-					await SqlCon.CreateTableAsync<Log>().ConfigureAwait(false);
+					await SqlCon.CreateTableAsync<Models.Log>().ConfigureAwait(false);
 					await SqlCon.CreateTableAsync<PedidoCompra>().ConfigureAwait(false);
 					await SqlCon.CreateTableAsync<PedidoCompraDetalle>().ConfigureAwait(false);
 					await SqlCon.CreateTableAsync<AlmacenProducto>().ConfigureAwait(false);

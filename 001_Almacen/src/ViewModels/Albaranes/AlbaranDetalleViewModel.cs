@@ -35,7 +35,7 @@ namespace Almacen.ViewModels.Albaranes
         }
 
         private OpcionesUsuario _opcionesUsuario;
-        private ObservableCollection<Serie> _series;
+        private ObservableCollection<Models.Serie> _series;
         private ObservableCollection<Almacen.Models.Almacen> _almacenes;
         private List<Almacen.Models.Proveedor> _proveedores;
         private bool _imgFlag;
@@ -49,7 +49,7 @@ namespace Almacen.ViewModels.Albaranes
         private bool _refrescarDetalles = true;
         private string _codigoBarras;
         private bool _valoradoFlag;
-        private Serie _serieSelected;
+        private Models.Serie _serieSelected;
         private Almacen.Models.Almacen _almacenSelected;
         private Almacen.Models.Proveedor _proveedorSelected;
 
@@ -98,7 +98,7 @@ namespace Almacen.ViewModels.Albaranes
             }
         }
 
-        public ObservableCollection<Serie> Series
+        public ObservableCollection<Models.Serie> Series
         {
             get
             {
@@ -111,7 +111,7 @@ namespace Almacen.ViewModels.Albaranes
             }
         }
 
-        public Serie SerieSelected
+        public Models.Serie SerieSelected
         {
             get { return _serieSelected; }
             set
@@ -1116,8 +1116,8 @@ namespace Almacen.ViewModels.Albaranes
         {
             try
             {
-                var res = await SqliteService.GetItemsAsync<Serie>();
-                Series = new ObservableCollection<Serie>(res);
+                var res = await SqliteService.GetItemsAsync<Models.Serie>();
+                Series = new ObservableCollection<Models.Serie>(res);
             }
             catch (Exception e)
             {

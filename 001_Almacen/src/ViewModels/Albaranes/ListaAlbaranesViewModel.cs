@@ -1,6 +1,5 @@
 using Almacen.Adapter;
 using Almacen.Helpers;
-using Almacen.Interfaces;
 using Almacen.Models;
 using Almacen.Models.Lista;
 using Almacen.Services.WebService;
@@ -322,7 +321,7 @@ namespace Almacen.ViewModels.Albaranes
 
                         try
                         {
-                            cml.NombreProveedor = (await _sqliteService.GetItemWithChildrenAsync<Proveedor>(i.IdProveedor, false))?.NombreFiscal;
+                            cml.NombreProveedor = (await _sqliteService.GetItemWithChildrenAsync<Models.Proveedor>(i.IdProveedor, false))?.NombreFiscal;
                         }
                         catch (Exception ex1)
                         {

@@ -2,7 +2,6 @@ using Almacen.Adapter;
 using Almacen.Helpers;
 using Almacen.Models;
 using Almacen.Resources;
-using Almacen.Services.SQLite;
 using Almacen.Services.WebService;
 using Almacen.ViewModels.Base;
 using Almacen.ViewModels.Buscadores;
@@ -200,37 +199,9 @@ namespace Almacen.ViewModels.Inventario
         }
         private async Task<bool> SubirSesionInventarioANubbix()
         {
-            // Lines are only uploaded when the header creation succeeded and the server returned a
-            // non-zero id; otherwise the result is false.
-            if (await CrearSesionInventario() && Entity.IdNubbix.GetValueOrDefault() != 0)
-            {
-                if (Entity.InventariosSesionDetalle != null && Entity.InventariosSesionDetalle.Any())
-                {
-                    foreach (InventarioSesionDetalle inventarioSesionDetalle in Entity.InventariosSesionDetalle)
-                    {
-                        // The id is cleared and the line re-pointed at the server header id before
-                        // it is sent, so the server sees a new line of the remote session.
-                        inventarioSesionDetalle.IdNubbix = default;
-                        inventarioSesionDetalle.IdInventarioSesion = (int)Entity.IdNubbix;
-
-                        try
-                        {
-                            await SubirLineaSesionInventario(inventarioSesionDetalle);
-                        }
-                        catch (Exception ex)
-                        {
-                            Rendara.XamarinLogBase.GlobalValues.LOG.WriteLogErr(typeof(InventarioViewModel).ToString(), nameof(SubirSesionInventarioANubbix), ex);
-                            // One failing line stops the whole upload and reports failure, so the
-                            // header is not saved locally by CrearSesionInventarioEnNubbix.
-                            return false;
-                        }
-                    }
-                }
-
-                return true;
-            }
-
-            return false;
+            // The header goes with its lines (CrearSesionInventario), which come back marked as
+            // sent; the result is false unless the server returned a non-zero id.
+            return await CrearSesionInventario() && Entity.IdNubbix.GetValueOrDefault() != 0;
         }
 
         private async Task<bool> CrearSesionInventario()
@@ -295,45 +266,80 @@ namespace Almacen.ViewModels.Inventario
 
         private async Task<bool> ValidacionesCierreInventario()
         {
-            bool exito = false;
+            var result = false;
 
-            //Valida si tenemos que subir editar
-
-            await UploadInventarioSesion();
-
-            if (Entity.IdNubbix.HasValue)
+            try
             {
-                try
-                {
-                    IsOcupado = true;
+                InitOcupado();
 
-                    List<InventarioSesion> inventarioSesions = await WebService.ConsultarSesionesAbiertas((int)Entity.IdNubbix);
-                    // At least one session must be returned for this session id; an empty or null
-                    // list shows an error and blocks the close.
-                    if (inventarioSesions != null && inventarioSesions.Any())
+                // A null or zero IdNubbix means the server never received the session, so there is
+                // nothing to close remotely.
+                if (Entity.IdNubbix == null || Entity.IdNubbix == 0)
+                {
+                    _dialogService.ShowError(Resources.AppResource.ErrorCierreInventarioSinAbrir);
+                    return result;
+                }
+
+                if (Entity.InventariosSesionDetalle != null &&
+                    Entity.InventariosSesionDetalle.Count > 0)
+                {
+                    // A line whose IdNubbix is null or zero has not been sent; closing would leave
+                    // it out of the server count.
+                    if (Entity.InventariosSesionDetalle.Any(d => (d.IdNubbix ?? 0) == 0))
                     {
-                        exito = true;
-                    }
-                    else
-                    {
-                        await _dialogService.ShowAlertAsync(AppResource.MensajeCierreSinSesiones, AppResource.Error, AppResource.OkLabel);
+                        _dialogService.ShowError(Resources.AppResource.ErrorCierreDetallesPendientes);
+                        return result;
                     }
                 }
-                catch (Exception ex)
+
+                // The remote check below needs a connection, so going offline stops here rather
+                // than closing on local data alone.
+                if (!await WebService.ComprobarConexion())
                 {
-                    Rendara.XamarinLogBase.GlobalValues.LOG.WriteLogErr(typeof(InventarioViewModel).ToString(), nameof(ValidacionesCierreInventario), ex);
+                    await _dialogService.ShowAlertAsync(AppResource.OfflineUploadItemsMsg,
+                            AppResource.OfflineLoginTitle, AppResource.Aceptar);
+                    return result;
                 }
-                finally
+
+                // The cast cannot fail: the first check already rejected a null IdNubbix.
+                var remoteEntity = await WebService.GetInventarioSesion((int)Entity.IdNubbix);
+                // A FechaFin on the server means the session was already closed there, so it can
+                // only be cleared locally.
+                if (remoteEntity?.FechaFin != null)
                 {
+                    // The busy indicator is released so the confirmation dialog can be answered,
+                    // then set again for the cleanup.
                     FinishOcupado();
+                    if (!await _dialogService.ShowConfirmAsync(AppResource.AvisoBorradoBBDDLocal,
+                            AppResource.Aviso, AppResource.OkLabel,
+                            AppResource.CancelLabel))
+                    {
+                        return result;
+                    }
+
+                    InitOcupado();
+                    await RemoveInventarioLocal();
+                    await SetDefaultValues();
+                    await PostLoadEntity();
+
+                    // Still false even after the local data is cleared, because there is no longer
+                    // a session to close.
+                    return result;
                 }
+
+                result = true;
             }
-            else
+            catch (Exception ex)
             {
-                await _dialogService.ShowAlertAsync(AppResource.MensajeCierreSinId, AppResource.Error, AppResource.OkLabel);
+                GlobalValues.LOG.WriteLogErr(typeof(InventarioViewModel).ToString(), "ValidacionesCierreInventario",
+                    ex);
+            }
+            finally
+            {
+                FinishOcupado();
             }
 
-            return exito;
+            return result;
         }
         private async Task CloseInventarioExecute()
         {            
@@ -496,95 +502,128 @@ namespace Almacen.ViewModels.Inventario
         }
         protected async Task UploadSesionExecute()
         {
-            if (await ValidacionesUploadItems())
+            try
             {
-                IsOcupado = true;
-                int conflictos = 0;
-
-                //Checkear si el producto esta en local
-                await CheckProducto(Entity);
-
-                // En esta variable Ponemos los detalles que hayan fallado en subirse a Nubbix 
-                List<InventarioSesionDetalle> inventarioSesionDetalles = new List<InventarioSesionDetalle>();
-                InventarioSesionDetalle inventarioSesionDetalleToBd = new InventarioSesionDetalle();
-                InventarioSesionDetalle inventarioSesionDetalleFromBd = new InventarioSesionDetalle();
-                AdapterInventarioSesionDetalle adapterInventarioSesionDetalle = new AdapterInventarioSesionDetalle();
-                // These three objects are created once and reused for every line in the loop, so
-                // each iteration overwrites the previous line's converted and returned values;
-                // FillEntidad* must fully populate them or stale fields carry over.
-                foreach (InventarioSesionDetalle inventarioSesionDetalle in Entity.InventariosSesionDetalle.Where(d => d.IdNubbix.GetValueOrDefault() == 0).ToList())
+                InitOcupado(AppResource.Cargando);
+                if (await WebService.ComprobarConexion())
                 {
-                    try
-                    {
-                        // The duplicate check runs before any conversion so existing lines cost
-                        // only one request.
-                        int lineaExistente = await WebService.ConsultarInventarioSesionDetalle(inventarioSesionDetalle);
-                        if (lineaExistente != 0)
-                        {
-                            // A line the server already holds is counted as a conflict and marked
-                            // -9999 instead of being uploaded again, so re-running the upload
-                            // never duplicates it.
-                            conflictos++; //Solo se subiran lineas no existentes en nubbix
-                            inventarioSesionDetalle.IdNubbix = -9999;
-                            inventarioSesionDetalle.IdInventarioSesion = Entity.Id;
-                            continue;
-                        }
+                    var comprobarSesion = await CheckSesionAbierta();
 
-                        //Paso 1: Convertir la clase Entity en un inventarioToNubbix en formato Nubbix
-                        await adapterInventarioSesionDetalle.FillEntidadToNubbix(inventarioSesionDetalle.Clone() as InventarioSesionDetalle, inventarioSesionDetalleToBd);
-                        // The server header id replaces the local one; with no id
-                        // GetValueOrDefault gives 0.
-                        inventarioSesionDetalleToBd.IdInventarioSesion = Entity.IdNubbix.GetValueOrDefault();
-                        InventarioSesionDetalle inventarioSesionDetalleDevuelto = await WebService.SubirInventarioSesionDetalleNoConflict(inventarioSesionDetalleToBd);
-                        if (inventarioSesionDetalleDevuelto != null)
+                    if (comprobarSesion)
+                    {
+                        try
                         {
-                            await adapterInventarioSesionDetalle.FillEntidadToBBDD(inventarioSesionDetalleDevuelto, inventarioSesionDetalleFromBd);
-                            // The returned copy is relinked to the local header before saving.
-                            inventarioSesionDetalleFromBd.IdInventarioSesion = Entity.Id;
-                            await SqliteService.SaveItemAsync(inventarioSesionDetalleFromBd);
+                            // Uploads only when at least one detail has no remote id; a null
+                            // IdNubbix counts as zero, so an empty or fully sent list shows the
+                            // "no readings" alert instead.
+                            if (Entity.InventariosSesionDetalle != null && Entity.InventariosSesionDetalle.Count > 0 && Entity.InventariosSesionDetalle.Any(d => d.IdNubbix.GetValueOrDefault() == 0))
+                            {
+                                InitOcupado(AppResource.Cargando);
+                                InventarioSesion sesionLocal = new InventarioSesion();
+                                InventarioSesion sesionWS = new InventarioSesion();
+
+                                // Narrows the entity to details with no remote id and a product id
+                                // above zero, so only unsent readings with a product go up; the
+                                // filter replaces the entity's list in memory.
+                                Entity.InventariosSesionDetalle = Entity.InventariosSesionDetalle?.Where(w => w.IdNubbix.GetValueOrDefault() == 0 && w.IdProductoServicio > 0).ToList();
+                                AdapterInventarioSesion adapter = new AdapterInventarioSesion();
+                                await adapter.FillEntidadToNubbix((Entity as InventarioSesion).Clone() as InventarioSesion, sesionLocal);
+                                sesionLocal.InventariosSesionDetalle.ForEach(d => {
+                                    // Local details point at the remote session id before upload;
+                                    // a session without IdNubbix sends zero here.
+                                    d.IdInventarioSesion = Entity.IdNubbix.GetValueOrDefault();
+                                });
+
+                                //                      Actualizo dicho producto en la BBDD de la aplicacion web
+                                var uploadSesion = await WebService.SubirSesionParcial(sesionLocal);
+                                // A null result means the partial upload failed: the entity is
+                                // reloaded from the local store so the filtered list above is not
+                                // kept, then the error is shown.
+                                if(uploadSesion == null)
+                                {
+                                    List<InventarioSesionDetalle> allDetails = await VerificarInventarioSesionDetalleSubidos((await SqliteService.GetItemsAsync<InventarioSesionDetalle>(w => w.IdNubbix == 0 || w.IdNubbix == null)), Entity.IdNubbix.GetValueOrDefault());
+                                    await LoadEntity(Entity.Id);
+                                    await PostLoadEntity();
+                                    _dialogService.ShowError(AppResource.ErrorSubidaParcial);
+                                    return;
+                                }
+
+                                //                      Una vez resuelto la subida de las sesion asocio los productos a la sesion con su id
+                                await DeleteInventarioSesionDetalles();
+                                // Runs after old local details are deleted and before the web
+                                // result is mapped back to the local model.
+                                await CheckProducto(uploadSesion);
+                                //                      Paso los productos actuales a la sesion parcial que tengo para descartar que el producto actual no existia
+                                await adapter.FillEntidadToBBDD(uploadSesion, sesionWS);
+                                //                      Modifico solamente el id de la sesion de los productos subidos en la parcial.
+                                sesionWS.InventariosSesionDetalle.ForEach(d =>
+                                {
+                                    // Details coming back from the web carry remote ids; they are
+                                    // tied again to the local session key so local lookups by
+                                    // Entity.Id still find them.
+                                    d.IdInventarioSesion = Entity.Id;
+                                });
+
+                                //                            Postload para actualizar la entidad de la Lista cerrada
+                                var SesionId = Entity.Id;
+                                // The uploaded session replaces the entity, but its local Id is
+                                // restored first so the update below writes to the existing local
+                                // row instead of a new one.
+                                Entity = sesionWS.Clone() as InventarioSesion;
+                                Entity.Id = SesionId;
+                                // Persist first, then reload and post-load, so the screen shows
+                                // what was stored rather than the in-memory copy.
+                                await UpdateInventarioSesion();
+                                await LoadEntity(Entity.Id);
+                                await PostLoadEntity();
+                                FinishOcupado();
+                                await _dialogService.ShowAlertAsync(AppResource.SubidaOK, AppResource.Aviso, AppResource.OkLabel);
+                                //                      Resolvemos esto para evitar todo posible Cast de lo que pueda pasar
+                                sesionLocal = null;
+                                sesionWS = null;
+                                adapter = null;
+                                uploadSesion = null;
+                            }
+                            else
+                            {
+                                FinishOcupado();
+                                await _dialogService.ShowAlertAsync(AppResource.InventarioSubidoERRNoHayLecturas, AppResource.Aviso, AppResource.OkLabel); ;
+                            }
                         }
-                        else
+                        catch(Exception ex)
                         {
-                            // A null reply counts as a failed upload and the line is kept for the
-                            // local save below.
-                            inventarioSesionDetalles.Add(inventarioSesionDetalle);
+                            // Any failure inside the upload shows the "no readings" alert and is
+                            // logged; the outer handler is not reached.
+                            FinishOcupado();
+                            await _dialogService.ShowAlertAsync(AppResource.InventarioSubidoERRNoHayLecturas, AppResource.Aviso, AppResource.OkLabel);
+                            GlobalValues.LOG.WriteLogErr(typeof(InventarioViewModel).ToString(), "UploadSesionExecute", ex);
                         }
                     }
-                    catch (Exception ex)
+                    else
                     {
-                        Rendara.XamarinLogBase.GlobalValues.LOG.WriteLogErr(typeof(InventarioViewModel).ToString(), nameof(UploadItems), ex);
 
-                        inventarioSesionDetalles.Add(inventarioSesionDetalle);
+                        // With no open session on the web, or a local session without a remote id,
+                        // the user is offered a new session instead of uploading.
+                        OfrecerCrearNuevaSesion();
                     }
                 }
-
-                //Enviar a los Conflictos
-                Entity.InventariosSesionDetalle = inventarioSesionDetalles;
-                // UpdateInventarioSesion stamps every remaining line with IdNubbix -9999 before
-                // saving, so failed lines too are marked and the next upload filter (IdNubbix ==
-                // 0) skips them.
-                await UpdateInventarioSesion();
-
-                if (conflictos > 0)
+                else
                 {
-                    if (conflictos == 1)
-                    {
-                        await _dialogService.ShowAlertAsync(string.Format(AppResource.MensajeConflictoRegistroUnicoDuplicado, conflictos),
-                    AppResource.MensajeConflictoRegistroDuplicado, AppResource.OkLabel);
-                    }
-                    else 
-                    {
-                        await _dialogService.ShowAlertAsync(string.Format(AppResource.MensajeConflictoRegistroDuplicado, conflictos),
-                                               AppResource.MensajeConflictoRegistroDuplicado, AppResource.OkLabel);
-                    }
+                    FinishOcupado();
+                    await _dialogService.ShowAlertAsync(AppResource.OfflineUploadItemsMsg, AppResource.OfflineLoginTitle, AppResource.Aceptar);
                 }
-
-                // FinishOcupado is not in a finally here, so an exception thrown outside the
-                // per-line try leaves the busy flag set.
-                FinishOcupado();
             }
-            else
+
+            catch (Exception ex)
             {
+                _dialogService.ShowError(AppResource.ErrorSubidaParcial);
+                GlobalValues.LOG.WriteLogErr(typeof(InventarioViewModel).ToString(), "UploadSesionExecute", ex);
+            }
+            finally
+            {
+                // Runs on every path, including the early return, so the busy indicator always
+                // ends and focus is sent back.
+                FinishOcupado();
                 MessagingCenter.Send(this, MessageNames.PONER_FOCO);
             }
         }

@@ -683,5 +683,128 @@ namespace Almacen.ViewModels.Inventario
 
 
         }
+
+        public async Task<bool> ComprobarLimiteLecturasSinSubir()
+        {
+            try
+            {
+                // A session that has never been saved locally cannot have stored readings, so the
+                // limit check always passes.
+                if (Entity.Id == 0)
+                {
+                    return true;
+                }
+
+                // Pending readings are the details of this session that have no server id yet:
+                // IdNubbix null or 0.
+                List<InventarioSesionDetalle> lecturasSinSubir = await SqliteService.GetItemsAsync<InventarioSesionDetalle>(o => o.IdInventarioSesion == Entity.Id && (o.IdNubbix == null || o.IdNubbix == 0));
+                int numeroSesionesSinSubir = lecturasSinSubir?.Count() ?? 0;
+                // The limit itself is allowed. For example, with a limit of 100, 100 pending
+                // readings pass and 101 block.
+                if (numeroSesionesSinSubir > Constantes.LIMITE_SESIONES_SIN_SUBIR)
+                {
+                    await _dialogService.ShowAlertAsync(AppResource.ErrorLimiteLecturas, AppResource.Error, AppResource.Aceptar);
+                    return false;
+                }
+                else
+                {
+                    return true;
+                }
+            }
+            catch ( Exception ex)
+            {
+                GlobalValues.LOG.WriteLogErr(typeof(InventarioViewModel).ToString(), "ComprobarLimiteLecturasSinSubir", ex);
+                await _dialogService.ShowAlertAsync(AppResource.ErrorAlComprobarLimiteLecturas, AppResource.Error, AppResource.Aceptar);
+                // A failed check is treated as over the limit, so the caller stops instead of
+                // going ahead.
+                return false;
+            }
+        }
+
+        public async Task GrabarDetalleInvetarioDesdeCodigoBarras(Articulo articulo)
+        {
+            try
+            {
+                InitOcupado(AppResource.Cargando);
+
+                /// Recuperamos la información del producto 2N a través del código de barras para poder identificarlo con
+                /// la referencia interna (necesario para identificar el producto 2N con NS)
+                var codigoBarras = CodigoBarras;
+                // The barcode is copied into a local before the query, so the filter uses the
+                // value read here even if CodigoBarras changes during the awaits.
+                var producto2N = (await SqliteService.GetItemsAsync<ProductoServicio2N>(w => w.CodigoBarras == codigoBarras)).FirstOrDefault();
+                var idProductoServicio2N = producto2N?.Id;
+                
+                decimal qtyDefault = 1;
+
+                // Only a true option asks for units. A null options object keeps the default of
+                // one unit. The returned quantity replaces the default before the cancel check,
+                // and cancelling stops before any line is touched.
+                if(_opcionesUsuario?.SolicitarUnidades == true)
+                {
+                    (bool continuar, decimal result) = await SolicitarUnidades(qtyDefault);
+                    qtyDefault = result;
+
+                    if (!continuar)
+                        return;
+                }
+
+                /// Comprobamos si ya disponemos de un Detalle de Inventario correspondiente con el Producto
+                /// 2N o el Producto en NS.
+                var inventarioSesionDetalle = Entity.InventariosSesionDetalle
+                    .FirstOrDefault(x => (idProductoServicio2N != null && x.IdProductoServicio2N == idProductoServicio2N) || x.IdProductoServicio == articulo.Id);
+
+                /// Si no existe un detalle de inventario correspondiente con este Producto2N lo creamos
+                if (inventarioSesionDetalle == null)
+                    inventarioSesionDetalle = await NewInventarioSesionDetalle(articulo);
+
+                /// Obtenemos el código de barras del SQLite
+                var embalaje = await SqliteService.GetItemsAsync<CodigoBarras>(w => w.Codigo == codigoBarras);
+
+                /// Si se obtienen unidades de embalaje evaluamos si el código de barras tiene una equivalencia
+                /// determinada en unidades de embalaje
+                float? UnidadesEmbalaje = embalaje?.FirstOrDefault()?.UnidadesEmbalaje;
+                
+                /// Si estamos trabajando con Productos 2N, abrimos esta condicional para poner el nombre del producto
+                /// 2N mejorado. Si no está definido el IdProductoServicio2N en DetalleInventario
+                /// no recuperaremos toda la información para su mostrado.
+                if(idProductoServicio2N != null)
+                {
+                    inventarioSesionDetalle.IdProductoServicio2N = idProductoServicio2N;
+                    inventarioSesionDetalle.NombreProducto = $"{articulo.Nombre} - {producto2N.Codigo1_2N}";
+                }
+                else
+                {
+                    inventarioSesionDetalle.NombreProducto = articulo.Nombre;
+                }
+
+                // Each scan adds qtyDefault times the pack size from the first matching
+                // CodigoBarras row, so 2 units of a barcode packing 12 add 24. A missing, zero or
+                // negative pack size counts plain units instead.
+                if (UnidadesEmbalaje.HasValue && UnidadesEmbalaje > 0)
+                    inventarioSesionDetalle.Cantidad += qtyDefault * (decimal)UnidadesEmbalaje;
+                else
+                    inventarioSesionDetalle.Cantidad += qtyDefault;
+
+                /// Guardamos el Detalle de Inventario y recargamos
+                /// la entidad del InventarioSesion en el ViewModel
+                await SaveInventarioDetalle(inventarioSesionDetalle);
+                // Reloading replaces Entity with stored data, so the next scan finds the line just
+                // saved instead of creating a duplicate.
+                await ReloadEntity();
+
+                /// Reiniciamos las variables para no contaminar próximas lecturas
+                producto2N = null;
+                inventarioSesionDetalle = null;
+            }
+            catch (Exception ex)
+            {
+                GlobalValues.LOG.WriteLogErr(typeof(InventarioViewModel).ToString(), "GrabarDetalleInvetarioDesdeCodigoBarras", ex);
+            }
+            finally
+            {
+                FinishOcupado();
+            }
+        }
     }
 }

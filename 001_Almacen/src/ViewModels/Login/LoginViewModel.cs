@@ -159,7 +159,7 @@ namespace Almacen.ViewModels.Login
                 }
 
                 int numAlmacenes = await _sqliteService.CountAllAsync<Models.Almacen>();
-                int numSeries = await _sqliteService.CountAllAsync<Serie>();
+                int numSeries = await _sqliteService.CountAllAsync<Models.Serie>();
                 int numEstados = await _sqliteService.CountAllAsync<EstadoDocumento>();
 
                 if (numAlmacenes == 0 || numSeries == 0 || numEstados == 0)
@@ -218,7 +218,7 @@ namespace Almacen.ViewModels.Login
                     {
                         await _sqliteService.DeleteAllAsync<Persona>(false);
                         await _sqliteService.DeleteAllAsync<Models.Almacen>(false);
-                        await _sqliteService.DeleteAllAsync<Serie>(false);
+                        await _sqliteService.DeleteAllAsync<Models.Serie>(false);
                         await _sqliteService.DeleteAllAsync<OpcionesUsuario>(false);
                         await _sqliteService.DeleteAllAsync<FamiliaProducto>(false);
                         await _sqliteService.DeleteAllAsync<GrupoProducto>(false);
@@ -226,7 +226,7 @@ namespace Almacen.ViewModels.Login
                         await _sqliteService.DeleteAllAsync<Articulo>(false);
                         await _sqliteService.DeleteAllAsync<ProductoServicio2N>(false);
                         await _sqliteService.DeleteAllAsync<CodigoBarras>(false);
-                        await _sqliteService.DeleteAllAsync<Proveedor>(false);
+                        await _sqliteService.DeleteAllAsync<Models.Proveedor>(false);
                         await _sqliteService.DeleteAllAsync<EntradaMaestro>(false);
                         await _sqliteService.DeleteAllAsync<EntradaDetalle>(false);
                         await _sqliteService.DeleteAllAsync<EstadoDocumento>(false);
@@ -311,7 +311,7 @@ namespace Almacen.ViewModels.Login
             try
             {
                 int numAlmacenes = await _sqliteService.CountAllAsync<Models.Almacen>();
-                int numSeries = await _sqliteService.CountAllAsync<Serie>();
+                int numSeries = await _sqliteService.CountAllAsync<Models.Serie>();
                 int numEstados = await _sqliteService.CountAllAsync<EstadoDocumento>();
                 sincronizado = (numAlmacenes > 0 && numSeries > 0 && numEstados > 0);
             }
@@ -333,7 +333,7 @@ namespace Almacen.ViewModels.Login
                     try
                     {
                         SincronizadorManager sincroAll = new SincronizadorManager();
-                        bool resp = await sincroAll.DoSincronizacion();
+                        bool resp = await sincroAll.DoSincronizacion(null, true);
                         if (resp)
                         {
                             List<OpcionesUsuario> ops = await _sqliteService.GetItemsAsync<OpcionesUsuario>();

@@ -29,9 +29,9 @@ namespace Almacen.ViewModels.Opciones
 
         Models.Almacen _almacenSeleccionado;
 
-        ObservableCollection<Serie> _series;
+        ObservableCollection<Models.Serie> _series;
 
-        Serie _serieSeleccionada;
+        Models.Serie _serieSeleccionada;
 
         ObservableCollection <EstadoDocumento> _estadosDocumento;
 
@@ -100,7 +100,7 @@ namespace Almacen.ViewModels.Opciones
             }
         }
 
-        public Serie SerieSeleccionada
+        public Models.Serie SerieSeleccionada
         {
             get
             {
@@ -172,7 +172,7 @@ namespace Almacen.ViewModels.Opciones
             }
         }
 
-        public ObservableCollection<Serie> Series
+        public ObservableCollection<Models.Serie> Series
         {
             get
             {
@@ -518,9 +518,9 @@ namespace Almacen.ViewModels.Opciones
             try
             {
                 var loadSeries = await SqliteService
-                                .GetItemsAsync<Serie>(null);
+                                .GetItemsAsync<Models.Serie>(null);
 
-                Series = new ObservableCollection<Serie>(loadSeries);
+                Series = new ObservableCollection<Models.Serie>(loadSeries);
             }
             catch (Exception ex)
             {

@@ -1,6 +1,5 @@
 using System;
 using Almacen.Resources;
-using static Almacen.Helpers.Base.Singleton;
 using Xamarin.Forms;
 
 namespace Almacen.ViewModels.Producto

@@ -8,7 +8,6 @@ using Almacen.ViewModels.Base;
 using System.Windows.Input;
 using System.Threading.Tasks;
 using Xamarin.Forms;
-using Almacen.DataBase;
 
 namespace Almacen.ViewModels.Producto
 {

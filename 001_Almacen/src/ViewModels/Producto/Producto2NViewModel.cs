@@ -1,7 +1,6 @@
 using Almacen.Adapter;
 using Almacen.Helpers;
 using Almacen.Models;
-using Almacen.Navigation.MenuNavigation;
 using Almacen.Resources;
 using Almacen.ViewModels.Buscadores;
 using Rendara.StandardEntitiesBase.WebService;

@@ -1,6 +1,5 @@
 using Almacen.Adapter;
 using Almacen.Models;
-using Almacen.Services.Interfaces;
 using Almacen.ViewModels.Base;
 using Almacen.Views.Producto;
 using Rendara.XamarinViewModels.Interfaces;

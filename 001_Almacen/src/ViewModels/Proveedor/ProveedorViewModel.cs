@@ -5,11 +5,9 @@ using Almacen.Services;
 using System;
 using System.Windows.Input;
 using System.Threading.Tasks;
-using Almacen.Models.Enum;
 using Almacen.Services.Dialogos;
 using Xamarin.Forms;
 using Plugin.Multilingual;
-using Almacen.DataBase;
 using Almacen.ViewModels.Base;
 using Rendara.XamarinAdapter;
 

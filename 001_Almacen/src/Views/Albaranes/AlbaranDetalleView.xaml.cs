@@ -1,5 +1,4 @@
 using Almacen.Helpers;
-using Almacen.StandardEntities.ViewModels.Sincronizador;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

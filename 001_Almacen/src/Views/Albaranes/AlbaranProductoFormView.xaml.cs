@@ -1,4 +1,3 @@
-using Almacen.ViewModel.Albaranes;
 using Rendara.ControlsNuGet.Helpers;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

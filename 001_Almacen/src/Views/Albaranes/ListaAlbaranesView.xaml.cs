@@ -5,7 +5,6 @@ using Rendara.XamarinViews;
 
 namespace Almacen.Views.Albaranes
 {
-    [XamlFilePath("Views\\Albaranes\\ListaAlbaranesView.xaml")]
     public partial class ListaAlbaranesView : ViewBase
     {
         /// <summary>

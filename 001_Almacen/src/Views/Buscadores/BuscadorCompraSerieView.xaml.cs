@@ -1,4 +1,3 @@
-using Almacen.ViewModels.Auxiliares.Buscadores;
 using Almacen.Views.Base;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

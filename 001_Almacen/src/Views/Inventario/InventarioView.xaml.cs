@@ -1,9 +1,7 @@
 using Almacen.Resources;
 using Almacen.ViewModels.Base;
 using Almacen.ViewModels.Inventario;
-using Almacen.ViewModels.MensajesConflicto;
 using Almacen.Views.Inventario;
-using Almacen.Views.Ubicacion;
 using Rendara.XamarinEncrypting;
 using Rendara.XamarinNavigationService;
 using Rendara.XamarinViews;

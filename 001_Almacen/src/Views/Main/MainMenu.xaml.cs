@@ -1,4 +1,3 @@
-using Almacen.ViewModel.Main;
 using Rendara.XamarinViews;
 
 using Xamarin.Forms;

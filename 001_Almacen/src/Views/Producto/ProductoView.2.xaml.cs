@@ -1,8 +1,4 @@
 using Almacen.Extensions;
-using Almacen.Views.Almacen;
-using Almacen.Views.IndividuoView;
-using Almacen.Views.PendientesView;
-using Almacen.Views.Persona;
 using Acr.UserDialogs;
 using Xamarin.Forms;
 
@@ -10,7 +6,30 @@ namespace Almacen.Views.Producto
 {
     public partial class ProductoView : TabbedPage
 	{
+		private Picker impuestosPicker;
+		private Image deleteButton;
+		private Picker grupoPicker;
+		private ListView listaCodigoBarras;
+
+		public ProductoView()
+		{
+			InitializeComponent();
+		}
+
 		internal static DataTemplate CodigoBarrasTemplate { get; } = new DataTemplate(CreateCodigoBarrasCell);
+
+		/// <summary>
+		/// The cross beside each picker empties it, which clears the selection it is bound to.
+		/// </summary>
+		private void DeleteImpuesto_Clicked(object sender, System.EventArgs e)
+		{
+			impuestosPicker.SelectedItem = null;
+		}
+
+		private void DeleteGrupo_Clicked(object sender, System.EventArgs e)
+		{
+			grupoPicker.SelectedItem = null;
+		}
 
 		/// <summary>
 		/// Factory runs once per row the list creates.

@@ -228,10 +228,7 @@ namespace Almacen.Views.Producto
 			Grid.SetRow(codigosBarras, 0);
 			codigosBarras.SeparatorColor = (Color)GetResource("Negro");
 			codigosBarras.SetBinding(ListView.SelectedItemProperty, new Binding("BarCodeSelected"));
-			var templateLoader = new CodigoBarrasTemplate { root = this };
-			var itemTemplate = new DataTemplate(templateLoader.LoadDataTemplate);
-			templateLoader.parentValues = new object[] { itemTemplate, codigosBarras, codigoBarrasGrid, codigoBarrasPage, this };
-			codigosBarras.ItemTemplate = itemTemplate;
+			codigosBarras.ItemTemplate = CodigoBarrasTemplate;
 			codigoBarrasGrid.Children.Add(codigosBarras);
 
 			var deleteBarCodeButton = new ImageButton
@@ -323,7 +320,7 @@ namespace Almacen.Views.Producto
 
 		private static object ImageResource(string key)
 		{
-			var extension = new ImageResourceExtension { Source = (string)GetResource(key) };
+			var extension = new ImageResourceExtension { Source = (ImageSource)GetResource(key) };
 			return ((IMarkupExtension)extension).ProvideValue(null);
 		}
 

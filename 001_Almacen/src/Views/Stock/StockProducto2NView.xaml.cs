@@ -1,5 +1,3 @@
-using Almacen.Converters;
-using Almacen.Migrations;
 using Rendara.StandardEntities;
 using Rendara.StandardEntities.Atributos;
 using Rendara.StandardEntitiesBase;

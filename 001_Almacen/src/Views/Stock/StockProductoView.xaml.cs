@@ -2,7 +2,6 @@ using Almacen.ViewModels.Stock;
 using Rendara.XamarinViews;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Almacen.ViewModels.Entradas;
 
 
 namespace Almacen.Views.Stock

@@ -26,8 +26,8 @@ namespace Almacen.ViewModels.Documentos.Base
     {
         #region Variables
         private string _numeroDocumento;
-        private Serie _compraSerie;
-        private Proveedor _cuenta;
+        private Models.Serie _compraSerie;
+        private Models.Proveedor _cuenta;
 
         private DateTime _fecha;
         private TimeSpan _hora;
@@ -75,7 +75,7 @@ namespace Almacen.ViewModels.Documentos.Base
                 OnPropertyChanged("CompletedLecturaAction");
             }
         }
-        public Serie CompraSerie
+        public Models.Serie CompraSerie
         {
             get => _compraSerie;
             set
@@ -93,7 +93,7 @@ namespace Almacen.ViewModels.Documentos.Base
                 OnPropertyChanged("NumeroDocumento");
             }
         }
-        public Proveedor Cuenta
+        public Models.Proveedor Cuenta
         {
             get => _cuenta;
             set

@@ -336,7 +336,7 @@ namespace Almacen.ViewModels.Documentos.NotaCompra
                 IdPersona = idPersona,
                 IdProveedor = pedidoCompra.IdCuenta,
                 IdSerie = pedidoCompra.IdSerie,
-                CompraSerie = pedidoCompra.IdSerie > 0 ? await _sqliteService.GetItemWithChildrenAsync<Serie>(pedidoCompra.IdSerie) : null,
+                CompraSerie = pedidoCompra.IdSerie > 0 ? await _sqliteService.GetItemWithChildrenAsync<Models.Serie>(pedidoCompra.IdSerie) : null,
                 NumeroPedido = pedidoCompra.Numero,
                 ImpuestosIncluidos = pedidoCompra.ImpuestosIncluidos,
                 Notas = pedidoCompra.Notas,

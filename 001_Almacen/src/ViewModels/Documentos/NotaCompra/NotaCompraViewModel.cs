@@ -169,7 +169,7 @@ namespace Almacen.ViewModels.Documentos.NotaCompra
             Cuenta = Entity.Cuenta;
             if (Cuenta == null && Entity.IdProveedor != 0)
             {
-                Cuenta = await SqliteService.GetItemWithChildrenAsync<Proveedor>(Entity.IdProveedor, false);
+                Cuenta = await SqliteService.GetItemWithChildrenAsync<Models.Proveedor>(Entity.IdProveedor, false);
             }
             CompraSerie = Entity.CompraSerie;
 

@@ -10,17 +10,13 @@ using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Almacen.Models;
-using Almacen.ViewModels.ViewModels;
 using Almacen.ViewModels.Producto;
-using Almacen.ViewModels.Payments;
-using TinyMessenger;
 using Rendara.XamarinViewModels;
 using Almacen.Views;
 
 using Rendara.XamarinViewModels.ViewModelsBase;
 using Rendara.XamarinViewModels.ViewModelsExtendido;
 using Rendara.XamarinServiciosWebBase;
-using Almacen.ViewModels.Almacen;
 using Rendara.Utils.ManejoListados;
 
 namespace Almacen.ViewModels.Documentos.Pedido

@@ -7,7 +7,6 @@ using System.Collections.ObjectModel;
 using MoreLinq;
 using Almacen.ViewModels.Documentos.Base;
 using Almacen.Models;
-using Airport.ViewModels;
 
 namespace Almacen.ViewModels.Documentos.Pedido
 {

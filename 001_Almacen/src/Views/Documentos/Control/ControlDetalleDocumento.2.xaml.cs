@@ -10,14 +10,8 @@ using Xamarin.Forms.Xaml;
 namespace Almacen.Views.Documentos.Control
 {
 
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class ControlDetalleDocumento : ContentView
 	{
-		public ControlDetalleDocumento()
-		{
-			InitializeComponent();
-		}
-
 		private void InitializeComponent()
 		{
 			var contenido = new StackLayout();

@@ -1,4 +1,3 @@
-using Almacen.Libraries.Extensiones;
 using Almacen.Models;
 using Almacen.ViewModels.Documentos;
 using System.Collections.ObjectModel;

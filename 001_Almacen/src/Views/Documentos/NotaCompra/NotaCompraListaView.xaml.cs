@@ -1,17 +1,12 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
-using Almacen.Clases.Utilidad;
 using Almacen.Views.Base;
 
 using Rendara.StandardEntitiesBase;
 using Rendara.XamarinNavigationServiceBase;
 using Rendara.XamarinViewModelsBase;
 
-using Almacen.Modelos.Documentos.NotaCompra;
-using Almacen.Migrations.Bravino_Rendara_Almacen_Company;
-using Almacen.Views.Documentos.NotaCompra.ModoAdjuntar;
-using Almacen.ViewModels.NotaCompra;
 
 using Rendara.XamarinPermissionServiceBase;
 using Rendara.XamarinLogBase;
