@@ -38,6 +38,7 @@ namespace Almacen
         public TextBox textBoxCorfirmarContrasena;
         public CheckBox checkBoxTipoUsuario;
         public CheckBox App;
+        private Button buttonActualizar;
 
         protected override void Dispose(bool disposing)
         {
@@ -81,6 +82,7 @@ namespace Almacen
             textBoxCorfirmarContrasena = new TextBox();
             checkBoxTipoUsuario = new CheckBox();
             App = new CheckBox();
+            buttonActualizar = new Button();
             SuspendLayout();
             // 
             // labelTitulo
@@ -103,6 +105,7 @@ namespace Almacen
             // 
             // comboBoxID
             // 
+            comboBoxID.Enabled = false;
             comboBoxID.Location = new Point(220, 80);
             comboBoxID.Name = "comboBoxID";
             comboBoxID.Size = new Size(260, 26);
@@ -306,6 +309,7 @@ namespace Almacen
             checkBoxTipoUsuario.Name = "checkBoxTipoUsuario";
             checkBoxTipoUsuario.TabIndex = 14;
             checkBoxTipoUsuario.Text = "Empleado sin Usuario";
+            checkBoxTipoUsuario.CheckedChanged += checkBoxTipoUsuario_CheckedChanged;
             // 
             // App
             // 
@@ -315,6 +319,15 @@ namespace Almacen
             App.TabIndex = 15;
             App.Text = "App";
             // 
+            // buttonActualizar
+            // 
+            buttonActualizar.Location = new Point(720, 410);
+            buttonActualizar.Name = "buttonActualizar";
+            buttonActualizar.Size = new Size(260, 40);
+            buttonActualizar.TabIndex = 16;
+            buttonActualizar.Text = "Actualizar";
+            buttonActualizar.Click += buttonActualizar_Click;
+            // 
             // ActualizarEmpleado
             // 
             ClientSize = new Size(1000, 650);
@@ -322,6 +335,7 @@ namespace Almacen
             FormBorderStyle = FormBorderStyle.None;
             WindowState = FormWindowState.Maximized;
             Text = "Actualizar Empleado";
+            Controls.Add(buttonActualizar);
             Controls.Add(App);
             Controls.Add(checkBoxTipoUsuario);
             Controls.Add(textBoxCorfirmarContrasena);

@@ -402,10 +402,10 @@ namespace Almacen
                     DataSet dataSet = new DataSet();
                     mySqlDataAdapter.Fill(dataSet);
                     // Quantity is divided by the article's Unidades. For example, 24 with Unidades
-                    // = 12 gives 2.
+                    // = 12 gives 2, taken out of stock.
                     float num = float.Parse(dataGridView1.Rows[i].Cells[2].Value.ToString()) / float.Parse(dataSet.Tables[0].Rows[0][0].ToString());
                     mySqlCommand = new MySqlCommand();
-                    mySqlCommand.CommandText = "CALL agregarArticulosDisponiblesDetallado (" + dataGridView1.Rows[i].Cells[4].Value.ToString() + "," + num + ")";
+                    mySqlCommand.CommandText = "CALL agregarArticulosDisponibles (" + dataGridView1.Rows[i].Cells[4].Value.ToString() + ",-" + num + ")";
                     mySqlCommand.CommandType = CommandType.Text;
                     mySqlCommand.Connection = mySqlConnection;
                     mySqlConnection.Open();
@@ -637,8 +637,8 @@ namespace Almacen
 
 
                 mySqlCommand.CommandText = "INSERT INTO `solicitudes_online`(`tipo`,`idregistro`)VALUES('factura',@ID);";
-                // This command is new, so the @ID parameter must be added again here.
-                mySqlCommand.Parameters.AddWithValue("@ID", ID);
+                // This command is new, so the @ID parameter is added here: the invoice just updated.
+                mySqlCommand.Parameters.AddWithValue("@ID", dataSet4.Tables[0].Rows[0][3]);
                 mySqlCommand.CommandType = CommandType.Text;
                 mySqlCommand.Connection = mySqlConnection;
                 mySqlConnection.Open();
@@ -879,7 +879,7 @@ namespace Almacen
         private void voidBuscarReciboIngreso(string ID)
         {
             MySqlConnection mySqlConnection = new MySqlConnection(ConexionDB.obtenerConexion());
-            MySqlDataAdapter mySqlDataAdapter = new MySqlDataAdapter("SELECT * FROM historialabonoscuentaporpagar WHERE  estado='Cancelado' AND  historialabonoscuentaporpagar.ID= @ID", mySqlConnection);
+            MySqlDataAdapter mySqlDataAdapter = new MySqlDataAdapter("SELECT * FROM abonos WHERE  estado='Cancelado' AND  idabonos= @ID", mySqlConnection);
             mySqlDataAdapter.SelectCommand.Parameters.AddWithValue("@ID", ID);
             DataSet dataSet = new DataSet();
             mySqlDataAdapter.Fill(dataSet);

@@ -398,8 +398,7 @@ namespace Almacen
         {
             editar = false;
             buttonAgregar.Enabled = true;
-            maskedTextBoxCedula.Enabled = false;
-            buttonAgregar.Enabled = false;
+            maskedTextBoxCedula.Enabled = true;
             btnEditar.Enabled = true;
             comboBoxID.Enabled = false;
             textBoxNombre.Text = ""; maskedTextBoxCedula.Text = "";textBoxDIreccion.Text = "";maskedTextBoxTel.Text = "";textBoxNombreContacto.Text = "";maskedTextBoxTelContacto.Text = "";textBoxApellido.Text = ""; textBoxPassword.Text = ""; textBoxCorfirmarContrasena.Text ="";textBoxUsuario.Text = "";textBoxCargo.Text = "";textBoxSueldo.Text = "";

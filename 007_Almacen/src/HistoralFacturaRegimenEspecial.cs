@@ -17,8 +17,9 @@ namespace Almacen
         }
 
         /// <summary>
-        /// Lista las facturas con comprobante fiscal (NCF) del periodo, sin las canceladas, de todos los tipos de
-        /// comprobante o del escogido (factura.FacturaEspeciales guarda la descripcion del NCF).
+        /// Lista las facturas con comprobante fiscal (NCF) del periodo, sin las canceladas, de
+        /// todos los tipos de comprobante o del escogido (factura.FacturaEspeciales guarda la
+        /// descripcion del NCF).
         /// </summary>
         public void cargarCatos()
         {

@@ -5,7 +5,8 @@ using System.Windows.Forms;
 namespace Almacen
 {
     /// <summary>
-    /// Historial de debitos o devoluciones a facturas de compra (tabla debitodevolucion) por periodo.
+    /// Historial de debitos o devoluciones a facturas de compra (tabla debitodevolucion) por
+    /// periodo.
     /// </summary>
     public partial class HistorialDebitoODevolucion : Form
     {

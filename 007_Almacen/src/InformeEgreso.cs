@@ -5,7 +5,8 @@ using System.Windows.Forms;
 namespace Almacen
 {
     /// <summary>
-    /// Informe de egresos, abierto desde el menu Informe: los desembolsos y los pagos a proveedores (recibos RE-n) no cancelados del periodo.
+    /// Informe de egresos, abierto desde el menu Informe: los desembolsos y los pagos a proveedores
+    /// (recibos RE-n) no cancelados del periodo.
     /// </summary>
     public partial class InformeEgreso : Form
     {

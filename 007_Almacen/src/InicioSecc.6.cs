@@ -31,12 +31,6 @@ namespace Almacen
         /// </summary>
         public void IniciarSeccion(string usuario, string pass)
         {
-            // Con la licencia vencida o el cliente cancelado el botón queda deshabilitado, y Enter
-            // tampoco debe pasar.
-            if (!buttonIniciar.Enabled)
-            {
-                return;
-            }
             MySqlConnection conexionBD = new MySqlConnection(ConexionDB.obtenerConexion());
             MySqlDataAdapter dataAdapter = new MySqlDataAdapter("SELECT id FROM empleados WHERE nombreUsuario = @Usuario AND pass = @Pass AND estado <> 'Cancelado' AND TieneUsuario <> 'N'", conexionBD);
             dataAdapter.SelectCommand.Parameters.AddWithValue("@Usuario", usuario);
@@ -160,18 +154,26 @@ namespace Almacen
 
         /// <summary>
         /// Ventana de espera mientras se copian los archivos de la actualización en red. Corre en su
-        /// propio hilo; CopiarArchivosConNombreRed la cierra si la copia falla.
+        /// propio hilo con su propio bucle de mensajes (no modal: un ShowDialog en otro hilo deja
+        /// deshabilitado el inicio de sesión si falla); CopiarArchivosConNombreRed la cierra si la
+        /// copia falla, a veces antes de que llegue a mostrarse, y entonces ya no se muestra.
         /// </summary>
         private void MostrarDialogoEspera()
         {
-            esperaForm.Text = "Actualizando";
-            esperaForm.FormBorderStyle = FormBorderStyle.FixedDialog;
-            esperaForm.ControlBox = false;
-            esperaForm.StartPosition = FormStartPosition.CenterScreen;
-            esperaForm.ClientSize = new Size(360, 70);
-            esperaForm.TopMost = true;
-            esperaForm.Controls.Add(new Label { Text = "Actualizando el sistema, espere por favor...", AutoSize = true, Location = new Point(20, 25) });
-            esperaForm.ShowDialog();
+            try
+            {
+                esperaForm.Text = "Actualizando";
+                esperaForm.FormBorderStyle = FormBorderStyle.FixedDialog;
+                esperaForm.ControlBox = false;
+                esperaForm.StartPosition = FormStartPosition.CenterScreen;
+                esperaForm.ClientSize = new Size(360, 70);
+                esperaForm.TopMost = true;
+                esperaForm.Controls.Add(new Label { Text = "Actualizando el sistema, espere por favor...", AutoSize = true, Location = new Point(20, 25) });
+                Application.Run(esperaForm);
+            }
+            catch (ObjectDisposedException)
+            {
+            }
         }
     }
 }

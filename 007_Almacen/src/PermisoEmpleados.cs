@@ -304,8 +304,7 @@ namespace Almacen
                             checkBoxVerEmpleado.Checked = true;
                         }
                         // Position 29 is PrivilegiosVerEmpleado, which Actualizar saves from
-                        // checkBoxVerTodosEmpleado. The check for position 29 further down reads
-                        // the same column into checkBoxVerEmpleado.
+                        // checkBoxVerTodosEmpleado.
                         if (see.Tables[0].Rows[0][29].ToString() == "Y") { checkBoxVerTodosEmpleado.Checked = true; }
                         if (see.Tables[0].Rows[0][6].ToString() == "Y")
                         {
@@ -406,10 +405,6 @@ namespace Almacen
                         if (see.Tables[0].Rows[0][28].ToString() == "Y")
                         {
                             checkBoxAgregarEmpleado.Checked = true;
-                        }
-                        if (see.Tables[0].Rows[0][29].ToString() == "Y")
-                        {
-                            checkBoxVerEmpleado.Checked = true;
                         }
                         if (see.Tables[0].Rows[0][30].ToString() == "Y")
                         {

@@ -352,7 +352,7 @@ namespace Almacen
             this.SubirFacturaOnline.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Silver;
             this.SubirFacturaOnline.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.SubirFacturaOnline.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
-            this.SubirFacturaOnline.ForeColor = System.Drawing.Color.Transparent;
+            this.SubirFacturaOnline.ForeColor = System.Drawing.Color.White;
             this.SubirFacturaOnline.Location = new System.Drawing.Point(972, 0);
             this.SubirFacturaOnline.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.SubirFacturaOnline.Name = "SubirFacturaOnline";
@@ -376,7 +376,7 @@ namespace Almacen
             this.btnConduce.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Silver;
             this.btnConduce.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnConduce.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
-            this.btnConduce.ForeColor = System.Drawing.Color.Transparent;
+            this.btnConduce.ForeColor = System.Drawing.Color.White;
             this.btnConduce.Location = new System.Drawing.Point(810, 0);
             this.btnConduce.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.btnConduce.Name = "btnConduce";
@@ -577,7 +577,7 @@ namespace Almacen
             this.btnPagosOnline.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Silver;
             this.btnPagosOnline.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnPagosOnline.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
-            this.btnPagosOnline.ForeColor = System.Drawing.Color.Transparent;
+            this.btnPagosOnline.ForeColor = System.Drawing.Color.White;
             this.btnPagosOnline.Location = new System.Drawing.Point(1458, 0);
             this.btnPagosOnline.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.btnPagosOnline.Name = "btnPagosOnline";
@@ -601,7 +601,7 @@ namespace Almacen
             this.preventas.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Silver;
             this.preventas.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.preventas.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
-            this.preventas.ForeColor = System.Drawing.Color.Transparent;
+            this.preventas.ForeColor = System.Drawing.Color.White;
             this.preventas.Location = new System.Drawing.Point(1296, 0);
             this.preventas.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.preventas.Name = "preventas";
@@ -625,7 +625,7 @@ namespace Almacen
             this.SolicitudCredito.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Silver;
             this.SolicitudCredito.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.SolicitudCredito.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
-            this.SolicitudCredito.ForeColor = System.Drawing.Color.Transparent;
+            this.SolicitudCredito.ForeColor = System.Drawing.Color.White;
             this.SolicitudCredito.Location = new System.Drawing.Point(1134, 0);
             this.SolicitudCredito.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.SolicitudCredito.Name = "SolicitudCredito";

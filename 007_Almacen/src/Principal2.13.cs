@@ -20,7 +20,7 @@ namespace Almacen
             this.barButtonItemHistorialFactCompra.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.barButtonItemHistorialFactCompra.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F,
                 System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
-            this.barButtonItemHistorialFactCompra.ForeColor = System.Drawing.Color.Transparent;
+            this.barButtonItemHistorialFactCompra.ForeColor = System.Drawing.Color.White;
             this.barButtonItemHistorialFactCompra.Location = new System.Drawing.Point(324, 0);
             this.barButtonItemHistorialFactCompra.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.barButtonItemHistorialFactCompra.Name = "barButtonItemHistorialFactCompra";
@@ -44,7 +44,7 @@ namespace Almacen
             this.barButtonItemHistorialCuentasPorCobrar.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Silver;
             this.barButtonItemHistorialCuentasPorCobrar.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.barButtonItemHistorialCuentasPorCobrar.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
-            this.barButtonItemHistorialCuentasPorCobrar.ForeColor = System.Drawing.Color.Transparent;
+            this.barButtonItemHistorialCuentasPorCobrar.ForeColor = System.Drawing.Color.White;
             this.barButtonItemHistorialCuentasPorCobrar.Location = new System.Drawing.Point(162, 0);
             this.barButtonItemHistorialCuentasPorCobrar.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.barButtonItemHistorialCuentasPorCobrar.Name = "barButtonItemHistorialCuentasPorCobrar";
@@ -68,7 +68,7 @@ namespace Almacen
             this.barButtonItemHisCuentaPagar.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Silver;
             this.barButtonItemHisCuentaPagar.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.barButtonItemHisCuentaPagar.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
-            this.barButtonItemHisCuentaPagar.ForeColor = System.Drawing.Color.Transparent;
+            this.barButtonItemHisCuentaPagar.ForeColor = System.Drawing.Color.White;
             this.barButtonItemHisCuentaPagar.Location = new System.Drawing.Point(0, 0);
             this.barButtonItemHisCuentaPagar.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.barButtonItemHisCuentaPagar.Name = "barButtonItemHisCuentaPagar";
@@ -124,7 +124,7 @@ namespace Almacen
             this.configActualizar.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Silver;
             this.configActualizar.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.configActualizar.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
-            this.configActualizar.ForeColor = System.Drawing.Color.Transparent;
+            this.configActualizar.ForeColor = System.Drawing.Color.White;
             this.configActualizar.Location = new System.Drawing.Point(1134, 0);
             this.configActualizar.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.configActualizar.Name = "configActualizar";
@@ -148,7 +148,7 @@ namespace Almacen
             this.CopiaSeguridad.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Silver;
             this.CopiaSeguridad.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.CopiaSeguridad.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
-            this.CopiaSeguridad.ForeColor = System.Drawing.Color.Transparent;
+            this.CopiaSeguridad.ForeColor = System.Drawing.Color.White;
             this.CopiaSeguridad.Location = new System.Drawing.Point(972, 0);
             this.CopiaSeguridad.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.CopiaSeguridad.Name = "CopiaSeguridad";
@@ -172,7 +172,7 @@ namespace Almacen
             this.FormatosCompra.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Silver;
             this.FormatosCompra.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.FormatosCompra.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
-            this.FormatosCompra.ForeColor = System.Drawing.Color.Transparent;
+            this.FormatosCompra.ForeColor = System.Drawing.Color.White;
             this.FormatosCompra.Location = new System.Drawing.Point(810, 0);
             this.FormatosCompra.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.FormatosCompra.Name = "FormatosCompra";
@@ -196,7 +196,7 @@ namespace Almacen
             this.configTBIS.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Silver;
             this.configTBIS.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.configTBIS.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
-            this.configTBIS.ForeColor = System.Drawing.Color.Transparent;
+            this.configTBIS.ForeColor = System.Drawing.Color.White;
             this.configTBIS.Location = new System.Drawing.Point(648, 0);
             this.configTBIS.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.configTBIS.Name = "configTBIS";
@@ -220,7 +220,7 @@ namespace Almacen
             this.ConfImpresora.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Silver;
             this.ConfImpresora.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.ConfImpresora.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
-            this.ConfImpresora.ForeColor = System.Drawing.Color.Transparent;
+            this.ConfImpresora.ForeColor = System.Drawing.Color.White;
             this.ConfImpresora.Location = new System.Drawing.Point(486, 0);
             this.ConfImpresora.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.ConfImpresora.Name = "ConfImpresora";
@@ -242,7 +242,7 @@ namespace Almacen
             this.ConfNCF.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Silver;
             this.ConfNCF.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.ConfNCF.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
-            this.ConfNCF.ForeColor = System.Drawing.Color.Transparent;
+            this.ConfNCF.ForeColor = System.Drawing.Color.White;
             this.ConfNCF.Location = new System.Drawing.Point(324, 0);
             this.ConfNCF.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.ConfNCF.Name = "ConfNCF";
@@ -266,7 +266,7 @@ namespace Almacen
             this.Privilegios.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Silver;
             this.Privilegios.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.Privilegios.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
-            this.Privilegios.ForeColor = System.Drawing.Color.Transparent;
+            this.Privilegios.ForeColor = System.Drawing.Color.White;
             this.Privilegios.Location = new System.Drawing.Point(162, 0);
             this.Privilegios.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.Privilegios.Name = "Privilegios";
@@ -290,7 +290,7 @@ namespace Almacen
             this.CongGeneral.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Silver;
             this.CongGeneral.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.CongGeneral.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
-            this.CongGeneral.ForeColor = System.Drawing.Color.Transparent;
+            this.CongGeneral.ForeColor = System.Drawing.Color.White;
             this.CongGeneral.Location = new System.Drawing.Point(0, 0);
             this.CongGeneral.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.CongGeneral.Name = "CongGeneral";
@@ -340,7 +340,7 @@ namespace Almacen
             this.barButtonItemcalcularprestaciones.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Silver;
             this.barButtonItemcalcularprestaciones.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.barButtonItemcalcularprestaciones.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
-            this.barButtonItemcalcularprestaciones.ForeColor = System.Drawing.Color.Transparent;
+            this.barButtonItemcalcularprestaciones.ForeColor = System.Drawing.Color.White;
             this.barButtonItemcalcularprestaciones.Location = new System.Drawing.Point(486, 0);
             this.barButtonItemcalcularprestaciones.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.barButtonItemcalcularprestaciones.Name = "barButtonItemcalcularprestaciones";
@@ -364,7 +364,7 @@ namespace Almacen
             this.barButtonItemNomina.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Silver;
             this.barButtonItemNomina.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.barButtonItemNomina.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
-            this.barButtonItemNomina.ForeColor = System.Drawing.Color.Transparent;
+            this.barButtonItemNomina.ForeColor = System.Drawing.Color.White;
             this.barButtonItemNomina.Location = new System.Drawing.Point(324, 0);
             this.barButtonItemNomina.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.barButtonItemNomina.Name = "barButtonItemNomina";
@@ -388,7 +388,7 @@ namespace Almacen
             this.barButtonItemRepDesembolso.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Silver;
             this.barButtonItemRepDesembolso.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.barButtonItemRepDesembolso.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
-            this.barButtonItemRepDesembolso.ForeColor = System.Drawing.Color.Transparent;
+            this.barButtonItemRepDesembolso.ForeColor = System.Drawing.Color.White;
             this.barButtonItemRepDesembolso.Location = new System.Drawing.Point(162, 0);
             this.barButtonItemRepDesembolso.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.barButtonItemRepDesembolso.Name = "barButtonItemRepDesembolso";
@@ -412,7 +412,7 @@ namespace Almacen
             this.barButtonItemGastosmenores.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Silver;
             this.barButtonItemGastosmenores.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.barButtonItemGastosmenores.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
-            this.barButtonItemGastosmenores.ForeColor = System.Drawing.Color.Transparent;
+            this.barButtonItemGastosmenores.ForeColor = System.Drawing.Color.White;
             this.barButtonItemGastosmenores.Location = new System.Drawing.Point(0, 0);
             this.barButtonItemGastosmenores.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.barButtonItemGastosmenores.Name = "barButtonItemGastosmenores";
@@ -459,7 +459,7 @@ namespace Almacen
             this.barButtonItemAnularFactura.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Silver;
             this.barButtonItemAnularFactura.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.barButtonItemAnularFactura.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point);
-            this.barButtonItemAnularFactura.ForeColor = System.Drawing.Color.Transparent;
+            this.barButtonItemAnularFactura.ForeColor = System.Drawing.Color.White;
             this.barButtonItemAnularFactura.Location = new System.Drawing.Point(0, 0);
             this.barButtonItemAnularFactura.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             this.barButtonItemAnularFactura.Name = "barButtonItemAnularFactura";

@@ -108,7 +108,6 @@ public partial class Principal2 : Form
         }
 
         Console.WriteLine("Esperando cambios en la tabla factura_online...");
-        Console.ReadLine();
         TimerBackUp.Start();
 		EsconderPanel();
 		panelFacturar.Visible = true;

@@ -129,10 +129,7 @@ namespace Almacen
                 miActualizarEmpleado.textBoxPassword.Text = MIBuscarEmpleado.dataGridViewArticulos.CurrentRow.Cells[8].Value.ToString();
                 miActualizarEmpleado.textBoxFechIngreso.Text = MIBuscarEmpleado.dataGridViewArticulos.CurrentRow.Cells[10].Value.ToString();
 
-                if (MIBuscarEmpleado.dataGridViewArticulos.CurrentRow.Cells["app"].Value.ToString() == "Y")
-                {
-                    miActualizarEmpleado.App.Checked = true;
-                }
+                miActualizarEmpleado.App.Checked = MIBuscarEmpleado.dataGridViewArticulos.CurrentRow.Cells["app"].Value.ToString() == "Y";
                 miActualizarEmpleado.textBoxSueldo.Text = FuncionesPropias.PonerComaTextBox(MIBuscarEmpleado.dataGridViewArticulos.CurrentRow.Cells[11].Value.ToString());
                 miActualizarEmpleado.textBoxCargo.Text = MIBuscarEmpleado.dataGridViewArticulos.CurrentRow.Cells[12].Value.ToString();
                 miActualizarEmpleado.comboBoxEstado.Text = MIBuscarEmpleado.dataGridViewArticulos.CurrentRow.Cells[16].Value.ToString();

@@ -221,12 +221,12 @@ namespace Almacen
                     MiModificarArticuloDuo.Codigo = FuncionesPropias.ds.Tables[0].Rows[0][7].ToString();
                     MiModificarArticuloDuo.textBoxCodigoDuo.Text = FuncionesPropias.ds.Tables[0].Rows[0][7].ToString();
                     MiModificarArticuloDuo.textBoxNombreDuo.Text = FuncionesPropias.ds.Tables[0].Rows[0][1].ToString();
-                    MiModificarArticuloDuo.textBoxPrecioDetallDuo.Text = FuncionesPropias.ds.Tables[0].Rows[0][15].ToString();
                     MiModificarArticuloDuo.textBoxDisponiblDuo.Text = FuncionesPropias.ds.Tables[0].Rows[0][5].ToString();
                     MiModificarArticuloDuo.textBoxExitextenMinDuo.Text = FuncionesPropias.ds.Tables[0].Rows[0][9].ToString();
                     MiModificarArticuloDuo.comboBoxFormatoCompDuo.Text = FuncionesPropias.ds.Tables[0].Rows[0][11].ToString();
                     MiModificarArticuloDuo.textBoxPrecPorMayorDuo.Text = FuncionesPropias.ds.Tables[0].Rows[0][12].ToString();
                     MiModificarArticuloDuo.textBoxUnidadesDuo.Text = FuncionesPropias.ds.Tables[0].Rows[0][13].ToString();
+                    MiModificarArticuloDuo.textBoxPrecioDetallDuo.Text = FuncionesPropias.ds.Tables[0].Rows[0][15].ToString();
                     MiModificarArticuloDuo.comboBoxFormatDetalleDuo.Text = FuncionesPropias.ds.Tables[0].Rows[0][14].ToString();
                     MiModificarArticuloDuo.comboBoxItbisDuo.Text = FuncionesPropias.ds.Tables[0].Rows[0][19].ToString();
                     // As in the simple editor, the index is reset before the category text is
@@ -238,7 +238,7 @@ namespace Almacen
                     {
                         b = true;
                     }
-                    MiModificarArtSimple.checkBoxGravadoItbisSimple.Checked = b;
+                    MiModificarArticuloDuo.checkBoxGravadoItbisSimple.Checked = b;
                    
                 }
 

@@ -15,7 +15,7 @@ namespace Almacen
             barButtonItemFacturaVencida.FlatAppearance.MouseOverBackColor = Color.Silver;
             barButtonItemFacturaVencida.FlatStyle = FlatStyle.Flat;
             barButtonItemFacturaVencida.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point);
-            barButtonItemFacturaVencida.ForeColor = Color.Transparent;
+            barButtonItemFacturaVencida.ForeColor = Color.White;
             barButtonItemFacturaVencida.Location = new Point(324, 0);
             barButtonItemFacturaVencida.Margin = new Padding(4, 3, 4, 3);
             barButtonItemFacturaVencida.Name = "barButtonItemFacturaVencida";
@@ -39,7 +39,7 @@ namespace Almacen
             barButtonItenExisMinin.FlatAppearance.MouseOverBackColor = Color.Silver;
             barButtonItenExisMinin.FlatStyle = FlatStyle.Flat;
             barButtonItenExisMinin.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point);
-            barButtonItenExisMinin.ForeColor = Color.Transparent;
+            barButtonItenExisMinin.ForeColor = Color.White;
             barButtonItenExisMinin.Location = new Point(162, 0);
             barButtonItenExisMinin.Margin = new Padding(4, 3, 4, 3);
             barButtonItenExisMinin.Name = "barButtonItenExisMinin";
@@ -63,7 +63,7 @@ namespace Almacen
             barButtonItemProdVencidos.FlatAppearance.MouseOverBackColor = Color.Silver;
             barButtonItemProdVencidos.FlatStyle = FlatStyle.Flat;
             barButtonItemProdVencidos.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point);
-            barButtonItemProdVencidos.ForeColor = Color.Transparent;
+            barButtonItemProdVencidos.ForeColor = Color.White;
             barButtonItemProdVencidos.Location = new Point(0, 0);
             barButtonItemProdVencidos.Margin = new Padding(4, 3, 4, 3);
             barButtonItemProdVencidos.Name = "barButtonItemProdVencidos";
@@ -118,7 +118,7 @@ namespace Almacen
             ReporteVentas.FlatAppearance.MouseOverBackColor = Color.Silver;
             ReporteVentas.FlatStyle = FlatStyle.Flat;
             ReporteVentas.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point);
-            ReporteVentas.ForeColor = Color.Transparent;
+            ReporteVentas.ForeColor = Color.White;
             ReporteVentas.Location = new Point(1296, 0);
             ReporteVentas.Margin = new Padding(4, 3, 4, 3);
             ReporteVentas.Name = "ReporteVentas";
@@ -142,7 +142,7 @@ namespace Almacen
             InformeEgreso.FlatAppearance.MouseOverBackColor = Color.Silver;
             InformeEgreso.FlatStyle = FlatStyle.Flat;
             InformeEgreso.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point);
-            InformeEgreso.ForeColor = Color.Transparent;
+            InformeEgreso.ForeColor = Color.White;
             InformeEgreso.Location = new Point(1134, 0);
             InformeEgreso.Margin = new Padding(4, 3, 4, 3);
             InformeEgreso.Name = "InformeEgreso";
@@ -166,7 +166,7 @@ namespace Almacen
             ReporteVetaArticulo.FlatAppearance.MouseOverBackColor = Color.Silver;
             ReporteVetaArticulo.FlatStyle = FlatStyle.Flat;
             ReporteVetaArticulo.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point);
-            ReporteVetaArticulo.ForeColor = Color.Transparent;
+            ReporteVetaArticulo.ForeColor = Color.White;
             ReporteVetaArticulo.Location = new Point(972, 0);
             ReporteVetaArticulo.Margin = new Padding(4, 3, 4, 3);
             ReporteVetaArticulo.Name = "ReporteVetaArticulo";
@@ -190,7 +190,7 @@ namespace Almacen
             barButInformeBancario.FlatAppearance.MouseOverBackColor = Color.Silver;
             barButInformeBancario.FlatStyle = FlatStyle.Flat;
             barButInformeBancario.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point);
-            barButInformeBancario.ForeColor = Color.Transparent;
+            barButInformeBancario.ForeColor = Color.White;
             barButInformeBancario.Location = new Point(810, 0);
             barButInformeBancario.Margin = new Padding(4, 3, 4, 3);
             barButInformeBancario.Name = "barButInformeBancario";
@@ -213,7 +213,7 @@ namespace Almacen
             barButtonItemRepPagFactComp.FlatAppearance.MouseOverBackColor = Color.Silver;
             barButtonItemRepPagFactComp.FlatStyle = FlatStyle.Flat;
             barButtonItemRepPagFactComp.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point);
-            barButtonItemRepPagFactComp.ForeColor = Color.Transparent;
+            barButtonItemRepPagFactComp.ForeColor = Color.White;
             barButtonItemRepPagFactComp.Location = new Point(648, 0);
             barButtonItemRepPagFactComp.Margin = new Padding(4, 3, 4, 3);
             barButtonItemRepPagFactComp.Name = "barButtonItemRepPagFactComp";
@@ -237,7 +237,7 @@ namespace Almacen
             barButtonRepFacComp.FlatAppearance.MouseOverBackColor = Color.Silver;
             barButtonRepFacComp.FlatStyle = FlatStyle.Flat;
             barButtonRepFacComp.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point);
-            barButtonRepFacComp.ForeColor = Color.Transparent;
+            barButtonRepFacComp.ForeColor = Color.White;
             barButtonRepFacComp.Location = new Point(486, 0);
             barButtonRepFacComp.Margin = new Padding(4, 3, 4, 3);
             barButtonRepFacComp.Name = "barButtonRepFacComp";
@@ -261,7 +261,7 @@ namespace Almacen
             barButtonItemReporteFacturas.FlatAppearance.MouseOverBackColor = Color.Silver;
             barButtonItemReporteFacturas.FlatStyle = FlatStyle.Flat;
             barButtonItemReporteFacturas.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point);
-            barButtonItemReporteFacturas.ForeColor = Color.Transparent;
+            barButtonItemReporteFacturas.ForeColor = Color.White;
             barButtonItemReporteFacturas.Location = new Point(324, 0);
             barButtonItemReporteFacturas.Margin = new Padding(4, 3, 4, 3);
             barButtonItemReporteFacturas.Name = "barButtonItemReporteFacturas";
@@ -285,7 +285,7 @@ namespace Almacen
             buttInformePagos.FlatAppearance.MouseOverBackColor = Color.Silver;
             buttInformePagos.FlatStyle = FlatStyle.Flat;
             buttInformePagos.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point);
-            buttInformePagos.ForeColor = Color.Transparent;
+            buttInformePagos.ForeColor = Color.White;
             buttInformePagos.Location = new Point(162, 0);
             buttInformePagos.Margin = new Padding(4, 3, 4, 3);
             buttInformePagos.Name = "buttInformePagos";
@@ -309,7 +309,7 @@ namespace Almacen
             barButtonItemInformeGeneral.FlatAppearance.MouseOverBackColor = Color.Silver;
             barButtonItemInformeGeneral.FlatStyle = FlatStyle.Flat;
             barButtonItemInformeGeneral.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point);
-            barButtonItemInformeGeneral.ForeColor = Color.Transparent;
+            barButtonItemInformeGeneral.ForeColor = Color.White;
             barButtonItemInformeGeneral.Location = new Point(0, 0);
             barButtonItemInformeGeneral.Margin = new Padding(4, 3, 4, 3);
             barButtonItemInformeGeneral.Name = "barButtonItemInformeGeneral";
@@ -370,7 +370,7 @@ namespace Almacen
             historialConduce.FlatAppearance.MouseOverBackColor = Color.Silver;
             historialConduce.FlatStyle = FlatStyle.Flat;
             historialConduce.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point);
-            historialConduce.ForeColor = Color.Transparent;
+            historialConduce.ForeColor = Color.White;
             historialConduce.Location = new Point(1944, 0);
             historialConduce.Margin = new Padding(4, 3, 4, 3);
             historialConduce.Name = "historialConduce";
@@ -394,7 +394,7 @@ namespace Almacen
             hitorialVentasVendedores.FlatAppearance.MouseOverBackColor = Color.Silver;
             hitorialVentasVendedores.FlatStyle = FlatStyle.Flat;
             hitorialVentasVendedores.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point);
-            hitorialVentasVendedores.ForeColor = Color.Transparent;
+            hitorialVentasVendedores.ForeColor = Color.White;
             hitorialVentasVendedores.Location = new Point(1782, 0);
             hitorialVentasVendedores.Margin = new Padding(4, 3, 4, 3);
             hitorialVentasVendedores.Name = "hitorialVentasVendedores";
@@ -418,7 +418,7 @@ namespace Almacen
             btnRegistroActividad.FlatAppearance.MouseOverBackColor = Color.Silver;
             btnRegistroActividad.FlatStyle = FlatStyle.Flat;
             btnRegistroActividad.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point);
-            btnRegistroActividad.ForeColor = Color.Transparent;
+            btnRegistroActividad.ForeColor = Color.White;
             btnRegistroActividad.Location = new Point(1620, 0);
             btnRegistroActividad.Margin = new Padding(4, 3, 4, 3);
             btnRegistroActividad.Name = "btnRegistroActividad";
@@ -442,7 +442,7 @@ namespace Almacen
             historialCotizacionButton.FlatAppearance.MouseOverBackColor = Color.Silver;
             historialCotizacionButton.FlatStyle = FlatStyle.Flat;
             historialCotizacionButton.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point);
-            historialCotizacionButton.ForeColor = Color.Transparent;
+            historialCotizacionButton.ForeColor = Color.White;
             historialCotizacionButton.Location = new Point(1458, 0);
             historialCotizacionButton.Margin = new Padding(4, 3, 4, 3);
             historialCotizacionButton.Name = "historialCotizacionButton";
@@ -465,7 +465,7 @@ namespace Almacen
             barButtonItemHistDocumentCancelado.FlatAppearance.MouseOverBackColor = Color.Silver;
             barButtonItemHistDocumentCancelado.FlatStyle = FlatStyle.Flat;
             barButtonItemHistDocumentCancelado.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point);
-            barButtonItemHistDocumentCancelado.ForeColor = Color.Transparent;
+            barButtonItemHistDocumentCancelado.ForeColor = Color.White;
             barButtonItemHistDocumentCancelado.Location = new Point(1296, 0);
             barButtonItemHistDocumentCancelado.Margin = new Padding(4, 3, 4, 3);
             barButtonItemHistDocumentCancelado.Name = "barButtonItemHistDocumentCancelado";
@@ -489,7 +489,7 @@ namespace Almacen
             barButtonItemHistorialDebitoODevolucion.FlatAppearance.MouseOverBackColor = Color.Silver;
             barButtonItemHistorialDebitoODevolucion.FlatStyle = FlatStyle.Flat;
             barButtonItemHistorialDebitoODevolucion.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point);
-            barButtonItemHistorialDebitoODevolucion.ForeColor = Color.Transparent;
+            barButtonItemHistorialDebitoODevolucion.ForeColor = Color.White;
             barButtonItemHistorialDebitoODevolucion.Location = new Point(1134, 0);
             barButtonItemHistorialDebitoODevolucion.Margin = new Padding(4, 3, 4, 3);
             barButtonItemHistorialDebitoODevolucion.Name = "barButtonItemHistorialDebitoODevolucion";
@@ -512,7 +512,7 @@ namespace Almacen
             barButtonItemHistorialNotaCredito.FlatAppearance.MouseOverBackColor = Color.Silver;
             barButtonItemHistorialNotaCredito.FlatStyle = FlatStyle.Flat;
             barButtonItemHistorialNotaCredito.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point);
-            barButtonItemHistorialNotaCredito.ForeColor = Color.Transparent;
+            barButtonItemHistorialNotaCredito.ForeColor = Color.White;
             barButtonItemHistorialNotaCredito.Location = new Point(972, 0);
             barButtonItemHistorialNotaCredito.Margin = new Padding(4, 3, 4, 3);
             barButtonItemHistorialNotaCredito.Name = "barButtonItemHistorialNotaCredito";
@@ -536,7 +536,7 @@ namespace Almacen
             barButtonItemFactFormales.FlatAppearance.MouseOverBackColor = Color.Silver;
             barButtonItemFactFormales.FlatStyle = FlatStyle.Flat;
             barButtonItemFactFormales.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point);
-            barButtonItemFactFormales.ForeColor = Color.Transparent;
+            barButtonItemFactFormales.ForeColor = Color.White;
             barButtonItemFactFormales.Location = new Point(810, 0);
             barButtonItemFactFormales.Margin = new Padding(4, 3, 4, 3);
             barButtonItemFactFormales.Name = "barButtonItemFactFormales";
@@ -560,7 +560,7 @@ namespace Almacen
             barButtonItemHistorialEgreso.FlatAppearance.MouseOverBackColor = Color.Silver;
             barButtonItemHistorialEgreso.FlatStyle = FlatStyle.Flat;
             barButtonItemHistorialEgreso.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point);
-            barButtonItemHistorialEgreso.ForeColor = Color.Transparent;
+            barButtonItemHistorialEgreso.ForeColor = Color.White;
             barButtonItemHistorialEgreso.Location = new Point(648, 0);
             barButtonItemHistorialEgreso.Margin = new Padding(4, 3, 4, 3);
             barButtonItemHistorialEgreso.Name = "barButtonItemHistorialEgreso";
@@ -584,7 +584,7 @@ namespace Almacen
             barButtonItemHistorialIngresos.FlatAppearance.MouseOverBackColor = Color.Silver;
             barButtonItemHistorialIngresos.FlatStyle = FlatStyle.Flat;
             barButtonItemHistorialIngresos.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point);
-            barButtonItemHistorialIngresos.ForeColor = Color.Transparent;
+            barButtonItemHistorialIngresos.ForeColor = Color.White;
             barButtonItemHistorialIngresos.Location = new Point(486, 0);
             barButtonItemHistorialIngresos.Margin = new Padding(4, 3, 4, 3);
             barButtonItemHistorialIngresos.Name = "barButtonItemHistorialIngresos";

@@ -5,7 +5,8 @@ using System.Windows.Forms;
 namespace Almacen
 {
     /// <summary>
-    /// Reporte de venta por articulo, abierto desde Informe: lo vendido de cada articulo (por formato) en las facturas no canceladas del periodo.
+    /// Reporte de venta por articulo, abierto desde Informe: lo vendido de cada articulo (por
+    /// formato) en las facturas no canceladas del periodo.
     /// </summary>
     public partial class frmMovimientoMercancia : Form
     {

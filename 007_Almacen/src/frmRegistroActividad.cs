@@ -5,7 +5,8 @@ using System.Windows.Forms;
 namespace Almacen
 {
     /// <summary>
-    /// Registro de actividad: las filas de auditoria de registroActividades (FuncionesPropias.InsertarRegistro) por periodo.
+    /// Registro de actividad: las filas de auditoria de registroActividades
+    /// (FuncionesPropias.InsertarRegistro) por periodo.
     /// </summary>
     public partial class frmRegistroActividad : Form
     {

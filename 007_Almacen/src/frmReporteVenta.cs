@@ -5,7 +5,8 @@ using System.Windows.Forms;
 namespace Almacen
 {
     /// <summary>
-    /// Reporte de ventas, abierto desde Informe: las facturas no canceladas del periodo con sus totales de contado, credito e ITBIS.
+    /// Reporte de ventas, abierto desde Informe: las facturas no canceladas del periodo con sus
+    /// totales de contado, credito e ITBIS.
     /// </summary>
     public partial class frmReporteVenta : Form
     {

@@ -5,7 +5,8 @@ using System.Windows.Forms;
 namespace Almacen
 {
     /// <summary>
-    /// Ventas por vendedor, abierto desde Facturas: facturas, vendido y cobrado de cada vendedor (factura.vendedor) en las facturas no canceladas del periodo.
+    /// Ventas por vendedor, abierto desde Facturas: facturas, vendido y cobrado de cada vendedor
+    /// (factura.vendedor) en las facturas no canceladas del periodo.
     /// </summary>
     public partial class frmVendedorVentas : Form
     {

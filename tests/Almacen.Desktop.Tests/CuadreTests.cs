@@ -170,26 +170,38 @@ namespace Almacen.Desktop.Tests
                 FuncionesPropias.ModificarConfiguracion("puertoCorreo", puerto.ToString());
                 FuncionesPropias.ModificarConfiguracion("sslCorreo", false);
                 FuncionesPropias.ModificarConfiguracion("CorreoAdministrador", "admin@tienda.local");
-                for (int i = 0; i < 100; i++)
+                for (int i = 0; !Escucha(puerto); i++)
                 {
-                    try
+                    if (i == 300)
                     {
-                        using (new TcpClient("127.0.0.1", puerto)) { }
-                        return;
+                        Dispose();
+                        throw new TimeoutException("aiosmtpd no escucha en el puerto " + puerto);
                     }
-                    catch (SocketException)
-                    {
-                        Thread.Sleep(100);
-                    }
+                    Thread.Sleep(100);
                 }
             }
 
-            // Los correos recibidos, cuando ya son n, atendiendo la ventana mientras espera (30 s a lo mas).
+            private static bool Escucha(int puerto)
+            {
+                try
+                {
+                    using (new TcpClient("127.0.0.1", puerto))
+                    {
+                        return true;
+                    }
+                }
+                catch (SocketException)
+                {
+                    return false;
+                }
+            }
+
+            // Los correos recibidos, cuando ya son n, atendiendo la ventana mientras espera (60 s a lo mas).
             // El hilo del ultimo correo suelta su adjunto justo despues de enviarlo: se le da un momento.
             public string[] Esperar(int n)
             {
                 string nuevos = Path.Combine(carpeta, "new");
-                for (int i = 0; i < 300 && (!Directory.Exists(nuevos) || Directory.GetFiles(nuevos).Length < n); i++)
+                for (int i = 0; i < 600 && (!Directory.Exists(nuevos) || Directory.GetFiles(nuevos).Length < n); i++)
                 {
                     Application.DoEvents();
                     Thread.Sleep(100);

@@ -978,6 +978,12 @@ namespace Almacen.Resources {
             }
         }
         
+        internal static string ErrorPeticion {
+            get {
+                return ResourceManager.GetString("ErrorPeticion", resourceCulture);
+            }
+        }
+        
         internal static string ErrorProcesarLectura {
             get {
                 return ResourceManager.GetString("ErrorProcesarLectura", resourceCulture);
@@ -1428,6 +1434,12 @@ namespace Almacen.Resources {
             }
         }
         
+        internal static string InventarioLabel {
+            get {
+                return ResourceManager.GetString("InventarioLabel", resourceCulture);
+            }
+        }
+        
         internal static string InventarioSubidoERR {
             get {
                 return ResourceManager.GetString("InventarioSubidoERR", resourceCulture);
@@ -1500,15 +1512,51 @@ namespace Almacen.Resources {
             }
         }
         
+        internal static string MensajeCierreSinId {
+            get {
+                return ResourceManager.GetString("MensajeCierreSinId", resourceCulture);
+            }
+        }
+        
+        internal static string MensajeCierreSinSesiones {
+            get {
+                return ResourceManager.GetString("MensajeCierreSinSesiones", resourceCulture);
+            }
+        }
+        
         internal static string MensajeConflictoModal {
             get {
                 return ResourceManager.GetString("MensajeConflictoModal", resourceCulture);
             }
         }
         
+        internal static string MensajeConflictoRegistroDuplicado {
+            get {
+                return ResourceManager.GetString("MensajeConflictoRegistroDuplicado", resourceCulture);
+            }
+        }
+        
+        internal static string MensajeConflictoRegistroUnicoDuplicado {
+            get {
+                return ResourceManager.GetString("MensajeConflictoRegistroUnicoDuplicado", resourceCulture);
+            }
+        }
+        
         internal static string MensajeConflictos {
             get {
                 return ResourceManager.GetString("MensajeConflictos", resourceCulture);
+            }
+        }
+        
+        internal static string MensajeSesionBorrada {
+            get {
+                return ResourceManager.GetString("MensajeSesionBorrada", resourceCulture);
+            }
+        }
+        
+        internal static string MensajeSesionNoAbierta {
+            get {
+                return ResourceManager.GetString("MensajeSesionNoAbierta", resourceCulture);
             }
         }
         

@@ -212,7 +212,47 @@ namespace Almacen.ViewModels.Inventario
 
         public override async Task SetDefaultValues()
         {
-            await base.SetDefaultValues();
+            try
+            {
+                // The newest stored session is chosen by the highest local Id, not by its start
+                // date.
+                var sesionesLocal = await SqliteService.GetItemsWithChildrenAsync<InventarioSesion>();
+                if (sesionesLocal != null && sesionesLocal.Count() > 0)
+                {
+                    //Ordenamos las sesiones para obtener la última por ID
+                    Entity = sesionesLocal.OrderByDescending(w => w.Id).FirstOrDefault();
+                    await CargarDetallesSesion();
+                }
+                else
+                {
+                    // A new header: the base makes the record and its fields are filled here.
+                    await base.SetDefaultValues();
+
+                    AlmacenSeleccionado = null;
+                    this.Entity.FechaInicio = DateTime.Now;
+                    this.Entity.IdPersona = GlobalValues.Tokenusuario.Erp.PersonaAsociada;
+                    this.Entity.Notas = string.Empty;
+                    this.Entity.IdSegmento = GlobalValues.NUMERODISPOSITIVOFRONTAL;
+
+                    var personaResponsable = await SqliteService.GetItemsAsync<Persona>(p => p.IdNubbix == Entity.IdPersona);
+                    Responsable = personaResponsable?.FirstOrDefault()?.Nombre;
+
+                    //Si el usuario tiene un almacén asignado lo utilizamos
+                    if (this._opcionesUsuario != null)
+                    {
+                        // An assigned warehouse of null or 0 counts as none, and IdAlmacen keeps
+                        // its previous value.
+                        if (this._opcionesUsuario.IdAlmacen != null && this._opcionesUsuario.IdAlmacen != 0)
+                        {
+                            this.Entity.IdAlmacen = this._opcionesUsuario.IdAlmacen ?? 0;
+                        }
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                GlobalValues.LOG.WriteLogErr(typeof(InventarioViewModel).ToString(), "SetDefaultValues", e);
+            }
         }
 
         public override async Task LoadEntity(int id)

@@ -36,7 +36,7 @@ namespace Almacen.Views.Producto
 			var stockIconItem = new HideableToolbarItemV2
 			{
 				Order = ToolbarItemOrder.Primary,
-				Icon = (FileImageSource)ImageResource("StockIcon"),
+				IconImageSource = (ImageSource)ImageResource("StockIcon"),
 				Priority = 0
 			};
 			stockIconItem.SetBinding(MenuItem.CommandProperty, new Binding("StockProductoCommand"));
@@ -46,7 +46,7 @@ namespace Almacen.Views.Producto
 			var saveItem = new ToolbarItem
 			{
 				Order = ToolbarItemOrder.Primary,
-				Icon = (FileImageSource)ImageResource("Save"),
+				IconImageSource = (ImageSource)ImageResource("Save"),
 				Priority = 1
 			};
 			saveItem.SetBinding(MenuItem.CommandProperty, new Binding("SaveProductoCommand"));
@@ -326,8 +326,10 @@ namespace Almacen.Views.Producto
 
 		private static object GetResource(string key)
 		{
-			// Throws if the key is missing from the application resources.
-			return Application.Current.Resources[key];
+			// Looks in the merged dictionaries too (the styles and colours come from one); null
+			// when the key is missing.
+			Application.Current.Resources.TryGetValue(key, out var valor);
+			return valor;
 		}
 	}
 }

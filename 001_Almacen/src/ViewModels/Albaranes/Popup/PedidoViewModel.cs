@@ -216,7 +216,7 @@ namespace Almacen.ViewModels.Albaranes.Popup
                 {
                     // Sent only if the user confirms the warning. A null payload tells listeners
                     // that no order was taken.
-                    MessagingCenter.Send(this, MessageNames.MENSAJE_NUMERO_PEDIDO, (PedidoCompra)null);
+                    MessagingCenter.Send(this, MessageNames.MENSAJE_NUMERO_PEDIDO, (PedidoCompraLista)null);
                 }
             }
 
@@ -298,7 +298,7 @@ namespace Almacen.ViewModels.Albaranes.Popup
                     AppResource.PedidoProveedorDocumentoNoRellenado,
                     AppResource.PedidoWarn))
                 {
-                    MessagingCenter.Send(this, MessageNames.MENSAJE_NUMERO_PEDIDO, (PedidoCompra)null);
+                    MessagingCenter.Send(this, MessageNames.MENSAJE_NUMERO_PEDIDO, (PedidoCompraLista)null);
                 }
             }
         }
