@@ -1,14 +1,15 @@
 #!/usr/bin/env bash
-# Once per machine: the Debian packages the desktop till needs (aiosmtpd is the mail server that stands in for
-# the SMTP host), MariaDB and CUPS (with a PDF printer) started,
+# Once per machine: the Debian packages the desktop till needs (aiosmtpd stands in for the SMTP host,
+# pyftpdlib for the backups' FTP host), MariaDB and CUPS (with a PDF printer) started,
 # and the database user that config.json names. Safe to run again.
 set -e
 export DEBIAN_FRONTEND=noninteractive
 if ! command -v mono >/dev/null || ! command -v mariadb >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v lpadmin >/dev/null \
-    || ! command -v aiosmtpd >/dev/null; then
+    || ! command -v aiosmtpd >/dev/null || ! /usr/bin/python3 -c 'import pyftpdlib' 2>/dev/null; then
     apt-get update
     apt-get install -y --no-install-recommends mono-devel libmono-system-windows-forms4.0-cil \
-        xvfb xauth mariadb-server mariadb-client cups printer-driver-cups-pdf python3-aiosmtpd
+        xvfb xauth mariadb-server mariadb-client cups printer-driver-cups-pdf python3-aiosmtpd \
+        python3-pyftpdlib
 fi
 # MariaDB: the program's SQL spells table names in several cases, so the server ignores case
 if [ ! -f /etc/mysql/mariadb.conf.d/60-almacen.cnf ]; then

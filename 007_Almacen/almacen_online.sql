@@ -37,6 +37,40 @@ CREATE TABLE IF NOT EXISTS `factura` (
   PRIMARY KEY (`IDFactura`)
 );
 
+-- La preventa impresa en la caja desde una factura_online (Compras.subirFacturas), misma forma que la local.
+CREATE TABLE IF NOT EXISTS `preventa` (
+  `IDFactura` int NOT NULL,
+  `FechaFactura` datetime(6) DEFAULT NULL,
+  `IDusuario` int DEFAULT NULL,
+  `IDEmpleado` int DEFAULT NULL,
+  `Total` double DEFAULT NULL,
+  `TipoFactura` varchar(10) DEFAULT NULL,
+  `FacturaEspeciales` varchar(50) DEFAULT NULL,
+  `FechaLimitePago` date DEFAULT NULL,
+  `Estado` varchar(50) DEFAULT NULL,
+  `Adeudado` double DEFAULT NULL,
+  `Pagado` double DEFAULT NULL,
+  `Codigo` varchar(20) DEFAULT NULL,
+  `ITBIS` double DEFAULT NULL,
+  `NCF` varchar(50) DEFAULT NULL,
+  `Descuento` double DEFAULT NULL,
+  `VentGravada` double DEFAULT NULL,
+  `VentExenta` double DEFAULT NULL,
+  `VentBruta` double DEFAULT NULL,
+  `ClienteNuevo` varchar(1) DEFAULT NULL,
+  `NombreCliente` varchar(50) DEFAULT NULL,
+  `CedulaCliente` varchar(50) DEFAULT NULL,
+  `TelefonoCliente` varchar(50) DEFAULT NULL,
+  `DireccionCliente` varchar(50) DEFAULT NULL,
+  `nota` text,
+  `efectivoRecibido` double DEFAULT NULL,
+  `vuelta` double DEFAULT NULL,
+  `vendedor` int DEFAULT NULL,
+  `id_factura_online` int DEFAULT NULL,
+  `modo` varchar(45) DEFAULT 'A',
+  PRIMARY KEY (`IDFactura`)
+);
+
 -- FechaVencimiento es texto: la subida la escribe como DateTime.ToString() (o '' si no tiene).
 CREATE TABLE IF NOT EXISTS `articulo` (
   `ID` int NOT NULL,
@@ -174,7 +208,8 @@ CREATE TABLE IF NOT EXISTS `factura_online` (
   PRIMARY KEY (`IDFactura`)
 );
 
--- Pagos hechos fuera de la caja (frmPagosOnline); idpago_online es el abonos.id_pago_online de la caja.
+-- Pagos hechos fuera de la caja (frmPagosOnline); idpago_online es el abonos.id_pago_online de la caja:
+-- un pago sigue pendiente mientras ningun recibo de la caja lleva su id.
 CREATE TABLE IF NOT EXISTS `pago_online` (
   `idpago_online` int NOT NULL AUTO_INCREMENT,
   `fecha` datetime DEFAULT current_timestamp(),
@@ -185,7 +220,6 @@ CREATE TABLE IF NOT EXISTS `pago_online` (
   `no_documento` varchar(45) DEFAULT NULL,
   `banco` varchar(45) DEFAULT NULL,
   `importe` double DEFAULT NULL,
-  `estado` varchar(45) DEFAULT 'pendiente',
   PRIMARY KEY (`idpago_online`)
 );
 

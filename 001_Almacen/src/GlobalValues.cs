@@ -36,6 +36,9 @@ namespace Almacen
         // Tipo de entorno de ejecución para administrador
         public static EntornosEnum EntornoSuscripcion { get; set; } = EntornosEnum.Produccion;
 
+        // Dirección del servidor para todos los entornos (ajuste ALMACEN_URL_SERVIDOR); vacía = la de cada entorno
+        public static string UrlServidor { get; set; } = System.Environment.GetEnvironmentVariable("ALMACEN_URL_SERVIDOR");
+
         // Flag para indicar si un usuario es administrador
         public static bool EsAdministrador { get; set; }
 

@@ -56,7 +56,7 @@ namespace Renombrador
             {
                 Arguments = "",
                 CreateNoWindow = false,
-                FileName =  "Almacen.exe",  
+                FileName =  Path.Combine(Environment.CurrentDirectory, "Almacen.exe"),
 
 
                 UseShellExecute = false

@@ -683,7 +683,7 @@ namespace Almacen
                     if (intento == 5)
                     {
 
-                        daNCFOnline = new MySqlConnector.MySqlDataAdapter("UPDATE ncf SET  estado = 'cancelado' WHERE estado = 'solicitando' ", cnOnline);
+                        daNCFOnline = new MySqlConnector.MySqlDataAdapter("UPDATE solitudes_ncf SET  estado = 'cancelado' WHERE estado = 'solicitando' ", cnOnline);
 
                         dsNCFOnline = new DataSet();
                         daNCFOnline.Fill(dsNCFOnline);

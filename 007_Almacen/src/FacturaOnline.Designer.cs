@@ -46,6 +46,7 @@ namespace Almacen
             dataGridView1.Name = "dataGridView1";
             dataGridView1.ReadOnly = true;
             dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            dataGridView1.CellDoubleClick += dataGridView1_CellDoubleClick;
             // 
             // FacturaOnline
             // 

@@ -51,6 +51,22 @@ namespace Almacen
             }
         }
 
+        /// <summary>
+        /// The pre-sale double-clicked becomes a sale: Principal2, whose panel holds this window,
+        /// opens it in a new Compras tab with its lines from the JSON detallePreventa.
+        /// </summary>
+        private void dataGridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || !(ParentForm is Principal2 principal))
+            {
+                return;
+            }
+            DataRow fila = ((DataRowView)dataGridView1.Rows[e.RowIndex].DataBoundItem).Row;
+            DataTable preventa = fila.Table.Clone();
+            preventa.ImportRow(fila);
+            principal.mostrarFacturasOnline(preventa, true);
+        }
+
         private void FacturaOnline_Load(object sender, EventArgs e)
         {
             lock (bloqueo)

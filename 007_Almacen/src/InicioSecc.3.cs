@@ -545,7 +545,18 @@ WHERE trigger_name = @TriggerName
         private void crearCopia() {
 
             string CarpetaOrigen = AppDomain.CurrentDomain.BaseDirectory;
-            string CarpetaDestino = Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments);
+            // La carpeta compartida de la red (config.json carpetaRed); sin ella, los Documentos
+            // publicos del equipo. Mono no tiene esa carpeta: sin ninguna de las dos no se copia
+            // nada (la copia caeria sobre los propios archivos del programa).
+            string CarpetaDestino = FuncionesPropias.LeerConfiguracion<string>("carpetaRed");
+            if (CarpetaDestino == "")
+            {
+                CarpetaDestino = Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments);
+            }
+            if (CarpetaDestino == "")
+            {
+                return;
+            }
 
             CopiarArchivosConNombre(CarpetaOrigen, CarpetaDestino, "");
 
@@ -560,6 +571,11 @@ WHERE trigger_name = @TriggerName
             adapter.Fill(tabla);
 
             string ruta = "\\\\"+ tabla.Rows[0]["nombreEquipo"].ToString() + "\\Users\\Public\\Documents";
+            // La misma carpeta compartida en la que crearCopia deja la copia (config.json carpetaRed).
+            if (FuncionesPropias.LeerConfiguracion<string>("carpetaRed") != "")
+            {
+                ruta = FuncionesPropias.LeerConfiguracion<string>("carpetaRed");
+            }
 
             // Ruta para el sistema local ***NO MODIFICAR***
             string CarpetaOrigen = AppDomain.CurrentDomain.BaseDirectory;
@@ -663,7 +679,8 @@ WHERE trigger_name = @TriggerName
 
                 MySqlCommand command = new MySqlCommand();
 
-                command.CommandText = "UPDATE `configuracion` SET `versionSistema` = @versionSistema, nombreEquipo = @nombreEquipo WHERE (`idconfiguracion` = '1');";
+                // The migrator's configuracion starts at AUTO_INCREMENT 2, so its one row is not id 1.
+                command.CommandText = "UPDATE `configuracion` SET `versionSistema` = @versionSistema, nombreEquipo = @nombreEquipo WHERE (`idconfiguracion` > 0);";
                 command.Parameters.AddWithValue("@versionSistema", versionSistema.ToString());
                 command.Parameters.AddWithValue("@nombreEquipo", equipo);
                 command.CommandType = CommandType.Text;

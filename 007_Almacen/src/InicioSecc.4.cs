@@ -14,17 +14,23 @@ namespace Almacen
     public partial class InicioSecc : Form
     {
         /// <summary>
-        /// Returns the machine's public address as plain text from the ipify service. Any network
-        /// failure is rethrown with its message prefixed.
+        /// Returns the machine's public address as plain text from the service that config.json
+        /// urlIP names; with no service set nothing is asked and the address stays empty. Any
+        /// network failure is rethrown with its message prefixed.
         /// </summary>
         private static string ObtenerDireccionIPPública()
         {
             string ipPublica = string.Empty;
+            string url = FuncionesPropias.LeerConfiguracion<string>("urlIP");
+            if (url == "")
+            {
+                return ipPublica;
+            }
             try
             {
                 using (WebClient client = new WebClient())
                 {
-                    ipPublica = client.DownloadString("https://api.ipify.org");
+                    ipPublica = client.DownloadString(url);
                 }
             }
             catch (Exception ex)

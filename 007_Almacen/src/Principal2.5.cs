@@ -132,7 +132,7 @@ namespace Almacen
         /// <summary>
         /// Syncs every local usuarios row to the online database, using the same insert-or-update
         /// rules as subirUsuarioIdividual. Afterwards it removes all local requests of type
-        /// 'cliente'.
+        /// 'usuario' (the type the usuarios triggers queue).
         /// </summary>
         private void btnSubirOnline_Click(object sender, EventArgs e)
         {
@@ -205,9 +205,9 @@ namespace Almacen
                 }
                 // conn is free again only after the reader closes, which the DELETE below needs.
                 reader.Close();
-                // Every pending 'cliente' request is deleted, because a full sync covers them all.
+                // Every pending 'usuario' request is deleted, because a full sync covers them all.
                 // Requests added while the loop was running are deleted too.
-                MySqlCommand myCommand = new MySqlCommand(" DELETE FROM solicitudes_online WHERE  tipo = 'cliente' ", conn);
+                MySqlCommand myCommand = new MySqlCommand(" DELETE FROM solicitudes_online WHERE  tipo = 'usuario' ", conn);
                 myCommand.ExecuteNonQuery();
 
 

@@ -10,7 +10,8 @@ namespace Rendara.Utils.AzureStorage
 {
     /// <summary>
     /// Blobs in the app's storage accounts. Each account is reached through its connection string
-    /// in Cuentas; by default that is the local storage emulator (Azurite).
+    /// in Cuentas; by default that is the local storage emulator (Azurite), or the setting
+    /// ALMACEN_AZURE_STORAGE when given.
     /// </summary>
     public static class AzureStorage
     {
@@ -21,7 +22,7 @@ namespace Rendara.Utils.AzureStorage
 
         public static Dictionary<StorageAccount, string> Cuentas { get; } = new Dictionary<StorageAccount, string>
         {
-            { StorageAccount.ImagenesPRD, "UseDevelopmentStorage=true" }
+            { StorageAccount.ImagenesPRD, Environment.GetEnvironmentVariable("ALMACEN_AZURE_STORAGE") ?? "UseDevelopmentStorage=true" }
         };
 
         /// <summary>

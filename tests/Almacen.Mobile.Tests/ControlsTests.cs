@@ -1,37 +1,18 @@
 using System;
-using System.Reflection;
 using System.Threading.Tasks;
 using Rendara.ControlsNuGet.Controls;
 using Rendara.ControlsNuGet.Controls.View;
 using Xamarin.Forms;
-using Xamarin.Forms.Internals;
 using Xunit;
 
 namespace Almacen.Mobile.Tests
 {
     public class ControlsTests
     {
-        /// <summary>
-        /// Just enough of a platform for bindings to run without a device: work for the main thread
-        /// runs at once, and every other member answers its default.
-        /// </summary>
-        public class PlataformaSinPantalla : DispatchProxy
-        {
-            protected override object Invoke(MethodInfo metodo, object[] args)
-            {
-                switch (metodo.Name)
-                {
-                    case nameof(IPlatformServices.BeginInvokeOnMainThread): ((Action)args[0])(); return null;
-                    case nameof(IPlatformServices.GetAssemblies): return new Assembly[0];
-                }
-                var tipo = metodo.ReturnType;
-                return tipo.IsValueType && tipo != typeof(void) ? Activator.CreateInstance(tipo) : null;
-            }
-        }
-
+        /// <summary>The Android stand-in's headless platform: bindings run without a device.</summary>
         static ControlsTests()
         {
-            Device.PlatformServices = DispatchProxy.Create<IPlatformServices, PlataformaSinPantalla>();
+            Forms.Init(Android.App.Application.Context, null);
         }
 
         [Theory]

@@ -1,25 +1,18 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Threading.Tasks;
 using Rendara.XamarinSqliteBase;
 using SQLite;
 using Xamarin.Forms;
-using Xamarin.Forms.Internals;
 
 namespace Almacen.Mobile.Tests
 {
     /// <summary>
-    /// What the libraries ask of the device, for the tests: the platform stand-in of ControlsTests,
-    /// the system resources an Application reads, and the database file SqliteService opens.
+    /// What the libraries ask of the device, for the tests: the Android stand-in's platform (the
+    /// system resources an Application reads among it), and the database file SqliteService opens.
     /// </summary>
     public static class PlataformaPrueba
     {
-        private class RecursosSistema : ISystemResourcesProvider
-        {
-            public IResourceDictionary GetSystemResources() => new ResourceDictionary();
-        }
-
         public class ClienteSqlite : ISqliteClientService
         {
             public static string Ruta;
@@ -31,8 +24,8 @@ namespace Almacen.Mobile.Tests
 
         static PlataformaPrueba()
         {
-            Device.PlatformServices = DispatchProxy.Create<IPlatformServices, ControlsTests.PlataformaSinPantalla>();
-            DependencyService.Register<ISystemResourcesProvider, RecursosSistema>();
+            // The Android stand-in's headless platform and system resources.
+            Forms.Init(Android.App.Application.Context, null);
             DependencyService.Register<ISqliteClientService, ClienteSqlite>();
         }
 

@@ -34,11 +34,16 @@ namespace Rendara.ControlsNuGet.Controls
             if (_pagina == null)
                 return;
 
-            var items = _pagina.ToolbarItems;
-            if (IsVisible && !items.Contains(this))
-                items.Add(this);
-            else if (!IsVisible && items.Contains(this))
-                items.Remove(this);
+            // The binding that sets IsVisible may run while the page goes through its toolbar
+            // items (giving them its BindingContext): the toolbar changes after that loop.
+            Device.BeginInvokeOnMainThread(() =>
+            {
+                var items = _pagina.ToolbarItems;
+                if (IsVisible && !items.Contains(this))
+                    items.Add(this);
+                else if (!IsVisible && items.Contains(this))
+                    items.Remove(this);
+            });
         }
     }
 }

@@ -262,7 +262,9 @@ namespace Almacen.configuracion
                 client.DownloadProgressChanged += ProgessChanged;
 
                 // The file is written to the path that RutaBackUp returns, so names that escape
-                // the backUpDB folder throw before any download begins.
+                // the backUpDB folder throw before any download begins. The folder is made by the
+                // first local backup (copiadeSeguridad); a console that has made none gets it here.
+                Directory.CreateDirectory("backUpDB");
                 await client.DownloadFileTaskAsync(new Uri(url), RutaBackUp(nombre));
 
             }
@@ -310,6 +312,12 @@ namespace Almacen.configuracion
 
                 // The local server of config.json (conexionServidor), database backup.
                 String nameServer = new MySqlConnectionStringBuilder(ConexionDB.obtenerConexion()) { Database = "backup" }.ConnectionString;
+                // The import goes into the connection's database, so backup must exist on this server.
+                using (MySqlConnection servidor = new MySqlConnection(new MySqlConnectionStringBuilder(nameServer) { Database = "" }.ConnectionString))
+                {
+                    servidor.Open();
+                    new MySqlCommand("CREATE DATABASE IF NOT EXISTS `backup`", servidor).ExecuteNonQuery();
+                }
                 // The connection opened just below comes from ConexionDB.obtenerConexion, which is
                 // called after this registration of the local server. The order of these two lines
                 // therefore decides which server receives the import.

@@ -63,6 +63,7 @@ namespace Almacen.Services.Locator
             // View models are registered with Register rather than RegisterSingleton; how they are
             // created is up to the locator.
             Locator.Instance.Register<LoginViewModel>();
+            Locator.Instance.Register<MainMenuViewModel>();
             Locator.Instance.Register<MainViewModel>();
             Locator.Instance.Register<InitialViewModel>();
             // OPCIONES.
@@ -72,11 +73,12 @@ namespace Almacen.Services.Locator
             Locator.Instance.Register<InventarioItemViewModel>();
             // BUSCADORES
             Locator.Instance.Register<BuscadorArticulosViewModel>();
-            // Several view models mapped in NavigatorManager are not registered here, such as
-            // BuscadorProveedorViewModel, ModalEscanerViewModel, BuscadorProductosViewModel and
-            // ProductosNoInventarioViewModel. Add any new navigable view model to both lists
-            // together.
+            Locator.Instance.Register<BuscadorProveedorViewModel>();
+            Locator.Instance.Register<BuscadorProductosViewModel>();
+            // Add any new navigable view model to both this list and NavigatorManager's.
             Locator.Instance.Register<LectorCodigoBarrasViewModel>();
+            Locator.Instance.Register<ModalEscanerViewModel>();
+            Locator.Instance.Register<ProductosNoInventarioViewModel>();
             // PRODUCTOS
             Locator.Instance.Register<ProductoViewModel>();
             // ALBARANES

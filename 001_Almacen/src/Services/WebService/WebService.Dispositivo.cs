@@ -54,6 +54,8 @@ namespace Almacen.Services.WebService
 					ApiUri = "https://api-produccion.example";
 					break;
 			}
+			if (!string.IsNullOrEmpty(GlobalValues.UrlServidor))
+				ApiUri = GlobalValues.UrlServidor;
 		}
 
 		/// <summary>
