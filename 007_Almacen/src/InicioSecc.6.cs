@@ -44,6 +44,8 @@ namespace Almacen
             }
             FuncionesPropias.USUARIO = usuario;
             FuncionesPropias.IDusuaruio = empleado.Rows[0]["id"].ToString();
+            // El ancho de los tickets de la sesión, de datosempresa.margen.
+            int.TryParse(FuncionesPropias.MYSQLObtenerValor("SELECT margen FROM datosempresa LIMIT 1"), out FuncionesPropias.margen);
 
             dataAdapter = new MySqlDataAdapter("SELECT * FROM privilegios WHERE idEmpleado = @idEmpleado", conexionBD);
             dataAdapter.SelectCommand.Parameters.AddWithValue("@idEmpleado", FuncionesPropias.IDusuaruio);
