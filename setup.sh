@@ -11,6 +11,8 @@ if ! command -v mono >/dev/null || ! command -v mariadb >/dev/null || ! command 
         xvfb xauth mariadb-server mariadb-client cups printer-driver-cups-pdf python3-aiosmtpd \
         python3-pyftpdlib
 fi
+# Azurite, the Azure storage emulator from npm that stands in for the mobile app's storage account
+command -v azurite-blob >/dev/null || npm install -g azurite
 # MariaDB: the program's SQL spells table names in several cases, so the server ignores case
 if [ ! -f /etc/mysql/mariadb.conf.d/60-almacen.cnf ]; then
     printf '[mysqld]\nlower_case_table_names = 1\n' > /etc/mysql/mariadb.conf.d/60-almacen.cnf

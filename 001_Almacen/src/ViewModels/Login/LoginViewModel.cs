@@ -143,6 +143,8 @@ namespace Almacen.ViewModels.Login
         {
             try
             {
+                // Read again: the first row loaded is the one on the page, with what was typed in it.
+                _sqlCredenciales = await _sqliteService.GetItemsAsync<Credenciales>();
                 if (_sqlCredenciales.Count == 0)
                 {
                     _dialogService.ShowError(AppResource.OfflineNoCredenciales);

@@ -1,0 +1,401 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text.Json.Nodes;
+using System.Threading.Tasks;
+using Acr.UserDialogs;
+using Almacen.Droid;
+using Almacen.Models;
+using Almacen.ViewModels.Login;
+using Almacen.ViewModels.Main;
+using Almacen.ViewModels.Opciones;
+using Almacen.Views.Login;
+using AlmacenServidor;
+using Android.App;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.WindowsAzure.Storage;
+using Microsoft.WindowsAzure.Storage.Blob;
+using Rendara.XamarinNavigationServiceBase;
+using Rendara.XamarinSqliteBase;
+using Rendara.XamarinViewModelsBase;
+using SQLite;
+using Xamarin.Forms;
+using Xunit;
+
+namespace Almacen.Mobile.Tests
+{
+    /// <summary>
+    /// Login, logout, synchronisation and options as the running app does them: the app started
+    /// through MainActivity in a data folder of its own, against the replacement server
+    /// (stubs/AlmacenServidor) started in-process on a free loopback port with a data file
+    /// written here. The dialogs are answered and recorded by a device user stand-in.
+    /// </summary>
+    public class SesionTests : IDisposable
+    {
+        const string DATOS = @"{
+  ""Suscripciones"": [ { ""Nombre"": ""TIENDA"", ""Entorno"": 4 } ],
+  ""Usuarios"": [ { ""Suscripcion"": ""TIENDA"", ""Usuario"": ""luis"", ""Password"": ""clave9"", ""EsAdministrador"": true, ""Grupo"": 4, ""PersonaAsociada"": 11 } ],
+  ""Persona"": [ { ""Id"": 11, ""Nombre"": ""Luis Gil"" }, { ""Id"": 12, ""Nombre"": ""Eva Sanz"" } ],
+  ""Almacen"": [ { ""Id"": 3, ""Descripcion"": ""Nave"", ""Codigo"": ""NAV"", ""Principal"": true }, { ""Id"": 4, ""Descripcion"": ""Mostrador"", ""Codigo"": ""MOS"" } ],
+  ""UnidadesMedida"": [ { ""Id"": 21, ""Nombre"": ""Unidad"", ""Abreviatura"": ""ud"", ""UsoEstocaje"": true }, { ""Id"": 22, ""Nombre"": ""Kilo"", ""Abreviatura"": ""kg"", ""UsoEstocaje"": true } ],
+  ""UnidadMedidaConversion"": [ { ""Id"": 5, ""Nombre"": ""Saco"", ""IdUnidadMedidaOrigen"": 22, ""IdUnidadMedidaDestino"": 21, ""Factor"": 25 } ],
+  ""VariableValorConversion"": [],
+  ""Serie"": [ { ""Id"": 7, ""Nombre"": ""Compras"", ""Numero"": ""C"" }, { ""Id"": 8, ""Nombre"": ""Devoluciones"", ""Numero"": ""D"" } ],
+  ""Proveedor"": [ { ""Id"": 9, ""Codigo"": ""P9"", ""Nombre"": ""Harinas Sur"", ""Nif"": ""B1"" }, { ""Id"": 10, ""Codigo"": ""P10"", ""Nombre"": ""Lacteos Norte"", ""Nif"": ""B2"" } ],
+  ""EstadoDocumento"": [ { ""Id"": 1, ""Nombre"": ""Pendiente"" }, { ""Id"": 2, ""Nombre"": ""Recibido"" } ],
+  ""TipoImpuesto"": [ { ""Id"": 1, ""Nombre"": ""General"", ""PorcentajeImpuesto"": 21 }, { ""Id"": 2, ""Nombre"": ""Reducido"", ""PorcentajeImpuesto"": 10 } ],
+  ""FamiliaProducto"": [ { ""Id"": 1, ""Descripcion"": ""Panaderia"" } ],
+  ""GrupoProducto"": [ { ""Id"": 1, ""Descripcion"": ""Harinas"", ""FamiliaId"": 1 } ],
+  ""Articulo"": [
+    { ""Id"": 31, ""Codigo"": ""H1"", ""Nombre"": ""Harina"", ""IdUnidadMedida"": 22, ""IdTipoImpuesto"": 2, ""IdGrupoProducto"": 1, ""Tarifa1"": 1.1 },
+    { ""Id"": 32, ""Codigo"": ""L1"", ""Nombre"": ""Leche"", ""IdUnidadMedida"": 21, ""IdTipoImpuesto"": 2, ""IdGrupoProducto"": 1, ""Tarifa1"": 0.9 }
+  ],
+  ""CodigoBarras"": [ { ""Id"": 41, ""IdProductoServicio"": 31, ""Codigo"": ""8400000000031"", ""UnidadesEmbalaje"": 1 }, { ""Id"": 42, ""IdProductoServicio"": 32, ""Codigo"": ""8400000000032"", ""UnidadesEmbalaje"": 1 } ],
+  ""ProductoServicio2N"": [],
+  ""AlmacenProducto"": [ { ""Id"": 51, ""IdAlmacen"": 3, ""IdProducto"": 31, ""Stock"": 12 }, { ""Id"": 52, ""IdAlmacen"": 3, ""IdProducto"": 32, ""Stock"": 30 } ],
+  ""AlmacenProductoServicio2N"": [],
+  ""InventarioSesion"": [],
+  ""PedidoCompra"": [],
+  ""CompraMaestro"": []
+}";
+
+        /// <summary>The 12 master tables the synchronisation fills, with the column that names each row.</summary>
+        static readonly (string Tabla, string Nombre)[] MAESTROS =
+        {
+            ("Almacen", "Descripcion"), ("UnidadesMedida", "Nombre"), ("UnidadMedidaConversion", "Nombre"), ("Serie", "Nombre"),
+            ("Proveedor", "Nombre"), ("EstadoDocumento", "Nombre"), ("TipoImpuesto", "Nombre"), ("GrupoProducto", "Descripcion"),
+            ("FamiliaProducto", "Descripcion"), ("Articulo", "Nombre"), ("CodigoBarras", "Codigo"), ("Persona", "Nombre")
+        };
+
+        /// <summary>The person at the device: answers every confirmation with Respuesta and keeps each text shown.</summary>
+        class Usuario : IUserDialogs
+        {
+            public bool Respuesta = true;
+            public readonly List<string> Textos = new List<string>();
+
+            public void ShowLoading(string title = null) { }
+            public void HideLoading() { }
+            public void Toast(ToastConfig config) { lock (Textos) Textos.Add(config.Message); }
+            public Task<PromptResult> PromptAsync(PromptConfig config) => Task.FromResult(new PromptResult(false, string.Empty));
+            public Task<bool> ConfirmAsync(string message, string title = null, string okText = null, string cancelText = null)
+            {
+                lock (Textos) Textos.Add(message);
+                return Task.FromResult(Respuesta);
+            }
+        }
+
+        private readonly string _home = Environment.GetEnvironmentVariable("HOME");
+        private readonly string _config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        private readonly string _carpeta = Path.Combine(Path.GetTempPath(), $"m16_{Guid.NewGuid():N}");
+        private readonly string _archivoDatos = Path.GetTempFileName();
+        private readonly IUserDialogs _dialogos = UserDialogs.Instance;
+        private readonly Usuario _usuario = new Usuario();
+        private Datos _datos;
+        private WebApplication _servidor;
+        private string _ruta;
+
+        public SesionTests()
+        {
+            UserDialogs.Instance = _usuario;
+        }
+
+        public void Dispose()
+        {
+            _servidor?.StopAsync().Wait();
+            GlobalValues.UrlServidor = null;
+            UserDialogs.Instance = _dialogos;
+            Environment.SetEnvironmentVariable("HOME", _home);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _config);
+            DependencyService.Register<ISqliteClientService, PlataformaPrueba.ClienteSqlite>();
+            SQLiteAsyncConnection.ResetPool();
+            Directory.Delete(_carpeta, true);
+            File.Delete(_archivoDatos);
+        }
+
+        private static int PuertoLibre()
+        {
+            var escucha = new TcpListener(IPAddress.Loopback, 0);
+            escucha.Start();
+            var puerto = ((IPEndPoint)escucha.LocalEndpoint).Port;
+            escucha.Stop();
+            return puerto;
+        }
+
+        /// <summary>The server on a free loopback port with the data file; the app's server setting points at it.</summary>
+        private async Task ArrancarServidor()
+        {
+            File.WriteAllText(_archivoDatos, DATOS);
+            var puerto = PuertoLibre();
+            _datos = Datos.DesdeArchivo(_archivoDatos);
+            _servidor = Servidor.Crear(_datos, puerto);
+            await _servidor.StartAsync();
+            GlobalValues.UrlServidor = $"http://127.0.0.1:{puerto}";
+        }
+
+        /// <summary>MainActivity created, started and resumed (again on the same data folder for a restart), up to its login page.</summary>
+        private async Task<LoginViewModel> IniciarApp()
+        {
+            var archivos = Android.App.Application.PrepararCarpetaDatos(_carpeta);
+            var sistema = new Instrumentation();
+            var actividad = new MainActivity();
+            sistema.CallActivityOnCreate(actividad, null);
+            sistema.CallActivityOnStart(actividad);
+            sistema.CallActivityOnResume(actividad);
+            _ruta = Path.Combine(archivos, "AlmacenDatabase.db");
+            await Esperar(() => PaginaActual() is LoginView && File.Exists(_ruta));
+            await Esperar(() => Consulta<int>("select count(*) from sqlite_master where type='table' and name='OpcionesUsuario'") == 1);
+            return await PaginaLogin();
+        }
+
+        /// <summary>The login page once it has loaded the stored credentials, so they no longer replace what is typed.</summary>
+        private static async Task<LoginViewModel> PaginaLogin()
+        {
+            await Esperar(() => PaginaActual() is LoginView);
+            var login = (LoginViewModel)PaginaActual().BindingContext;
+            await Esperar(() => login.MensajeOcupado == Texto("Iniciando") && !login.Busy);
+            return login;
+        }
+
+        /// <summary>The app's text of that name (its resources are internal to it).</summary>
+        private static string Texto(string nombre) =>
+            (string)typeof(LoginViewModel).Assembly.GetType("Almacen.Resources.AppResource").GetProperty(nombre, System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+
+        private static Page PaginaActual()
+        {
+            var pagina = Xamarin.Forms.Application.Current.MainPage;
+            if (pagina is FlyoutPage menu) pagina = menu.Detail;
+            return pagina is NavigationPage navegacion ? navegacion.CurrentPage : pagina;
+        }
+
+        private static async Task Esperar(Func<bool> condicion)
+        {
+            for (var i = 0; i < 300 && !condicion(); i++)
+            {
+                await Task.Delay(50);
+            }
+            Assert.True(condicion());
+        }
+
+        private T Consulta<T>(string sql) => new SQLiteAsyncConnection(_ruta).ExecuteScalarAsync<T>(sql).Result;
+
+        /// <summary>Options opened from the menu, once it has shown the stored choices (admin rights are its last step).</summary>
+        private static async Task<OpcionesViewModel> AbrirOpciones()
+        {
+            await Locator.Instance.Resolve<INavigationService>().NavigateToAsync<OpcionesViewModel>();
+            await Esperar(() => PaginaActual().BindingContext is OpcionesViewModel o && o.EsAdministrador);
+            return (OpcionesViewModel)PaginaActual().BindingContext;
+        }
+
+        /// <summary>The main page with its menu, its first page (InitialViewModel) opened.</summary>
+        private static bool EnElMenu() => Xamarin.Forms.Application.Current.MainPage is FlyoutPage menu && menu.BindingContext is MainViewModel
+            && PaginaActual().BindingContext is InitialViewModel;
+
+        /// <summary>Types the user's data on the login page and takes Entrar.</summary>
+        private static void Entrar(LoginViewModel login, string password)
+        {
+            login.Credenciales.Suscripcion = "TIENDA";
+            login.Credenciales.Usuario = "luis";
+            login.Credenciales.Password = password;
+            login.Entrar.Execute(null);
+        }
+
+        private async Task<LoginViewModel> EntrarEnLinea()
+        {
+            await ArrancarServidor();
+            var login = await IniciarApp();
+            Entrar(login, "clave9");
+            await Esperar(EnElMenu);
+            return login;
+        }
+
+        /// <summary>Every master table on the device holds exactly the server's rows (server id and name).</summary>
+        private async Task IgualQueElServidor()
+        {
+            var conexion = new SQLiteAsyncConnection(_ruta);
+            foreach (var (tabla, nombre) in MAESTROS)
+            {
+                var servidor = _datos.Tabla(tabla).Select(f => $"{Datos.Int(f, "Id")}:{Datos.Str(f, nombre)}").OrderBy(s => s);
+                var local = (await conexion.QueryScalarsAsync<string>($"select IdNubbix || ':' || {nombre} from {tabla}")).OrderBy(s => s);
+                Assert.Equal(string.Join(",", servidor), string.Join(",", local) + "");
+            }
+        }
+
+        /// <summary>
+        /// A wrong password is refused with the app's message; the right one gives the token, the
+        /// user's person and admin rights, registers the device, stores the credentials, fills the
+        /// local tables with the server's rows by the first full synchronisation and opens the menu.
+        /// </summary>
+        [Fact]
+        public async Task EntrarEnLinea_ConLaClaveMalaAvisaYConLaBuenaSincronizaTodo()
+        {
+            await ArrancarServidor();
+            var login = await IniciarApp();
+
+            Entrar(login, "otra");
+            await Esperar(() => _usuario.Textos.Contains(Texto("CredencialesIncorrectas")));
+            Assert.IsType<LoginView>(PaginaActual());
+
+            Entrar(login, "clave9");
+            await Esperar(EnElMenu);
+
+            Assert.NotNull(_datos.UsuarioDeToken(GlobalValues.Token));
+            Assert.Equal(11, GlobalValues.Tokenusuario.Erp.PersonaAsociada);
+            Assert.True(GlobalValues.EsAdministrador);
+            var dispositivo = Assert.Single(_datos.Tabla("Dispositivos"));
+            Assert.Equal(GlobalValues.DEVICE_ID, Datos.Str(dispositivo, "Identificador"));
+            Assert.Equal(Datos.Int(dispositivo, "Id"), GlobalValues.NUMERODISPOSITIVOLOCAL);
+            Assert.Equal(GlobalValues.Token, Consulta<string>("select Token from Credenciales"));
+            Assert.Equal(GlobalValues.NUMERODISPOSITIVOLOCAL, Consulta<int>("select NumeroDispositivoLocal from Credenciales"));
+            await IgualQueElServidor();
+            Assert.NotNull(Consulta<string>("select FechaUltimaSincronizacion from OpcionesUsuario"));
+            Assert.DoesNotContain(Texto("SincroElementosError"), _usuario.Textos);
+        }
+
+        /// <summary>
+        /// A row changed and a row removed on the server, then Sincronizar in Options with the stock
+        /// option on: each master table follows the server, the product changes are confirmed back,
+        /// and the warehouses' stock comes down.
+        /// </summary>
+        [Fact]
+        public async Task SincronizarDesdeOpciones_SigueLosCambiosDelServidor()
+        {
+            await EntrarEnLinea();
+            foreach (var (tabla, nombre) in MAESTROS)
+            {
+                var filas = _datos.Tabla(tabla);
+                var cambiada = (JsonObject)filas[0].DeepClone();
+                cambiada[nombre] = Datos.Str(cambiada, nombre) + " nuevo";
+                _datos.Guardar(tabla, cambiada);
+                if (filas.Count > 1)
+                {
+                    _datos.Borrar(tabla, Datos.Int(filas[1], "Id"));
+                }
+            }
+            // The removed product's stock goes with it.
+            _datos.Borrar("AlmacenProducto", 52);
+            var opciones = await AbrirOpciones();
+            opciones.ConsultarStock = true;
+            opciones.OnDisappearing();
+            await Esperar(() => Consulta<int>("select count(*) from OpcionesUsuario where ConsultarStock = 1") == 1);
+
+            opciones.Sincronizar.Execute(null);
+            await Esperar(() => !GlobalValues.SINCRONIZANDO);
+
+            await IgualQueElServidor();
+            Assert.Empty(_datos.CambiosProductos(GlobalValues.NUMERODISPOSITIVOLOCAL));
+            Assert.Equal(new[] { 12m }, await new SQLiteAsyncConnection(_ruta).QueryScalarsAsync<decimal>("select Stock from AlmacenProducto"));
+            Assert.DoesNotContain(Texto("SincroElementosError"), _usuario.Textos);
+        }
+
+        /// <summary>
+        /// Logout ends the token on the server and returns to the login page; with the server gone
+        /// the app says so, and entering offline takes only the stored credentials.
+        /// </summary>
+        [Fact]
+        public async Task CerrarSesionYEntrarSinConexion()
+        {
+            await EntrarEnLinea();
+            var token = GlobalValues.Token;
+            var menu = (MainMenuViewModel)((FlyoutPage)Xamarin.Forms.Application.Current.MainPage).Flyout.BindingContext;
+
+            menu.Logout.Execute(null);
+            var login = await PaginaLogin();
+            Assert.Contains(Texto("AskLogout"), _usuario.Textos);
+            Assert.Null(_datos.UsuarioDeToken(token));
+
+            await _servidor.StopAsync();
+            _servidor = null;
+            Entrar(login, "mala");
+            await Esperar(() => _usuario.Textos.Contains(Texto("OfflineCredencialesERR")));
+            Assert.Contains(Texto("OfflineLoginMsg"), _usuario.Textos);
+            Assert.IsType<LoginView>(PaginaActual());
+
+            GlobalValues.Token = null;
+            Entrar(login, "clave9");
+            await Esperar(EnElMenu);
+            Assert.Equal(token, GlobalValues.Token);
+            Assert.Equal("luis", GlobalValues.Usuario);
+        }
+
+        /// <summary>Options' warehouse, series, document state and switches saved on leaving, and shown again after a restart.</summary>
+        [Fact]
+        public async Task Opciones_SeGuardanYSiguenTrasReiniciar()
+        {
+            await EntrarEnLinea();
+            var opciones = await AbrirOpciones();
+            opciones.AlmacenSeleccionado = opciones.Almacenes.Single(a => a.Descripcion == "Mostrador");
+            opciones.SerieSeleccionada = opciones.Series.Single(s => s.Nombre == "Devoluciones");
+            opciones.EstadoDocumentoSeleccionado = opciones.EstadosDocumento.Single(e => e.Nombre == "Recibido");
+            opciones.UsarLector = true;
+            opciones.SolicitarUnidades = true;
+            opciones.CrearAlbaranSobrePedido = true;
+            opciones.OnDisappearing();
+            await Esperar(() => Consulta<int>("select count(*) from OpcionesUsuario where UsarLector = 1") == 1);
+
+            SQLiteAsyncConnection.ResetPool();
+            await IniciarApp();
+            opciones = await AbrirOpciones();
+
+            Assert.Equal("Mostrador", opciones.AlmacenSeleccionado.Descripcion);
+            Assert.Equal("Devoluciones", opciones.SerieSeleccionada.Nombre);
+            Assert.Equal("Recibido", opciones.EstadoDocumentoSeleccionado.Nombre);
+            Assert.True(opciones.UsarLector && opciones.SolicitarUnidades && opciones.CrearAlbaranSobrePedido);
+            Assert.False(opciones.ConsultarStock);
+        }
+
+        /// <summary>
+        /// Diagnostics from Options: the app's database file uploaded to the storage account, here
+        /// Azurite (npm, started on a free port in a temp folder), under the subscription's
+        /// container and the device's number, and the app says it went well.
+        /// </summary>
+        [Fact]
+        public async Task Diagnostico_SubeLaBaseDeDatosAlAlmacenamiento()
+        {
+            await EntrarEnLinea();
+            var puerto = PuertoLibre();
+            var carpeta = Path.Combine(_carpeta, "azurite");
+            Directory.CreateDirectory(carpeta);
+            var azurite = Process.Start(new ProcessStartInfo("azurite-blob", $"--silent --skipApiVersionCheck --blobHost 127.0.0.1 --blobPort {puerto} --location {carpeta}")
+            {
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
+            });
+            var cuentas = Rendara.Utils.AzureStorage.AzureStorage.Cuentas;
+            var cuenta = Rendara.Utils.AzureStorage.AzureStorage.StorageAccount.ImagenesPRD;
+            var anterior = cuentas[cuenta];
+            try
+            {
+                // Azurite's well-known development account, on its port.
+                cuentas[cuenta] = "DefaultEndpointsProtocol=http;AccountName=devstoreaccount1;AccountKey=Eby8vdM02xNOcqFlqUwJPLlmEtlCDXJ1OUzFT50uSRZ6IFsuFq2UVErCz4I6tq/K1SZFPTOtr/KBHBeksoGMGw==;"
+                    + $"BlobEndpoint=http://127.0.0.1:{puerto}/devstoreaccount1;";
+                await Esperar(() =>
+                {
+                    try { using (new TcpClient("127.0.0.1", puerto)) return true; }
+                    catch (SocketException) { return false; }
+                });
+                var opciones = await AbrirOpciones();
+
+                await opciones.Diagnosticar.ExecuteAsync();
+
+                Assert.Contains(Texto("DiagnosticoOK"), _usuario.Textos);
+                var contenedor = CloudStorageAccount.Parse(cuentas[cuenta]).CreateCloudBlobClient().GetContainerReference("tienda");
+                var blobs = await contenedor.ListBlobsSegmentedAsync($"AppQuateraStock/{GlobalValues.NUMERODISPOSITIVOFRONTAL}/diagnostico/", true, BlobListingDetails.None, null, null, null, null);
+                var blob = Assert.IsType<CloudBlockBlob>(Assert.Single(blobs.Results));
+                Assert.EndsWith("_AlmacenDatabase.db", blob.Name);
+                var contenido = new MemoryStream();
+                await blob.DownloadToStreamAsync(contenido);
+                Assert.Equal("SQLite format 3", System.Text.Encoding.ASCII.GetString(contenido.ToArray(), 0, 15));
+            }
+            finally
+            {
+                cuentas[cuenta] = anterior;
+                azurite.Kill(true);
+                azurite.WaitForExit();
+            }
+        }
+    }
+}
