@@ -236,8 +236,9 @@ namespace Almacen.ViewModels.Inventario
                 }
             }
 
-            // Entity is replaced by the converted server copy; its id fields come from
-            // FillEntidadToBBDD, and the caller saves this object locally.
+            // Entity is replaced by the converted server copy, keeping the local id so the
+            // caller's save updates the same local session row.
+            inventarioSesionFromNubbix.Id = Entity.Id;
             Entity = inventarioSesionFromNubbix;
 
             if (Entity != null)

@@ -481,8 +481,8 @@ namespace Almacen.ViewModels.Inventario
             try
             {
                 // Runs before the unuploaded-reads limit and the lookup, so a count line has a
-                // session header to hang from.
-                await CrearSesionInventarioEnNubbix();
+                // session header to hang from; once the server has the session it is not re-sent.
+                if (Entity.IdNubbix.GetValueOrDefault() == 0) await CrearSesionInventarioEnNubbix();
 
                 if (!await ComprobarLimiteLecturasSinSubir()) return;
                 CodigoBarrasConDigitoControl barras = new CodigoBarrasConDigitoControl();

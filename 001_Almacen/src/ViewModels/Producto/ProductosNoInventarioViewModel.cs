@@ -296,9 +296,9 @@ namespace Almacen.ViewModels.Producto
                 {
                     AdapterArticulo adaptadorArticulo = new AdapterArticulo();
 
-                    //GET sin inventario y se guardan los ID
-                    ObservableCollection<Models.Articulo> listado = new ObservableCollection<Models.Articulo>(await WebService.ConsultarProductosSinInventario(FechaSelected, AlmacenSelected?.Id,
-                            GrupoProductoSelected?.Id, FamiliaSelected?.Id));
+                    //GET sin inventario y se guardan los ID (the server takes its own ids)
+                    ObservableCollection<Models.Articulo> listado = new ObservableCollection<Models.Articulo>(await WebService.ConsultarProductosSinInventario(FechaSelected, AlmacenSelected?.IdNubbix,
+                            GrupoProductoSelected?.IdNubbix, FamiliaSelected?.IdNubbix));
 
                     // Cleared first so that repeated searches replace the previous result rather
                     // than append to it.

@@ -1,0 +1,306 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text.Json.Nodes;
+using System.Threading.Tasks;
+using Acr.UserDialogs;
+using Almacen.Droid;
+using Almacen.Models;
+using Almacen.ViewModels.Inventario;
+using Almacen.ViewModels.Login;
+using Almacen.ViewModels.Producto;
+using Almacen.ViewModels.Main;
+using Almacen.Views.Login;
+using AlmacenServidor;
+using Android.App;
+using Microsoft.AspNetCore.Builder;
+using Rendara.XamarinNavigationServiceBase;
+using Rendara.XamarinSqliteBase;
+using Rendara.XamarinViewModelsBase;
+using SQLite;
+using Xamarin.Forms;
+using Xunit;
+
+namespace Almacen.Mobile.Tests
+{
+    /// <summary>
+    /// Inventory counting as the running app does it (set-up as in SesionTests): the app started
+    /// through MainActivity, logged in and synchronised against the replacement server, then the
+    /// inventory page driven through its view model.
+    /// </summary>
+    public class InventarioTests : IDisposable
+    {
+        const string DATOS = @"{
+  ""Suscripciones"": [ { ""Nombre"": ""TIENDA"", ""Entorno"": 4 } ],
+  ""Usuarios"": [ { ""Suscripcion"": ""TIENDA"", ""Usuario"": ""luis"", ""Password"": ""clave9"", ""EsAdministrador"": true, ""Grupo"": 4, ""PersonaAsociada"": 11 } ],
+  ""Persona"": [ { ""Id"": 11, ""Nombre"": ""Luis Gil"" }, { ""Id"": 12, ""Nombre"": ""Eva Sanz"" } ],
+  ""Almacen"": [ { ""Id"": 3, ""Descripcion"": ""Nave"", ""Codigo"": ""NAV"", ""Principal"": true }, { ""Id"": 4, ""Descripcion"": ""Mostrador"", ""Codigo"": ""MOS"" } ],
+  ""UnidadesMedida"": [ { ""Id"": 21, ""Nombre"": ""Unidad"", ""Abreviatura"": ""ud"", ""UsoEstocaje"": true }, { ""Id"": 22, ""Nombre"": ""Kilo"", ""Abreviatura"": ""kg"", ""UsoEstocaje"": true } ],
+  ""UnidadMedidaConversion"": [ { ""Id"": 5, ""Nombre"": ""Saco"", ""IdUnidadMedidaOrigen"": 22, ""IdUnidadMedidaDestino"": 21, ""Factor"": 25 } ],
+  ""VariableValorConversion"": [],
+  ""Serie"": [ { ""Id"": 7, ""Nombre"": ""Compras"", ""Numero"": ""C"" }, { ""Id"": 8, ""Nombre"": ""Devoluciones"", ""Numero"": ""D"" } ],
+  ""Proveedor"": [ { ""Id"": 9, ""Codigo"": ""P9"", ""Nombre"": ""Harinas Sur"", ""Nif"": ""B1"" }, { ""Id"": 10, ""Codigo"": ""P10"", ""Nombre"": ""Lacteos Norte"", ""Nif"": ""B2"" } ],
+  ""EstadoDocumento"": [ { ""Id"": 1, ""Nombre"": ""Pendiente"" }, { ""Id"": 2, ""Nombre"": ""Recibido"" } ],
+  ""TipoImpuesto"": [ { ""Id"": 1, ""Nombre"": ""General"", ""PorcentajeImpuesto"": 21 }, { ""Id"": 2, ""Nombre"": ""Reducido"", ""PorcentajeImpuesto"": 10 } ],
+  ""FamiliaProducto"": [ { ""Id"": 1, ""Descripcion"": ""Panaderia"" } ],
+  ""GrupoProducto"": [ { ""Id"": 1, ""Descripcion"": ""Harinas"", ""FamiliaId"": 1 } ],
+  ""Articulo"": [
+    { ""Id"": 31, ""Codigo"": ""H1"", ""Nombre"": ""Harina"", ""IdUnidadMedida"": 22, ""IdTipoImpuesto"": 2, ""IdGrupoProducto"": 1, ""Tarifa1"": 1.1 },
+    { ""Id"": 32, ""Codigo"": ""L1"", ""Nombre"": ""Leche"", ""IdUnidadMedida"": 21, ""IdTipoImpuesto"": 2, ""IdGrupoProducto"": 1, ""Tarifa1"": 0.9 }
+  ],
+  ""CodigoBarras"": [ { ""Id"": 41, ""IdProductoServicio"": 31, ""Codigo"": ""8400000000031"", ""UnidadesEmbalaje"": 1 }, { ""Id"": 42, ""IdProductoServicio"": 32, ""Codigo"": ""8400000000032"", ""UnidadesEmbalaje"": 1 },
+    { ""Id"": 43, ""IdProductoServicio"": 32, ""Codigo"": ""8400000000064"", ""UnidadesEmbalaje"": 6 } ],
+  ""ProductoServicio2N"": [],
+  ""AlmacenProducto"": [ { ""Id"": 51, ""IdAlmacen"": 3, ""IdProducto"": 31, ""Stock"": 12 }, { ""Id"": 52, ""IdAlmacen"": 3, ""IdProducto"": 32, ""Stock"": 30 } ],
+  ""AlmacenProductoServicio2N"": [],
+  ""InventarioSesion"": [],
+  ""PedidoCompra"": [],
+  ""CompraMaestro"": []
+}";
+
+        /// <summary>The person at the device: answers every confirmation with Respuesta and keeps each text shown.</summary>
+        class Usuario : IUserDialogs
+        {
+            public bool Respuesta = true;
+            public readonly List<string> Textos = new List<string>();
+
+            public void ShowLoading(string title = null) { }
+            public void HideLoading() { }
+            public void Toast(ToastConfig config) { lock (Textos) Textos.Add(config.Message); }
+            public Task<PromptResult> PromptAsync(PromptConfig config) => Task.FromResult(new PromptResult(false, string.Empty));
+            public Task<bool> ConfirmAsync(string message, string title = null, string okText = null, string cancelText = null)
+            {
+                lock (Textos) Textos.Add(message);
+                return Task.FromResult(Respuesta);
+            }
+        }
+
+        private readonly string _home = Environment.GetEnvironmentVariable("HOME");
+        private readonly string _config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        private readonly string _carpeta = Path.Combine(Path.GetTempPath(), $"m17_{Guid.NewGuid():N}");
+        private readonly string _archivoDatos = Path.GetTempFileName();
+        private readonly IUserDialogs _dialogos = UserDialogs.Instance;
+        private readonly Usuario _usuario = new Usuario();
+        private Datos _datos;
+        private WebApplication _servidor;
+        private string _ruta;
+
+        public InventarioTests()
+        {
+            UserDialogs.Instance = _usuario;
+        }
+
+        public void Dispose()
+        {
+            _servidor?.StopAsync().Wait();
+            GlobalValues.UrlServidor = null;
+            UserDialogs.Instance = _dialogos;
+            Environment.SetEnvironmentVariable("HOME", _home);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _config);
+            DependencyService.Register<ISqliteClientService, PlataformaPrueba.ClienteSqlite>();
+            SQLiteAsyncConnection.ResetPool();
+            Directory.Delete(_carpeta, true);
+            File.Delete(_archivoDatos);
+        }
+
+        private static int PuertoLibre()
+        {
+            var escucha = new TcpListener(IPAddress.Loopback, 0);
+            escucha.Start();
+            var puerto = ((IPEndPoint)escucha.LocalEndpoint).Port;
+            escucha.Stop();
+            return puerto;
+        }
+
+        /// <summary>The server on a free loopback port with the data file; the app's server setting points at it.</summary>
+        private async Task ArrancarServidor()
+        {
+            File.WriteAllText(_archivoDatos, DATOS);
+            var puerto = PuertoLibre();
+            _datos = Datos.DesdeArchivo(_archivoDatos);
+            _servidor = Servidor.Crear(_datos, puerto);
+            await _servidor.StartAsync();
+            GlobalValues.UrlServidor = $"http://127.0.0.1:{puerto}";
+        }
+
+        /// <summary>MainActivity created, started and resumed (again on the same data folder for a restart), up to its login page.</summary>
+        private async Task<LoginViewModel> IniciarApp()
+        {
+            var archivos = Android.App.Application.PrepararCarpetaDatos(_carpeta);
+            var sistema = new Instrumentation();
+            var actividad = new MainActivity();
+            sistema.CallActivityOnCreate(actividad, null);
+            sistema.CallActivityOnStart(actividad);
+            sistema.CallActivityOnResume(actividad);
+            _ruta = Path.Combine(archivos, "AlmacenDatabase.db");
+            await Esperar(() => PaginaActual() is LoginView && File.Exists(_ruta));
+            await Esperar(() => Consulta<int>("select count(*) from sqlite_master where type='table' and name='OpcionesUsuario'") == 1);
+            return await PaginaLogin();
+        }
+
+        /// <summary>The login page once it has loaded the stored credentials, so they no longer replace what is typed.</summary>
+        private static async Task<LoginViewModel> PaginaLogin()
+        {
+            await Esperar(() => PaginaActual() is LoginView);
+            var login = (LoginViewModel)PaginaActual().BindingContext;
+            await Esperar(() => login.MensajeOcupado == Texto("Iniciando") && !login.Busy);
+            return login;
+        }
+
+        /// <summary>The app's text of that name (its resources are internal to it).</summary>
+        private static string Texto(string nombre) =>
+            (string)typeof(LoginViewModel).Assembly.GetType("Almacen.Resources.AppResource").GetProperty(nombre, System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+
+        private static Page PaginaActual()
+        {
+            var pagina = Xamarin.Forms.Application.Current.MainPage;
+            if (pagina is FlyoutPage menu) pagina = menu.Detail;
+            return pagina is NavigationPage navegacion ? navegacion.CurrentPage : pagina;
+        }
+
+        private static async Task Esperar(Func<bool> condicion)
+        {
+            for (var i = 0; i < 300 && !condicion(); i++)
+            {
+                await Task.Delay(50);
+            }
+            Assert.True(condicion());
+        }
+
+        private T Consulta<T>(string sql) => new SQLiteAsyncConnection(_ruta).ExecuteScalarAsync<T>(sql).Result;
+
+        /// <summary>The main page with its menu, its first page (InitialViewModel) opened.</summary>
+        private static bool EnElMenu() => Xamarin.Forms.Application.Current.MainPage is FlyoutPage menu && menu.BindingContext is MainViewModel
+            && PaginaActual().BindingContext is InitialViewModel;
+
+        /// <summary>Types the user's data on the login page and takes Entrar.</summary>
+        private static void Entrar(LoginViewModel login, string password)
+        {
+            login.Credenciales.Suscripcion = "TIENDA";
+            login.Credenciales.Usuario = "luis";
+            login.Credenciales.Password = password;
+            login.Entrar.Execute(null);
+        }
+
+        private async Task<LoginViewModel> EntrarEnLinea()
+        {
+            await ArrancarServidor();
+            var login = await IniciarApp();
+            Entrar(login, "clave9");
+            await Esperar(EnElMenu);
+            return login;
+        }
+
+        /// <summary>Logged in with the hardware reader on, the inventory page open on the Nave warehouse.</summary>
+        private async Task<InventarioViewModel> AbrirInventario()
+        {
+            await EntrarEnLinea();
+            await new SQLiteAsyncConnection(_ruta).ExecuteAsync("update OpcionesUsuario set UsarLector = 1");
+            await Locator.Instance.Resolve<INavigationService>().NavigateToAsync<InventarioViewModel>();
+            await Esperar(() => PaginaActual().BindingContext is InventarioViewModel i && i.UsarLector);
+            var inventario = (InventarioViewModel)PaginaActual().BindingContext;
+            inventario.Entity.IdAlmacen = Consulta<int>("select Id from Almacen where IdNubbix = 3");
+            return inventario;
+        }
+
+        /// <summary>A code read by the hardware scanner (its entry's Completed).</summary>
+        private static async Task Leer(InventarioViewModel inventario, string codigo)
+        {
+            inventario.CodigoBarras = codigo;
+            inventario.CompletadaLecturaCodigoBarras.Execute(null);
+            await Esperar(() => !inventario.Busy);
+        }
+
+        /// <summary>
+        /// A warehouse's session counted by the hardware scanner: the same code twice gives one
+        /// line of 2 in one local session row, a pack code counts its pack size; the partial
+        /// upload leaves the lines on the server; the close is held back while another session of
+        /// the inventory is open and, with none, closes it and sets the warehouse's stock to the counts.
+        /// </summary>
+        [Fact]
+        public async Task ContarSubirYCerrar()
+        {
+            var inventario = await AbrirInventario();
+
+            foreach (var codigo in new[] { "8400000000031", "8400000000031", "8400000000064" })
+            {
+                await Leer(inventario, codigo);
+            }
+            await Esperar(() => Consulta<decimal>("select coalesce(sum(Cantidad),0) from InventarioSesionDetalle") == 8);
+            Assert.Equal(1, Consulta<int>("select count(*) from InventarioSesion"));
+            Assert.Equal(2, Consulta<int>("select count(*) from InventarioSesionDetalle"));
+
+            await inventario.UploadSesion.ExecuteAsync();
+            var sesion = Assert.Single(_datos.Tabla("InventarioSesion"));
+            var lineas = Datos.Arr(sesion, "InventariosSesionDetalle").Select(l => $"{Datos.Int(l.AsObject(), "IdProductoServicio")}:{(int)Datos.Dec(l.AsObject(), "Cantidad")}").OrderBy(x => x);
+            Assert.Equal("31:2,32:6", string.Join(",", lineas));
+
+            // Another device's session still open in the same inventory: the app asks, and a
+            // "no" leaves the inventory open.
+            var otra = new JsonObject { ["Id"] = 0, ["IdAlmacen"] = 3, ["IdInventario"] = Datos.Int(sesion, "IdInventario"), ["FechaFin"] = null, ["InventariosSesionDetalle"] = new JsonArray() };
+            var idOtra = Datos.Int(_datos.Guardar("InventarioSesion", otra), "Id");
+            _usuario.Respuesta = false;
+            await inventario.CloseInventario.ExecuteAsync();
+            Assert.Contains(Texto("SesionesAbiertasMessage"), _usuario.Textos);
+            Assert.Null(Datos.Prop(_datos.Buscar("InventarioSesion", Datos.Int(sesion, "Id")), "FechaFin"));
+
+            _datos.Borrar("InventarioSesion", idOtra);
+            _usuario.Respuesta = true;
+            await inventario.CloseInventario.ExecuteAsync();
+            Assert.NotNull(Datos.Prop(Assert.Single(_datos.Tabla("InventarioSesion")), "FechaFin"));
+            Assert.Equal(new[] { 2m, 6m }, _datos.Tabla("AlmacenProducto").Select(f => Datos.Dec(f, "Stock")).OrderBy(x => x));
+        }
+
+        /// <summary>
+        /// Products not counted since a date in a warehouse: with Harina counted after the date and
+        /// Leche before it (and in another warehouse after it), the list holds Leche only; the
+        /// warehouse goes to the server by its server id.
+        /// </summary>
+        [Fact]
+        public async Task ProductosSinInventariarDesdeUnaFecha()
+        {
+            await ArrancarServidor();
+            _datos.Guardar("InventarioSesion", (JsonObject)JsonNode.Parse(@"{ ""Id"": 0, ""IdAlmacen"": 3, ""IdInventario"": 1, ""FechaFin"": ""2026-02-01T00:00:00"", ""InventariosSesionDetalle"": [
+                { ""Id"": 1, ""IdProductoServicio"": 31, ""Cantidad"": 4, ""Fecha"": ""2026-01-10T10:00:00"" },
+                { ""Id"": 2, ""IdProductoServicio"": 32, ""Cantidad"": 5, ""Fecha"": ""2025-06-10T10:00:00"" } ] }"));
+            _datos.Guardar("InventarioSesion", (JsonObject)JsonNode.Parse(@"{ ""Id"": 0, ""IdAlmacen"": 4, ""IdInventario"": 2, ""FechaFin"": ""2026-02-01T00:00:00"", ""InventariosSesionDetalle"": [
+                { ""Id"": 3, ""IdProductoServicio"": 32, ""Cantidad"": 1, ""Fecha"": ""2026-01-10T10:00:00"" } ] }"));
+            var login = await IniciarApp();
+            Entrar(login, "clave9");
+            await Esperar(EnElMenu);
+            await Locator.Instance.Resolve<INavigationService>().NavigateToAsync<ProductosNoInventarioViewModel>();
+            await Esperar(() => PaginaActual().BindingContext is ProductosNoInventarioViewModel p && p.AlmacenesList?.Count == 2);
+            var noInventario = (ProductosNoInventarioViewModel)PaginaActual().BindingContext;
+
+            noInventario.AlmacenSelected = noInventario.AlmacenesList.Single(a => a.IdNubbix == 3);
+            noInventario.FechaSelected = new DateTime(2026, 1, 1);
+            noInventario.Buscar.Execute(null);
+            await Esperar(() => PaginaActual().BindingContext is ListaProductosSinInventariarViewModel);
+
+            Assert.Equal(new[] { "Leche" }, noInventario.ProductosList.Select(a => a.Nombre));
+        }
+
+        /// <summary>More than 200 unsent lines: the next scan is refused with the app's message and counts nothing.</summary>
+        [Fact]
+        public async Task MasDe200LineasSinSubir_BloqueanLaLectura()
+        {
+            var inventario = await AbrirInventario();
+            await Leer(inventario, "8400000000031");
+            await Esperar(() => Consulta<int>("select count(*) from InventarioSesionDetalle") == 1);
+            var conexion = new SQLiteAsyncConnection(_ruta);
+            var idSesion = Consulta<int>("select Id from InventarioSesion");
+            for (var i = 0; i < 200; i++)
+            {
+                await conexion.InsertAsync(new InventarioSesionDetalle { IdInventarioSesion = idSesion, IdProductoServicio = 1, Cantidad = 1, Fecha = DateTime.Now });
+            }
+
+            await Leer(inventario, "8400000000032");
+
+            Assert.Contains(Texto("ErrorLimiteLecturas"), _usuario.Textos);
+            Assert.Equal(201, Consulta<int>("select count(*) from InventarioSesionDetalle"));
+        }
+    }
+}
