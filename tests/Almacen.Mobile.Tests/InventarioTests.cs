@@ -31,8 +31,10 @@ namespace Almacen.Mobile.Tests
     /// through MainActivity, logged in and synchronised against the replacement server, then the
     /// inventory page driven through its view model.
     /// </summary>
-    public class InventarioTests : IDisposable
+    public class InventarioTests : AppContraServidor
     {
+        public InventarioTests() : base(DATOS) { }
+
         const string DATOS = @"{
   ""Suscripciones"": [ { ""Nombre"": ""TIENDA"", ""Entorno"": 4 } ],
   ""Usuarios"": [ { ""Suscripcion"": ""TIENDA"", ""Usuario"": ""luis"", ""Password"": ""clave9"", ""EsAdministrador"": true, ""Grupo"": 4, ""PersonaAsociada"": 11 } ],
@@ -60,117 +62,6 @@ namespace Almacen.Mobile.Tests
   ""PedidoCompra"": [],
   ""CompraMaestro"": []
 }";
-
-        /// <summary>The person at the device: answers every confirmation with Respuesta and keeps each text shown.</summary>
-        class Usuario : IUserDialogs
-        {
-            public bool Respuesta = true;
-            public readonly List<string> Textos = new List<string>();
-
-            public void ShowLoading(string title = null) { }
-            public void HideLoading() { }
-            public void Toast(ToastConfig config) { lock (Textos) Textos.Add(config.Message); }
-            public Task<PromptResult> PromptAsync(PromptConfig config) => Task.FromResult(new PromptResult(false, string.Empty));
-            public Task<bool> ConfirmAsync(string message, string title = null, string okText = null, string cancelText = null)
-            {
-                lock (Textos) Textos.Add(message);
-                return Task.FromResult(Respuesta);
-            }
-        }
-
-        private readonly string _home = Environment.GetEnvironmentVariable("HOME");
-        private readonly string _config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-        private readonly string _carpeta = Path.Combine(Path.GetTempPath(), $"m17_{Guid.NewGuid():N}");
-        private readonly string _archivoDatos = Path.GetTempFileName();
-        private readonly IUserDialogs _dialogos = UserDialogs.Instance;
-        private readonly Usuario _usuario = new Usuario();
-        private Datos _datos;
-        private WebApplication _servidor;
-        private string _ruta;
-
-        public InventarioTests()
-        {
-            UserDialogs.Instance = _usuario;
-        }
-
-        public void Dispose()
-        {
-            _servidor?.StopAsync().Wait();
-            GlobalValues.UrlServidor = null;
-            UserDialogs.Instance = _dialogos;
-            Environment.SetEnvironmentVariable("HOME", _home);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _config);
-            DependencyService.Register<ISqliteClientService, PlataformaPrueba.ClienteSqlite>();
-            SQLiteAsyncConnection.ResetPool();
-            Directory.Delete(_carpeta, true);
-            File.Delete(_archivoDatos);
-        }
-
-        private static int PuertoLibre()
-        {
-            var escucha = new TcpListener(IPAddress.Loopback, 0);
-            escucha.Start();
-            var puerto = ((IPEndPoint)escucha.LocalEndpoint).Port;
-            escucha.Stop();
-            return puerto;
-        }
-
-        /// <summary>The server on a free loopback port with the data file; the app's server setting points at it.</summary>
-        private async Task ArrancarServidor()
-        {
-            File.WriteAllText(_archivoDatos, DATOS);
-            var puerto = PuertoLibre();
-            _datos = Datos.DesdeArchivo(_archivoDatos);
-            _servidor = Servidor.Crear(_datos, puerto);
-            await _servidor.StartAsync();
-            GlobalValues.UrlServidor = $"http://127.0.0.1:{puerto}";
-        }
-
-        /// <summary>MainActivity created, started and resumed (again on the same data folder for a restart), up to its login page.</summary>
-        private async Task<LoginViewModel> IniciarApp()
-        {
-            var archivos = Android.App.Application.PrepararCarpetaDatos(_carpeta);
-            var sistema = new Instrumentation();
-            var actividad = new MainActivity();
-            sistema.CallActivityOnCreate(actividad, null);
-            sistema.CallActivityOnStart(actividad);
-            sistema.CallActivityOnResume(actividad);
-            _ruta = Path.Combine(archivos, "AlmacenDatabase.db");
-            await Esperar(() => PaginaActual() is LoginView && File.Exists(_ruta));
-            await Esperar(() => Consulta<int>("select count(*) from sqlite_master where type='table' and name='OpcionesUsuario'") == 1);
-            return await PaginaLogin();
-        }
-
-        /// <summary>The login page once it has loaded the stored credentials, so they no longer replace what is typed.</summary>
-        private static async Task<LoginViewModel> PaginaLogin()
-        {
-            await Esperar(() => PaginaActual() is LoginView);
-            var login = (LoginViewModel)PaginaActual().BindingContext;
-            await Esperar(() => login.MensajeOcupado == Texto("Iniciando") && !login.Busy);
-            return login;
-        }
-
-        /// <summary>The app's text of that name (its resources are internal to it).</summary>
-        private static string Texto(string nombre) =>
-            (string)typeof(LoginViewModel).Assembly.GetType("Almacen.Resources.AppResource").GetProperty(nombre, System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).GetValue(null);
-
-        private static Page PaginaActual()
-        {
-            var pagina = Xamarin.Forms.Application.Current.MainPage;
-            if (pagina is FlyoutPage menu) pagina = menu.Detail;
-            return pagina is NavigationPage navegacion ? navegacion.CurrentPage : pagina;
-        }
-
-        private static async Task Esperar(Func<bool> condicion)
-        {
-            for (var i = 0; i < 300 && !condicion(); i++)
-            {
-                await Task.Delay(50);
-            }
-            Assert.True(condicion());
-        }
-
-        private T Consulta<T>(string sql) => new SQLiteAsyncConnection(_ruta).ExecuteScalarAsync<T>(sql).Result;
 
         /// <summary>The main page with its menu, its first page (InitialViewModel) opened.</summary>
         private static bool EnElMenu() => Xamarin.Forms.Application.Current.MainPage is FlyoutPage menu && menu.BindingContext is MainViewModel

@@ -1,0 +1,152 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text.Json.Nodes;
+using System.Threading.Tasks;
+using Acr.UserDialogs;
+using Almacen.Droid;
+using Almacen.Models;
+using Almacen.ViewModels.Login;
+using Almacen.ViewModels.Main;
+using Almacen.ViewModels.Opciones;
+using Almacen.Views.Login;
+using AlmacenServidor;
+using Android.App;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.WindowsAzure.Storage;
+using Microsoft.WindowsAzure.Storage.Blob;
+using Rendara.XamarinNavigationServiceBase;
+using Rendara.XamarinSqliteBase;
+using Rendara.XamarinViewModelsBase;
+using SQLite;
+using Xamarin.Forms;
+using Xunit;
+
+namespace Almacen.Mobile.Tests
+{
+    /// <summary>
+    /// The app as it runs against the replacement server: the server started in-process on a free loopback port
+    /// with a data file, the app started through MainActivity in a data folder of its own, and the person at the
+    /// device (Usuario) answering its dialogs.
+    /// </summary>
+    public abstract class AppContraServidor : IDisposable
+    {
+        /// <summary>The person at the device: answers every confirmation with Respuesta and keeps each text shown.</summary>
+        protected class Usuario : IUserDialogs
+        {
+            public bool Respuesta = true;
+            public readonly List<string> Textos = new List<string>();
+
+            public void ShowLoading(string title = null) { }
+            public void HideLoading() { }
+            public void Toast(ToastConfig config) { lock (Textos) Textos.Add(config.Message); }
+            public Task<PromptResult> PromptAsync(PromptConfig config) => Task.FromResult(new PromptResult(false, string.Empty));
+            public Task<bool> ConfirmAsync(string message, string title = null, string okText = null, string cancelText = null)
+            {
+                lock (Textos) Textos.Add(message);
+                return Task.FromResult(Respuesta);
+            }
+        }
+
+        protected readonly string _home = Environment.GetEnvironmentVariable("HOME");
+        protected readonly string _config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        protected readonly string _carpeta = Path.Combine(Path.GetTempPath(), $"app_{Guid.NewGuid():N}");
+        protected readonly string _archivoDatos = Path.GetTempFileName();
+        protected readonly IUserDialogs _dialogos = UserDialogs.Instance;
+        protected readonly Usuario _usuario = new Usuario();
+        protected Datos _datos;
+        protected WebApplication _servidor;
+        protected string _ruta;
+
+        private readonly string _datosIniciales;
+
+        protected AppContraServidor(string datos)
+        {
+            _datosIniciales = datos;
+            UserDialogs.Instance = _usuario;
+        }
+
+        public void Dispose()
+        {
+            _servidor?.StopAsync().Wait();
+            GlobalValues.UrlServidor = null;
+            UserDialogs.Instance = _dialogos;
+            Environment.SetEnvironmentVariable("HOME", _home);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _config);
+            DependencyService.Register<ISqliteClientService, PlataformaPrueba.ClienteSqlite>();
+            SQLiteAsyncConnection.ResetPool();
+            Directory.Delete(_carpeta, true);
+            File.Delete(_archivoDatos);
+        }
+
+        protected static int PuertoLibre()
+        {
+            var escucha = new TcpListener(IPAddress.Loopback, 0);
+            escucha.Start();
+            var puerto = ((IPEndPoint)escucha.LocalEndpoint).Port;
+            escucha.Stop();
+            return puerto;
+        }
+
+        /// <summary>The server on a free loopback port with the data file; the app's server setting points at it.</summary>
+        protected async Task ArrancarServidor()
+        {
+            File.WriteAllText(_archivoDatos, _datosIniciales);
+            var puerto = PuertoLibre();
+            _datos = Datos.DesdeArchivo(_archivoDatos);
+            _servidor = Servidor.Crear(_datos, puerto);
+            await _servidor.StartAsync();
+            GlobalValues.UrlServidor = $"http://127.0.0.1:{puerto}";
+        }
+
+        /// <summary>MainActivity created, started and resumed (again on the same data folder for a restart), up to its login page.</summary>
+        protected async Task<LoginViewModel> IniciarApp()
+        {
+            var archivos = Android.App.Application.PrepararCarpetaDatos(_carpeta);
+            var sistema = new Instrumentation();
+            var actividad = new MainActivity();
+            sistema.CallActivityOnCreate(actividad, null);
+            sistema.CallActivityOnStart(actividad);
+            sistema.CallActivityOnResume(actividad);
+            _ruta = Path.Combine(archivos, "AlmacenDatabase.db");
+            await Esperar(() => PaginaActual() is LoginView && File.Exists(_ruta));
+            await Esperar(() => Consulta<int>("select count(*) from sqlite_master where type='table' and name='OpcionesUsuario'") == 1);
+            return await PaginaLogin();
+        }
+
+        /// <summary>The login page once it has loaded the stored credentials, so they no longer replace what is typed.</summary>
+        protected static async Task<LoginViewModel> PaginaLogin()
+        {
+            await Esperar(() => PaginaActual() is LoginView);
+            var login = (LoginViewModel)PaginaActual().BindingContext;
+            await Esperar(() => login.MensajeOcupado == Texto("Iniciando") && !login.Busy);
+            return login;
+        }
+
+        /// <summary>The app's text of that name (its resources are internal to it).</summary>
+        protected static string Texto(string nombre) =>
+            (string)typeof(LoginViewModel).Assembly.GetType("Almacen.Resources.AppResource").GetProperty(nombre, System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+
+        protected static Page PaginaActual()
+        {
+            var pagina = Xamarin.Forms.Application.Current.MainPage;
+            if (pagina is FlyoutPage menu) pagina = menu.Detail;
+            return pagina is NavigationPage navegacion ? navegacion.CurrentPage : pagina;
+        }
+
+        protected static async Task Esperar(Func<bool> condicion)
+        {
+            for (var i = 0; i < 300 && !condicion(); i++)
+            {
+                await Task.Delay(50);
+            }
+            Assert.True(condicion());
+        }
+
+        protected T Consulta<T>(string sql) => new SQLiteAsyncConnection(_ruta).ExecuteScalarAsync<T>(sql).Result;
+    }
+}
