@@ -93,9 +93,6 @@ namespace Almacen
         public MostrarDetalleFactura()
         {
             InitializeComponent();
-            // The ticket pages are FuncionesPropias.margen wide, the company's datosempresa.margen
-            // (360 by default); nothing else reads it, and a page 0 wide cannot be printed.
-            int.TryParse(FuncionesPropias.MYSQLObtenerValor("SELECT margen FROM datosempresa LIMIT 1"), out FuncionesPropias.margen);
         }
 
         private void MostrarDetalleFactura_Load(object sender, EventArgs e)
