@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using MySqlConnector;
 
 namespace Almacen
 {
@@ -23,15 +22,7 @@ namespace Almacen
         /// </summary>
         public void CargarProveedor()
         {
-            miTablaProveedores = new DataTable();
-            new MySqlDataAdapter("SELECT id, nombre FROM proveedores ORDER BY nombre", new MySqlConnection(ConexionDB.obtenerConexion())).Fill(miTablaProveedores);
-            comboBoxProveedor.Items.Clear();
-            comboBoxProveedor.Items.Add("Todos");
-            foreach (DataRow fila in miTablaProveedores.Rows)
-            {
-                comboBoxProveedor.Items.Add(fila["nombre"].ToString());
-            }
-            comboBoxProveedor.SelectedIndex = 0;
+            miTablaProveedores = ReporteTabla.CargarProveedores(comboBoxProveedor);
         }
 
         /// <summary>

@@ -31,6 +31,22 @@ namespace Almacen
         }
 
         /// <summary>
+        /// Llena el combo con "Todos" y los proveedores; la fila i de la tabla es el elemento i + 1 del combo.
+        /// </summary>
+        public static DataTable CargarProveedores(ComboBox combo)
+        {
+            DataTable proveedores = Llenar("SELECT id, nombre FROM proveedores ORDER BY nombre");
+            combo.Items.Clear();
+            combo.Items.Add("Todos");
+            foreach (DataRow fila in proveedores.Rows)
+            {
+                combo.Items.Add(fila["nombre"].ToString());
+            }
+            combo.SelectedIndex = 0;
+            return proveedores;
+        }
+
+        /// <summary>
         /// Suma una columna; los montos llegan como texto de FORMAT(x, 2) ("1,150.00").
         /// </summary>
         public static decimal Sumar(DataTable tabla, string columna)
