@@ -138,6 +138,57 @@ namespace Almacen.Mobile.Tests
             return pagina is NavigationPage navegacion ? navegacion.CurrentPage : pagina;
         }
 
+        /// <summary>A shop with two warehouses, two articles with barcodes (one a pack of 6), suppliers, series and a user luis/clave9.</summary>
+        protected const string DATOS = @"{
+  ""Suscripciones"": [ { ""Nombre"": ""TIENDA"", ""Entorno"": 4 } ],
+  ""Usuarios"": [ { ""Suscripcion"": ""TIENDA"", ""Usuario"": ""luis"", ""Password"": ""clave9"", ""EsAdministrador"": true, ""Grupo"": 4, ""PersonaAsociada"": 11 } ],
+  ""Persona"": [ { ""Id"": 11, ""Nombre"": ""Luis Gil"" }, { ""Id"": 12, ""Nombre"": ""Eva Sanz"" } ],
+  ""Almacen"": [ { ""Id"": 3, ""Descripcion"": ""Nave"", ""Codigo"": ""NAV"", ""Principal"": true }, { ""Id"": 4, ""Descripcion"": ""Mostrador"", ""Codigo"": ""MOS"" } ],
+  ""UnidadesMedida"": [ { ""Id"": 21, ""Nombre"": ""Unidad"", ""Abreviatura"": ""ud"", ""UsoEstocaje"": true }, { ""Id"": 22, ""Nombre"": ""Kilo"", ""Abreviatura"": ""kg"", ""UsoEstocaje"": true } ],
+  ""UnidadMedidaConversion"": [ { ""Id"": 5, ""Nombre"": ""Saco"", ""IdUnidadMedidaOrigen"": 22, ""IdUnidadMedidaDestino"": 21, ""Factor"": 25 } ],
+  ""VariableValorConversion"": [],
+  ""Serie"": [ { ""Id"": 7, ""Nombre"": ""Compras"", ""Numero"": ""C"" }, { ""Id"": 8, ""Nombre"": ""Devoluciones"", ""Numero"": ""D"" } ],
+  ""Proveedor"": [ { ""Id"": 9, ""Codigo"": ""P9"", ""Nombre"": ""Harinas Sur"", ""Nif"": ""B1"" }, { ""Id"": 10, ""Codigo"": ""P10"", ""Nombre"": ""Lacteos Norte"", ""Nif"": ""B2"" } ],
+  ""EstadoDocumento"": [ { ""Id"": 1, ""Nombre"": ""Pendiente"" }, { ""Id"": 2, ""Nombre"": ""Recibido"" } ],
+  ""TipoImpuesto"": [ { ""Id"": 1, ""Nombre"": ""General"", ""PorcentajeImpuesto"": 21 }, { ""Id"": 2, ""Nombre"": ""Reducido"", ""PorcentajeImpuesto"": 10 } ],
+  ""FamiliaProducto"": [ { ""Id"": 1, ""Descripcion"": ""Panaderia"" } ],
+  ""GrupoProducto"": [ { ""Id"": 1, ""Descripcion"": ""Harinas"", ""FamiliaId"": 1 } ],
+  ""Articulo"": [
+    { ""Id"": 31, ""Codigo"": ""H1"", ""Nombre"": ""Harina"", ""IdUnidadMedida"": 22, ""IdTipoImpuesto"": 2, ""IdGrupoProducto"": 1, ""Tarifa1"": 1.1 },
+    { ""Id"": 32, ""Codigo"": ""L1"", ""Nombre"": ""Leche"", ""IdUnidadMedida"": 21, ""IdTipoImpuesto"": 2, ""IdGrupoProducto"": 1, ""Tarifa1"": 0.9 }
+  ],
+  ""CodigoBarras"": [ { ""Id"": 41, ""IdProductoServicio"": 31, ""Codigo"": ""8400000000031"", ""UnidadesEmbalaje"": 1 }, { ""Id"": 42, ""IdProductoServicio"": 32, ""Codigo"": ""8400000000032"", ""UnidadesEmbalaje"": 1 },
+    { ""Id"": 43, ""IdProductoServicio"": 32, ""Codigo"": ""8400000000064"", ""UnidadesEmbalaje"": 6 } ],
+  ""ProductoServicio2N"": [],
+  ""AlmacenProducto"": [ { ""Id"": 51, ""IdAlmacen"": 3, ""IdProducto"": 31, ""Stock"": 12 }, { ""Id"": 52, ""IdAlmacen"": 3, ""IdProducto"": 32, ""Stock"": 30 } ],
+  ""AlmacenProductoServicio2N"": [],
+  ""InventarioSesion"": [],
+  ""PedidoCompra"": [],
+  ""CompraMaestro"": []
+}";
+
+        /// <summary>The main page with its menu, its first page (InitialViewModel) opened.</summary>
+        protected static bool EnElMenu() => Xamarin.Forms.Application.Current.MainPage is FlyoutPage menu && menu.BindingContext is MainViewModel
+            && PaginaActual().BindingContext is InitialViewModel;
+
+        /// <summary>Types the user's data on the login page and takes Entrar.</summary>
+        protected static void Entrar(LoginViewModel login, string password)
+        {
+            login.Credenciales.Suscripcion = "TIENDA";
+            login.Credenciales.Usuario = "luis";
+            login.Credenciales.Password = password;
+            login.Entrar.Execute(null);
+        }
+
+        protected async Task<LoginViewModel> EntrarEnLinea()
+        {
+            await ArrancarServidor();
+            var login = await IniciarApp();
+            Entrar(login, "clave9");
+            await Esperar(EnElMenu);
+            return login;
+        }
+
         protected static async Task Esperar(Func<bool> condicion)
         {
             for (var i = 0; i < 300 && !condicion(); i++)

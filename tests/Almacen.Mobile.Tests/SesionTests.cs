@@ -38,32 +38,6 @@ namespace Almacen.Mobile.Tests
     {
         public SesionTests() : base(DATOS) { }
 
-        const string DATOS = @"{
-  ""Suscripciones"": [ { ""Nombre"": ""TIENDA"", ""Entorno"": 4 } ],
-  ""Usuarios"": [ { ""Suscripcion"": ""TIENDA"", ""Usuario"": ""luis"", ""Password"": ""clave9"", ""EsAdministrador"": true, ""Grupo"": 4, ""PersonaAsociada"": 11 } ],
-  ""Persona"": [ { ""Id"": 11, ""Nombre"": ""Luis Gil"" }, { ""Id"": 12, ""Nombre"": ""Eva Sanz"" } ],
-  ""Almacen"": [ { ""Id"": 3, ""Descripcion"": ""Nave"", ""Codigo"": ""NAV"", ""Principal"": true }, { ""Id"": 4, ""Descripcion"": ""Mostrador"", ""Codigo"": ""MOS"" } ],
-  ""UnidadesMedida"": [ { ""Id"": 21, ""Nombre"": ""Unidad"", ""Abreviatura"": ""ud"", ""UsoEstocaje"": true }, { ""Id"": 22, ""Nombre"": ""Kilo"", ""Abreviatura"": ""kg"", ""UsoEstocaje"": true } ],
-  ""UnidadMedidaConversion"": [ { ""Id"": 5, ""Nombre"": ""Saco"", ""IdUnidadMedidaOrigen"": 22, ""IdUnidadMedidaDestino"": 21, ""Factor"": 25 } ],
-  ""VariableValorConversion"": [],
-  ""Serie"": [ { ""Id"": 7, ""Nombre"": ""Compras"", ""Numero"": ""C"" }, { ""Id"": 8, ""Nombre"": ""Devoluciones"", ""Numero"": ""D"" } ],
-  ""Proveedor"": [ { ""Id"": 9, ""Codigo"": ""P9"", ""Nombre"": ""Harinas Sur"", ""Nif"": ""B1"" }, { ""Id"": 10, ""Codigo"": ""P10"", ""Nombre"": ""Lacteos Norte"", ""Nif"": ""B2"" } ],
-  ""EstadoDocumento"": [ { ""Id"": 1, ""Nombre"": ""Pendiente"" }, { ""Id"": 2, ""Nombre"": ""Recibido"" } ],
-  ""TipoImpuesto"": [ { ""Id"": 1, ""Nombre"": ""General"", ""PorcentajeImpuesto"": 21 }, { ""Id"": 2, ""Nombre"": ""Reducido"", ""PorcentajeImpuesto"": 10 } ],
-  ""FamiliaProducto"": [ { ""Id"": 1, ""Descripcion"": ""Panaderia"" } ],
-  ""GrupoProducto"": [ { ""Id"": 1, ""Descripcion"": ""Harinas"", ""FamiliaId"": 1 } ],
-  ""Articulo"": [
-    { ""Id"": 31, ""Codigo"": ""H1"", ""Nombre"": ""Harina"", ""IdUnidadMedida"": 22, ""IdTipoImpuesto"": 2, ""IdGrupoProducto"": 1, ""Tarifa1"": 1.1 },
-    { ""Id"": 32, ""Codigo"": ""L1"", ""Nombre"": ""Leche"", ""IdUnidadMedida"": 21, ""IdTipoImpuesto"": 2, ""IdGrupoProducto"": 1, ""Tarifa1"": 0.9 }
-  ],
-  ""CodigoBarras"": [ { ""Id"": 41, ""IdProductoServicio"": 31, ""Codigo"": ""8400000000031"", ""UnidadesEmbalaje"": 1 }, { ""Id"": 42, ""IdProductoServicio"": 32, ""Codigo"": ""8400000000032"", ""UnidadesEmbalaje"": 1 } ],
-  ""ProductoServicio2N"": [],
-  ""AlmacenProducto"": [ { ""Id"": 51, ""IdAlmacen"": 3, ""IdProducto"": 31, ""Stock"": 12 }, { ""Id"": 52, ""IdAlmacen"": 3, ""IdProducto"": 32, ""Stock"": 30 } ],
-  ""AlmacenProductoServicio2N"": [],
-  ""InventarioSesion"": [],
-  ""PedidoCompra"": [],
-  ""CompraMaestro"": []
-}";
 
         /// <summary>The 12 master tables the synchronisation fills, with the column that names each row.</summary>
         static readonly (string Tabla, string Nombre)[] MAESTROS =
@@ -79,28 +53,6 @@ namespace Almacen.Mobile.Tests
             await Locator.Instance.Resolve<INavigationService>().NavigateToAsync<OpcionesViewModel>();
             await Esperar(() => PaginaActual().BindingContext is OpcionesViewModel o && o.EsAdministrador);
             return (OpcionesViewModel)PaginaActual().BindingContext;
-        }
-
-        /// <summary>The main page with its menu, its first page (InitialViewModel) opened.</summary>
-        private static bool EnElMenu() => Xamarin.Forms.Application.Current.MainPage is FlyoutPage menu && menu.BindingContext is MainViewModel
-            && PaginaActual().BindingContext is InitialViewModel;
-
-        /// <summary>Types the user's data on the login page and takes Entrar.</summary>
-        private static void Entrar(LoginViewModel login, string password)
-        {
-            login.Credenciales.Suscripcion = "TIENDA";
-            login.Credenciales.Usuario = "luis";
-            login.Credenciales.Password = password;
-            login.Entrar.Execute(null);
-        }
-
-        private async Task<LoginViewModel> EntrarEnLinea()
-        {
-            await ArrancarServidor();
-            var login = await IniciarApp();
-            Entrar(login, "clave9");
-            await Esperar(EnElMenu);
-            return login;
         }
 
         /// <summary>Every master table on the device holds exactly the server's rows (server id and name).</summary>
