@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text.Json.Nodes;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
@@ -132,6 +133,29 @@ namespace Almacen.Mobile.Tests
             Assert.Empty(_datos.CambiosProductos(GlobalValues.NUMERODISPOSITIVOLOCAL));
             Assert.Equal(new[] { 12m }, await new SQLiteAsyncConnection(_ruta).QueryScalarsAsync<decimal>("select Stock from AlmacenProducto"));
             Assert.DoesNotContain(Texto("SincroElementosError"), _usuario.Textos);
+        }
+
+        /// <summary>
+        /// The hourly sync: once the app has been 60 minutes in the foreground, the next tick of its
+        /// one-minute timer synchronises (a supplier renamed on the server arrives) and starts the hour again.
+        /// </summary>
+        [Fact]
+        public async Task UnaHoraEnPrimerPlano_SincronizaSola()
+        {
+            await EntrarEnLinea();
+            var proveedor = (JsonObject)_datos.Tabla("Proveedor")[0].DeepClone();
+            proveedor["Nombre"] = "Harinas del Sur";
+            _datos.Guardar("Proveedor", proveedor);
+            var reloj = (Stopwatch)typeof(App).GetField("StopWatch", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            typeof(Stopwatch).GetField("_elapsed", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(reloj, 60 * 60 * Stopwatch.Frequency);
+
+            for (var i = 0; i < 150 && Consulta<int>("select count(*) from Proveedor where Nombre = 'Harinas del Sur'") == 0; i++)
+            {
+                await Task.Delay(500);
+            }
+
+            Assert.Equal(1, Consulta<int>("select count(*) from Proveedor where Nombre = 'Harinas del Sur'"));
+            Assert.True(reloj.Elapsed.TotalMinutes < 60);
         }
 
         /// <summary>
