@@ -350,6 +350,11 @@ namespace Rendara.XamarinViewModelsExtendido
             get => _itemSeleccionado;
             set
             {
+                // The list's two-way binding sets the record it was just given back here: picked once.
+                if (value != null && Equals(value, _itemSeleccionado))
+                {
+                    return;
+                }
                 _itemSeleccionado = value;
                 OnPropertyChanged();
                 if (value != null)
@@ -403,14 +408,17 @@ namespace Rendara.XamarinViewModelsExtendido
             return items.Where(i => campos.Any(c => ((string)c.GetValue(i))?.IndexOf(texto.Trim(), StringComparison.OrdinalIgnoreCase) >= 0));
         }
 
-        /// <summary>Sends the record to the control that opened the finder, and goes back.</summary>
+        /// <summary>
+        /// Goes back, then sends the record to the control that opened the finder (whose answer may
+        /// open a page of its own).
+        /// </summary>
         protected virtual async void SeleccionarItem(T item)
         {
+            await _navigationService.NavigateBackAsync();
             if (Mensaje != null)
             {
                 MessagingCenter.Send<BuscadorBaseViewModel<T, VM>, T>(this, Mensaje, item);
             }
-            await _navigationService.NavigateBackAsync();
         }
 
         protected virtual async void AddLineaExecute()

@@ -118,7 +118,8 @@ namespace AlmacenServidor
             {
                 var a = await Cuerpo(req);
                 var barras = Arr(a, "ProductoServicioReferenciasAlternativasEntities").Concat(Arr(a, "CodigosBarras")).Select(o => o!.DeepClone().AsObject()).ToList();
-                var variantes = Arr(a, "ProductoServicio2NEntities").Concat(Arr(a, "Productos2N")).Select(o => o!.DeepClone().AsObject()).ToList();
+                // The app sends its variants under both names (one list): they are taken once.
+                var variantes = (Arr(a, "ProductoServicio2NEntities").Count > 0 ? Arr(a, "ProductoServicio2NEntities") : Arr(a, "Productos2N")).Select(o => o!.DeepClone().AsObject()).ToList();
                 foreach (var n in new[] { "ProductoServicioReferenciasAlternativasEntities", "CodigosBarras", "ProductoServicio2NEntities", "Productos2N", "AlmacenesProducto", "TipoImpuesto", "UnidadesMedida", "TipoCambio" })
                     a.Remove(n);
                 lock (datos.Bloqueo)
@@ -265,7 +266,19 @@ namespace AlmacenServidor
                         ["Id"] = Int(p!.AsObject(), "Id"), ["Numero"] = Str(p.AsObject(), "NumeroDocumento"), ["Fecha"] = Prop(p.AsObject(), "Fecha")?.DeepClone(),
                         ["IdCuenta"] = Int(p.AsObject(), "IdCuenta"), ["IdSerie"] = Int(p.AsObject(), "IdCompraSerie"), ["IdResponsable"] = Int(p.AsObject(), "IdPersona"),
                         ["ImpuestosIncluidos"] = Prop(p.AsObject(), "ImpuestosIncluidos")?.DeepClone(), ["Notas"] = Str(p.AsObject(), "Notas"),
-                        ["Detalles"] = Arr(p.AsObject(), "PedidosCompraDetalle").DeepClone()
+                        // Each line in the pending-order form: the product and discounts under their list names.
+                        ["Detalles"] = new JsonArray(Arr(p.AsObject(), "PedidosCompraDetalle").Select(l => (JsonNode)new JsonObject
+                        {
+                            ["IdProducto"] = Int(l!.AsObject(), "IdProductoServicio"), ["Producto"] = Str(l.AsObject(), "DetalleLinea"),
+                            ["Unidades"] = Dec(l.AsObject(), "Unidades"), ["UnidadesEntregadas"] = Dec(l.AsObject(), "UnidadesEntregadas"), ["PrecioUnidad"] = Dec(l.AsObject(), "PrecioUnidad"),
+                            ["DtoPorUnidad"] = Dec(l.AsObject(), "DescuentoUnidad"), ["PorcDtoLinea"] = Dec(l.AsObject(), "DescuentoPorcentaje"),
+                            ["IdTipoImpuesto"] = Int(l.AsObject(), "IdTipoImpuesto"), ["IdAlmacen"] = Int(l.AsObject(), "IdAlmacen"),
+                            ["IdUnidadMedida"] = Prop(l.AsObject(), "IdUnidadMedida")?.DeepClone(), ["IdProductoServicio2N"] = Prop(l.AsObject(), "IdProductoServicio2N")?.DeepClone(),
+                            ["IdUnidadMedidaConversion"] = Prop(l.AsObject(), "IdUnidadMedidaConversion")?.DeepClone(), ["FactorConversion"] = Prop(l.AsObject(), "FactorConversion")?.DeepClone(),
+                            ["Formula"] = Str(l.AsObject(), "Formula"), ["FormulaInversa"] = Str(l.AsObject(), "FormulaInversa"),
+                            ["VariablesConversion"] = new JsonArray(Arr(l.AsObject(), "PedidoCompraDetallesVariableValorConversiones")
+                                .Select(v => Prop(v!.AsObject(), "VariableValorConversion")?.DeepClone()).ToArray())
+                        }).ToArray())
                     }).ToArray())));
             app.MapPost("/api/v3/pedidoscompra/SavePedidoCompraMobile", async (HttpRequest req) =>
             {

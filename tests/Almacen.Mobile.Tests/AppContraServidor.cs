@@ -10,6 +10,7 @@ using System.Threading.Tasks;
 using Acr.UserDialogs;
 using Almacen.Droid;
 using Almacen.Models;
+using Almacen.ViewModels.Inventario;
 using Almacen.ViewModels.Login;
 using Almacen.ViewModels.Main;
 using Almacen.ViewModels.Opciones;
@@ -22,6 +23,7 @@ using Microsoft.WindowsAzure.Storage.Blob;
 using Rendara.XamarinNavigationServiceBase;
 using Rendara.XamarinSqliteBase;
 using Rendara.XamarinViewModelsBase;
+using Rg.Plugins.Popup.Services;
 using SQLite;
 using Xamarin.Forms;
 using Xunit;
@@ -106,6 +108,12 @@ namespace Almacen.Mobile.Tests
         /// <summary>MainActivity created, started and resumed (again on the same data folder for a restart), up to its login page.</summary>
         protected async Task<LoginViewModel> IniciarApp()
         {
+            // A new process: no popup and no view model of an app started before (another test's) still hears the app's messages.
+            foreach (var popup in PopupNavigation.Instance.PopupStack.ToList())
+            {
+                PopupNavigation.Instance.RemovePageAsync(popup);
+            }
+            typeof(MessagingCenter).GetMethod("ClearSubscribers", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
             var archivos = Android.App.Application.PrepararCarpetaDatos(_carpeta);
             var sistema = new Instrumentation();
             var actividad = new MainActivity();
@@ -189,6 +197,33 @@ namespace Almacen.Mobile.Tests
             return login;
         }
 
+        protected static INavigationService Navegacion => Locator.Instance.Resolve<INavigationService>();
+
+        /// <summary>The page of that view model once it has loaded (and shows what lista asks for).</summary>
+        protected static async Task<T> Pagina<T>(Func<T, bool> lista = null) where T : Rendara.XamarinViewModels.ViewModelBase
+        {
+            await Esperar(() => PaginaActual().BindingContext is T vm && !vm.Busy && (lista == null || lista(vm)));
+            return (T)PaginaActual().BindingContext;
+        }
+
+        /// <summary>With the hardware reader on, the inventory page open on the Nave warehouse.</summary>
+        protected async Task<InventarioViewModel> AbrirInventario()
+        {
+            await new SQLiteAsyncConnection(_ruta).ExecuteAsync("update OpcionesUsuario set UsarLector = 1");
+            await Navegacion.NavigateToAsync<InventarioViewModel>();
+            var inventario = await Pagina<InventarioViewModel>(i => i.UsarLector);
+            inventario.Entity.IdAlmacen = Consulta<int>("select Id from Almacen where IdNubbix = 3");
+            return inventario;
+        }
+
+        /// <summary>A code read by the hardware scanner (its entry's Completed).</summary>
+        protected static async Task Leer(InventarioViewModel inventario, string codigo)
+        {
+            inventario.CodigoBarras = codigo;
+            inventario.CompletadaLecturaCodigoBarras.Execute(null);
+            await Esperar(() => !inventario.Busy);
+        }
+
         protected static async Task Esperar(Func<bool> condicion)
         {
             for (var i = 0; i < 300 && !condicion(); i++)
@@ -198,6 +233,37 @@ namespace Almacen.Mobile.Tests
             Assert.True(condicion());
         }
 
+        private string _cuentaAnterior;
+
+        /// <summary>Azurite (npm, in a temp folder) on a free port, the storage account pointing at it.</summary>
+        protected async Task<Process> ArrancarAzurite()
+        {
+            var puerto = PuertoLibre();
+            var carpeta = Path.Combine(_carpeta, "azurite");
+            Directory.CreateDirectory(carpeta);
+            var azurite = Process.Start(new ProcessStartInfo("azurite-blob", $"--silent --skipApiVersionCheck --blobHost 127.0.0.1 --blobPort {puerto} --location {carpeta}")
+            {
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
+            });
+            var cuentas = Rendara.Utils.AzureStorage.AzureStorage.Cuentas;
+            _cuentaAnterior = cuentas[Rendara.Utils.AzureStorage.AzureStorage.StorageAccount.ImagenesPRD];
+            cuentas[Rendara.Utils.AzureStorage.AzureStorage.StorageAccount.ImagenesPRD] = "DefaultEndpointsProtocol=http;AccountName=devstoreaccount1;AccountKey=Eby8vdM02xNOcqFlqUwJPLlmEtlCDXJ1OUzFT50uSRZ6IFsuFq2UVErCz4I6tq/K1SZFPTOtr/KBHBeksoGMGw==;"
+                + $"BlobEndpoint=http://127.0.0.1:{puerto}/devstoreaccount1;";
+            await Esperar(() =>
+            {
+                try { using (new TcpClient("127.0.0.1", puerto)) return true; }
+                catch (SocketException) { return false; }
+            });
+            return azurite;
+        }
+
+        protected void PararAzurite(Process azurite)
+        {
+            Rendara.Utils.AzureStorage.AzureStorage.Cuentas[Rendara.Utils.AzureStorage.AzureStorage.StorageAccount.ImagenesPRD] = _cuentaAnterior;
+            azurite.Kill(true);
+            azurite.WaitForExit();
+        }
         protected T Consulta<T>(string sql) => new SQLiteAsyncConnection(_ruta).ExecuteScalarAsync<T>(sql).Result;
     }
 }

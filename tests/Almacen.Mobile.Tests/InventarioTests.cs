@@ -9,20 +9,25 @@ using System.Threading.Tasks;
 using Acr.UserDialogs;
 using Almacen.Droid;
 using Almacen.Models;
+using Almacen.ViewModels.Buscadores;
 using Almacen.ViewModels.Inventario;
 using Almacen.ViewModels.Login;
 using Almacen.ViewModels.Producto;
 using Almacen.ViewModels.Main;
+using Almacen.Views.Buscadores;
 using Almacen.Views.Login;
 using AlmacenServidor;
 using Android.App;
+using Android.Media;
 using Microsoft.AspNetCore.Builder;
 using Rendara.XamarinNavigationServiceBase;
+using Rg.Plugins.Popup.Services;
 using Rendara.XamarinSqliteBase;
 using Rendara.XamarinViewModelsBase;
 using SQLite;
 using Xamarin.Forms;
 using Xunit;
+using ZXing.Net.Mobile.Forms;
 
 namespace Almacen.Mobile.Tests
 {
@@ -35,24 +40,14 @@ namespace Almacen.Mobile.Tests
     {
         public InventarioTests() : base(DATOS) { }
 
-        /// <summary>Logged in with the hardware reader on, the inventory page open on the Nave warehouse.</summary>
-        private async Task<InventarioViewModel> AbrirInventario()
+        /// <summary>Logged in (as an administrator or not) with the hardware reader on, the inventory page open on the Nave warehouse.</summary>
+        private async Task<InventarioViewModel> EntrarEnElInventario(bool administrador = true)
         {
-            await EntrarEnLinea();
-            await new SQLiteAsyncConnection(_ruta).ExecuteAsync("update OpcionesUsuario set UsarLector = 1");
-            await Locator.Instance.Resolve<INavigationService>().NavigateToAsync<InventarioViewModel>();
-            await Esperar(() => PaginaActual().BindingContext is InventarioViewModel i && i.UsarLector);
-            var inventario = (InventarioViewModel)PaginaActual().BindingContext;
-            inventario.Entity.IdAlmacen = Consulta<int>("select Id from Almacen where IdNubbix = 3");
-            return inventario;
-        }
-
-        /// <summary>A code read by the hardware scanner (its entry's Completed).</summary>
-        private static async Task Leer(InventarioViewModel inventario, string codigo)
-        {
-            inventario.CodigoBarras = codigo;
-            inventario.CompletadaLecturaCodigoBarras.Execute(null);
-            await Esperar(() => !inventario.Busy);
+            await ArrancarServidor();
+            _datos.Tabla("Usuarios")[0]["EsAdministrador"] = administrador;
+            Entrar(await IniciarApp(), "clave9");
+            await Esperar(EnElMenu);
+            return await AbrirInventario();
         }
 
         /// <summary>
@@ -64,7 +59,7 @@ namespace Almacen.Mobile.Tests
         [Fact]
         public async Task ContarSubirYCerrar()
         {
-            var inventario = await AbrirInventario();
+            var inventario = await EntrarEnElInventario();
 
             foreach (var codigo in new[] { "8400000000031", "8400000000031", "8400000000064" })
             {
@@ -112,7 +107,7 @@ namespace Almacen.Mobile.Tests
             var login = await IniciarApp();
             Entrar(login, "clave9");
             await Esperar(EnElMenu);
-            await Locator.Instance.Resolve<INavigationService>().NavigateToAsync<ProductosNoInventarioViewModel>();
+            await Navegacion.NavigateToAsync<ProductosNoInventarioViewModel>();
             await Esperar(() => PaginaActual().BindingContext is ProductosNoInventarioViewModel p && p.AlmacenesList?.Count == 2);
             var noInventario = (ProductosNoInventarioViewModel)PaginaActual().BindingContext;
 
@@ -128,7 +123,7 @@ namespace Almacen.Mobile.Tests
         [Fact]
         public async Task MasDe200LineasSinSubir_BloqueanLaLectura()
         {
-            var inventario = await AbrirInventario();
+            var inventario = await EntrarEnElInventario();
             await Leer(inventario, "8400000000031");
             await Esperar(() => Consulta<int>("select count(*) from InventarioSesionDetalle") == 1);
             var conexion = new SQLiteAsyncConnection(_ruta);
@@ -142,6 +137,111 @@ namespace Almacen.Mobile.Tests
 
             Assert.Contains(Texto("ErrorLimiteLecturas"), _usuario.Textos);
             Assert.Equal(201, Consulta<int>("select count(*) from InventarioSesionDetalle"));
+        }
+
+        /// <summary>
+        /// A code typed without its check digit counts on its article once the digit is appended;
+        /// a code unknown here and on the server sounds the error and counts nothing: an
+        /// administrator is offered the new-code popup, anyone else is told only an administrator may add it.
+        /// </summary>
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public async Task CodigoSinDigitoDeControl_Y_CodigoDesconocido(bool administrador)
+        {
+            var inventario = await EntrarEnElInventario(administrador);
+            await Leer(inventario, "840000000003");
+            await Esperar(() => Consulta<int>("select count(*) from InventarioSesionDetalle") == 1);
+            Assert.Equal(Consulta<int>("select Id from Articulo where IdNubbix = 31"), Consulta<int>("select IdProductoServicio from InventarioSesionDetalle"));
+            var sonados = MediaPlayer.Reproducidos.Count;
+
+            await Leer(inventario, "8400000000099");
+
+            await Esperar(() => MediaPlayer.Reproducidos.Count > sonados);
+            if (administrador)
+            {
+                var popup = Assert.IsType<ModalEscanerView>(PopupNavigation.Instance.PopupStack.LastOrDefault());
+                await PopupNavigation.Instance.RemovePageAsync(popup);
+            }
+            else
+            {
+                Assert.Contains(Texto("ErrorAdministradorCodigoBarras"), _usuario.Textos);
+            }
+            Assert.Equal(1m, Consulta<decimal>("select sum(Cantidad) from InventarioSesionDetalle"));
+        }
+
+        /// <summary>
+        /// Lines by hand: "+" opens the camera reader, the code it reads opens a new line's page,
+        /// saved it is in the session and in the list; tapped, its quantity is changed, then removed.
+        /// </summary>
+        [Fact]
+        public async Task LineasAMano_AnadirEditarYBorrar()
+        {
+            var inventario = await EntrarEnElInventario();
+            inventario.AddLinea.Execute(null);
+            await Esperar(() => PaginaActual().BindingContext is LectorCodigoBarrasViewModel);
+            // Shown on the screen (the headless platform draws none), the reader turns the camera on.
+            PaginaActual().SendAppearing();
+            PaginaActual().FindByName<ZXingScannerView>("lectorCodigoBarras").RaiseScanResult(new ZXing.Result("8400000000032", null, null, ZXing.BarcodeFormat.EAN_13));
+            var linea = await Linea(l => l.ProductoServicio?.Nombre == "Leche");
+            linea.Cantidad = "5";
+            linea.Salvar.Execute(null);
+            await Esperar(() => PaginaActual().BindingContext == inventario && inventario.Entity.InventariosSesionDetalle.SingleOrDefault()?.Cantidad == 5);
+
+            Tocar(inventario.Entity.InventariosSesionDetalle[0]);
+            linea = await Linea(l => l.Cantidad == "5");
+            linea.Cantidad = "7";
+            linea.Salvar.Execute(null);
+            await Esperar(() => PaginaActual().BindingContext == inventario && inventario.Entity.InventariosSesionDetalle.SingleOrDefault()?.Cantidad == 7);
+            Assert.Equal(7m, Consulta<decimal>("select Cantidad from InventarioSesionDetalle"));
+
+            Tocar(inventario.Entity.InventariosSesionDetalle[0]);
+            (await Linea(l => l.Cantidad == "7")).Eliminar.Execute(null);
+            await Esperar(() => PaginaActual().BindingContext == inventario && inventario.Entity.InventariosSesionDetalle.Count == 0);
+            Assert.Equal(0, Consulta<int>("select count(*) from InventarioSesionDetalle"));
+        }
+
+        /// <summary>A tap on a line of the inventory page's list.</summary>
+        private static void Tocar(InventarioSesionDetalle linea)
+        {
+            IEnumerable<Element> Bajo(Element e) => ((IElementController)e).LogicalChildren.SelectMany(h => Bajo(h).Prepend(h));
+            Bajo(PaginaActual()).OfType<ListView>().Single().SelectedItem = linea;
+        }
+
+        private static async Task<InventarioItemViewModel> Linea(Func<InventarioItemViewModel, bool> cargada)
+        {
+            await Esperar(() => PaginaActual().BindingContext is InventarioItemViewModel l && !l.Busy && cargada(l));
+            return (InventarioItemViewModel)PaginaActual().BindingContext;
+        }
+
+        /// <summary>
+        /// The not-counted list of a warehouse brought into a session: only the rows given a
+        /// quantity are kept, stored as unsent lines of a session made on the server, and the
+        /// inventory's upload sends them with the server's article ids.
+        /// </summary>
+        [Fact]
+        public async Task ProductosSinInventariar_SeCuentanYSeSuben()
+        {
+            await EntrarEnLinea();
+            await Navegacion.NavigateToAsync<ProductosNoInventarioViewModel>();
+            await Esperar(() => PaginaActual().BindingContext is ProductosNoInventarioViewModel p && p.AlmacenesList?.Count == 2 && !p.Busy);
+            var noInventario = (ProductosNoInventarioViewModel)PaginaActual().BindingContext;
+            noInventario.AlmacenSelected = noInventario.AlmacenesList.Single(a => a.IdNubbix == 3);
+            noInventario.Buscar.Execute(null);
+            await Esperar(() => PaginaActual().BindingContext is ListaProductosSinInventariarViewModel l && l.InventarioSesionDetallesListNull.Count == 2);
+            var lista = (ListaProductosSinInventariarViewModel)PaginaActual().BindingContext;
+
+            lista.InventarioSesionDetallesListNull.Single(l => l.NombreProducto == "Leche").Cantidad = 4;
+            lista.Salvar.Execute(null);
+            await Esperar(() => PaginaActual().BindingContext is InventarioViewModel i && i.Entity?.InventariosSesionDetalle?.Count == 1 && !i.Busy);
+            var inventario = (InventarioViewModel)PaginaActual().BindingContext;
+            Assert.Equal(Consulta<int>("select Id from Articulo where IdNubbix = 32"), Consulta<int>("select IdProductoServicio from InventarioSesionDetalle where coalesce(IdNubbix, 0) = 0"));
+            var sesion = Assert.Single(_datos.Tabla("InventarioSesion"));
+            Assert.Equal((3, 11, 0), (Datos.Int(sesion, "IdAlmacen"), Datos.Int(sesion, "IdPersona"), Datos.Arr(sesion, "InventariosSesionDetalle").Count));
+
+            await inventario.UploadSesion.ExecuteAsync();
+            var linea = Assert.Single(Datos.Arr(Assert.Single(_datos.Tabla("InventarioSesion")), "InventariosSesionDetalle")).AsObject();
+            Assert.Equal((32, 4m), (Datos.Int(linea, "IdProductoServicio"), Datos.Dec(linea, "Cantidad")));
         }
     }
 }

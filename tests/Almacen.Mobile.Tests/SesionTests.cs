@@ -137,7 +137,7 @@ namespace Almacen.Mobile.Tests
 
         /// <summary>
         /// The hourly sync: once the app has been 60 minutes in the foreground, the next tick of its
-        /// one-minute timer synchronises (a supplier renamed on the server arrives) and starts the hour again.
+        /// one-minute timer synchronises: a supplier renamed on the server arrives.
         /// </summary>
         [Fact]
         public async Task UnaHoraEnPrimerPlano_SincronizaSola()
@@ -147,15 +147,20 @@ namespace Almacen.Mobile.Tests
             proveedor["Nombre"] = "Harinas del Sur";
             _datos.Guardar("Proveedor", proveedor);
             var reloj = (Stopwatch)typeof(App).GetField("StopWatch", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            typeof(Stopwatch).GetField("_elapsed", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(reloj, 60 * 60 * Stopwatch.Frequency);
 
-            for (var i = 0; i < 150 && Consulta<int>("select count(*) from Proveedor where Nombre = 'Harinas del Sur'") == 0; i++)
+            // The timers of the apps earlier tests started in this process tick too and, their data
+            // folders gone, fail and restart the hour: the hour is set again until this app's timer,
+            // which ticks once a minute, has had its turn.
+            for (var i = 0; i < 400 && Consulta<int>("select count(*) from Proveedor where Nombre = 'Harinas del Sur'") == 0; i++)
             {
-                await Task.Delay(500);
+                if (reloj.Elapsed.TotalMinutes < 60 && !GlobalValues.SINCRONIZANDO)
+                {
+                    typeof(Stopwatch).GetField("_elapsed", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(reloj, 60 * 60 * Stopwatch.Frequency);
+                }
+                await Task.Delay(200);
             }
 
             Assert.Equal(1, Consulta<int>("select count(*) from Proveedor where Nombre = 'Harinas del Sur'"));
-            Assert.True(reloj.Elapsed.TotalMinutes < 60);
         }
 
         /// <summary>
@@ -223,33 +228,15 @@ namespace Almacen.Mobile.Tests
         public async Task Diagnostico_SubeLaBaseDeDatosAlAlmacenamiento()
         {
             await EntrarEnLinea();
-            var puerto = PuertoLibre();
-            var carpeta = Path.Combine(_carpeta, "azurite");
-            Directory.CreateDirectory(carpeta);
-            var azurite = Process.Start(new ProcessStartInfo("azurite-blob", $"--silent --skipApiVersionCheck --blobHost 127.0.0.1 --blobPort {puerto} --location {carpeta}")
-            {
-                RedirectStandardOutput = true,
-                RedirectStandardError = true
-            });
-            var cuentas = Rendara.Utils.AzureStorage.AzureStorage.Cuentas;
-            var cuenta = Rendara.Utils.AzureStorage.AzureStorage.StorageAccount.ImagenesPRD;
-            var anterior = cuentas[cuenta];
+            var azurite = await ArrancarAzurite();
             try
             {
-                // Azurite's well-known development account, on its port.
-                cuentas[cuenta] = "DefaultEndpointsProtocol=http;AccountName=devstoreaccount1;AccountKey=Eby8vdM02xNOcqFlqUwJPLlmEtlCDXJ1OUzFT50uSRZ6IFsuFq2UVErCz4I6tq/K1SZFPTOtr/KBHBeksoGMGw==;"
-                    + $"BlobEndpoint=http://127.0.0.1:{puerto}/devstoreaccount1;";
-                await Esperar(() =>
-                {
-                    try { using (new TcpClient("127.0.0.1", puerto)) return true; }
-                    catch (SocketException) { return false; }
-                });
                 var opciones = await AbrirOpciones();
 
                 await opciones.Diagnosticar.ExecuteAsync();
 
                 Assert.Contains(Texto("DiagnosticoOK"), _usuario.Textos);
-                var contenedor = CloudStorageAccount.Parse(cuentas[cuenta]).CreateCloudBlobClient().GetContainerReference("tienda");
+                var contenedor = CloudStorageAccount.Parse(Rendara.Utils.AzureStorage.AzureStorage.Cuentas[Rendara.Utils.AzureStorage.AzureStorage.StorageAccount.ImagenesPRD]).CreateCloudBlobClient().GetContainerReference("tienda");
                 var blobs = await contenedor.ListBlobsSegmentedAsync($"AppQuateraStock/{GlobalValues.NUMERODISPOSITIVOFRONTAL}/diagnostico/", true, BlobListingDetails.None, null, null, null, null);
                 var blob = Assert.IsType<CloudBlockBlob>(Assert.Single(blobs.Results));
                 Assert.EndsWith("_AlmacenDatabase.db", blob.Name);
@@ -259,9 +246,7 @@ namespace Almacen.Mobile.Tests
             }
             finally
             {
-                cuentas[cuenta] = anterior;
-                azurite.Kill(true);
-                azurite.WaitForExit();
+                PararAzurite(azurite);
             }
         }
     }

@@ -26,7 +26,20 @@ namespace Rendara.ControlsNuGet.Controls
             if (Parent is Page pagina)
             {
                 _pagina = pagina;
+                // Its BindingContext is set by hand to follow the page's once that has changed, so
+                // the page skips it while it gives its context to its toolbar items one by one,
+                // and where the item's move is not deferred (no main looper) it still happens
+                // outside that loop.
+                BindingContext = pagina.BindingContext;
+                pagina.PropertyChanged -= PaginaCambiada;
+                pagina.PropertyChanged += PaginaCambiada;
             }
+        }
+
+        private void PaginaCambiada(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == nameof(BindingContext))
+                BindingContext = _pagina.BindingContext;
         }
 
         private void ActualizarVisibilidad()

@@ -302,6 +302,10 @@ namespace Almacen.ViewModels.Inventario
                 {
                     await base.SetDefaultValues();
                     Entity.IdAlmacen = inventarioSesion.IdAlmacen;
+                    // The header the list made (start, person, device) goes with it.
+                    Entity.FechaInicio = inventarioSesion.FechaInicio;
+                    Entity.IdPersona = inventarioSesion.IdPersona;
+                    Entity.IdSegmento = inventarioSesion.IdSegmento;
                     // If the remote session cannot be created, no incoming line is saved, since
                     // the lines need the session Id.
                     if (!await CrearSesionInventarioEnNubbix())
@@ -527,7 +531,8 @@ namespace Almacen.ViewModels.Inventario
                     // The handler is registered before the check is started, so an answer sent
                     // during ComprobarProducto is not missed.
                     CapturarMensajeProductoExistenteInfrarojos();
-                    await _productoComprobado.ComprobarProducto(parametros);
+                    // A code known neither here nor on the server sounds the error.
+                    if (await _productoComprobado.ComprobarProducto(parametros) == null) DependencyService.Get<IAudio>().PlayError();
 
                 }
             }

@@ -49,7 +49,9 @@ namespace Almacen.ViewModels.Producto
             {
                 // The field is set before CompleteCodigoBarras because that method reads
                 // _codigoBarras, then overwrites it and Entity.CodigoBarras with the result that
-                // carries the check digit.
+                // carries the check digit. The code shown, given back by the reader's entry, is
+                // not completed again.
+                if (_codigoBarras == value) return;
                 _codigoBarras = value;
                 CompleteCodigoBarras();
                 OnPropertyChanged(nameof(CodigoBarras));

@@ -37,9 +37,9 @@ namespace Almacen.ViewModels.Producto
         /// <summary>
         /// The barcode is read from the MessageNames.CODIGO_BARRAS parameter, and the
         /// Constantes.CODIGO_EXISTENCIA_PRODUCTO parameter names the message that carries the
-        /// resolved article back to the caller.
+        /// resolved article back to the caller. It also gives that article, or null for an unknown code.
         /// </summary>
-        public async Task ComprobarProducto(List<CustomParam> customParam)
+        public async Task<Articulo> ComprobarProducto(List<CustomParam> customParam)
         {
             // This is null when the parameter is missing or is not a string. The local lookup
             // still runs, but the server is skipped.
@@ -89,6 +89,7 @@ namespace Almacen.ViewModels.Producto
 
 
             }
+            return articulo;
         }
 
         /// <summary>
@@ -195,7 +196,7 @@ namespace Almacen.ViewModels.Producto
             MessagingCenter.Subscribe<ModalEscanerViewModel, ModalEscanerDecisionEnum>(_messageSubscriber, MessageNames.MODAL_ESCANER_NUEVO_CODIGO_BARRAS, async (cvm2, ModalDecision) =>
             {
                 // The handler unsubscribes itself so one popup answer triggers at most one action.
-                MessagingCenter.Unsubscribe<ModalEscanerViewModel, bool>(_messageSubscriber, MessageNames.MODAL_ESCANER_NUEVO_CODIGO_BARRAS);
+                MessagingCenter.Unsubscribe<ModalEscanerViewModel, ModalEscanerDecisionEnum>(_messageSubscriber, MessageNames.MODAL_ESCANER_NUEVO_CODIGO_BARRAS);
                 switch (ModalDecision)
                 {
                     case ModalEscanerDecisionEnum.NuevoProducto:

@@ -172,6 +172,12 @@ namespace Almacen.ViewModels.Producto
 
         public override async Task LoadEntity(object parameter)
         {
+            // The product's key (from the products list) opens that product.
+            if (parameter is int)
+            {
+                await base.LoadEntity(parameter);
+                return;
+            }
             //se siguen cargando los valores por defecto
             await SetDefaultValues();
 
@@ -553,7 +559,8 @@ namespace Almacen.ViewModels.Producto
                 AdapterArticulo adapterArticulo = new AdapterArticulo();
 
                 Articulo articuloToNubbix = new Articulo();
-                Articulo articuloFromNubbix = new Articulo();
+                // The stored product keeps its local row (a new one has Id 0 and gets one).
+                Articulo articuloFromNubbix = new Articulo { Id = Entity.Id };
 
                 // This must run before FillEntidadToNubbix, so the barcodes and 2N entries edited
                 // on screen are copied into Entity and sent to the server.
@@ -639,7 +646,8 @@ namespace Almacen.ViewModels.Producto
             foreach (ProductoServicio2N p in Entity.Productos2N)
             {
 
-                ProductoServicio2N prod2N = new ProductoServicio2N();
+                // A variant already stored (same server id) keeps its local row.
+                ProductoServicio2N prod2N = new ProductoServicio2N { Id = dbModel.FirstOrDefault(x => x.IdNubbix == p.Id)?.Id ?? 0 };
                 await adapter.FillEntidadToBBDD(p, prod2N);
 
                 prod2NToBBDD.Add(prod2N);
@@ -664,9 +672,10 @@ namespace Almacen.ViewModels.Producto
         private async Task SaveCodigosBarras()
         {
 
-            //update IdArticulo with Articulo.Id
+            //update IdArticulo with Articulo.Id; a code already stored for the article keeps its local row
 
-            Entity.CodigosBarras.ForEach(e => e.IdArticulo = this.Entity.Id);
+            List<CodigoBarras> guardados = await SqliteService.GetItemsAsync<CodigoBarras>(cb => cb.IdArticulo == this.Entity.Id);
+            Entity.CodigosBarras.ForEach(e => { e.IdArticulo = this.Entity.Id; e.Id = guardados.FirstOrDefault(g => g.Codigo == e.Codigo)?.Id ?? 0; });
 
             await SqliteService.SaveItemsAsync(Entity.CodigosBarras);
 

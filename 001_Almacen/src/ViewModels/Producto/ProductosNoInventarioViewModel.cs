@@ -306,10 +306,11 @@ namespace Almacen.ViewModels.Producto
 
                     foreach (Models.Articulo articulo in listado)
                     {
-                        Models.Articulo articuloSaveSql = new Models.Articulo();
+                        var idNubbix = articulo.Id;
+                        Models.Articulo articuloSaveSql = (await SqliteService.GetItemsAsync<Models.Articulo>(a => a.IdNubbix == idNubbix)).FirstOrDefault() ?? new Models.Articulo();
 
-                        // Each server record is copied into a fresh local Articulo through the
-                        // adapter before it is listed.
+                        // Each server record is copied through the adapter into the local Articulo
+                        // of that server id (a fresh one if none is stored), so the lines carry local ids.
                         await adaptadorArticulo.FillEntidadToBBDD(articulo, articuloSaveSql);
 
                         ProductosList.Add(articuloSaveSql);

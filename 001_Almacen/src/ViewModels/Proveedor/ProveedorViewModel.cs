@@ -97,6 +97,7 @@ namespace Almacen.ViewModels.Proveedor
 
                 await SqliteService.SaveItemAsync(Entity);
                 await _dialogService.ShowAlertAsync(AppResource.SaveOK, AppResource.Aviso, AppResource.OkLabel);
+                SendSaveMessage(Mensaje);
                 await _navigationService.NavigateBackAsync();
             }
             catch (Exception ex)
