@@ -139,13 +139,14 @@ namespace Almacen.Helpers
                     // 10.00 at 21 % gives 12.10.
                     decimal impuestosGastosPorte = Math.Round(gastosPorte + ((gastosPorte / 100) * tipoImpuesto.PorcentajeImpuesto), 2);
 
-                    // These discounts use the raw Unidades and PrecioUnidad, with no conversion
-                    // factor, unlike the discounts stored on the line.
-                    decimal descuentoUnidad = Math.Round(compraDetalle.Unidades * compraDetalle.DescuentoUnidad, 2);
-                    decimal descuentoPorcentaje = Math.Round(((compraDetalle.Unidades * compraDetalle.PrecioUnidad) / 100) * compraDetalle.DescuentoPorcentaje, 2);
+                    // These discounts use the converted quantity and the PrecioUnidad with tax,
+                    // as Bruto does.
+                    decimal unidades = compraDetalle.FactorConversion.HasValue ? compraDetalle.Unidades / compraDetalle.FactorConversion.Value : compraDetalle.Unidades;
+                    decimal descuentoUnidad = Math.Round(unidades * compraDetalle.DescuentoUnidad, 2);
+                    decimal descuentoPorcentaje = Math.Round(((unidades * compraDetalle.PrecioUnidad) / 100) * compraDetalle.DescuentoPorcentaje, 2);
                     decimal descuento = descuentoUnidad + descuentoPorcentaje;  //suma de descuentos
 
-                    impuestos = Math.Round(compraDetalle.Unidades * compraDetalle.PrecioUnidad + impuestosGastosPorte - descuento - compraDetalle.BaseImponible, 2);
+                    impuestos = Math.Round(unidades * compraDetalle.PrecioUnidad + impuestosGastosPorte - descuento - compraDetalle.BaseImponible, 2);
                 }
                 else
                 {
@@ -169,8 +170,8 @@ namespace Almacen.Helpers
                 if(precioGastosPorte > 0)
                 {
                     // The per-unit shipping price is first stripped of tax when taxes are
-                    // included, then multiplied by the raw Unidades.
-                    gastosPorteDetalle = Math.Round(CalcularPrecioUnidad(precioGastosPorte, tipoImpuesto, impuestosIncluidos) * compraDetalle.Unidades, 2);
+                    // included, then multiplied by the converted quantity, as Bruto is.
+                    gastosPorteDetalle = Math.Round(CalcularPrecioUnidad(precioGastosPorte, tipoImpuesto, impuestosIncluidos) * (compraDetalle.FactorConversion.HasValue ? compraDetalle.Unidades / compraDetalle.FactorConversion.Value : compraDetalle.Unidades), 2);
                 }
             }
             catch (Exception ex)
@@ -195,13 +196,14 @@ namespace Almacen.Helpers
 
             try
             {
-                // The ratio uses the header TotalBruto from before this revaluation, so the totals
-                // must already be valued. If TotalBruto is null or zero, dividing by it throws and
-                // only the log catches it. Example: shipping 10 over gross 200 gives a factor of
-                // 0.05.
+                // The ratio uses the header TotalBruto from before this revaluation, less the
+                // shipping a previous valuation already put on the lines, so the totals must
+                // already be valued and valuing again gives the same result. If that gross is
+                // zero, dividing by it throws and only the log catches it. Example: shipping 10
+                // over gross 200 gives a factor of 0.05.
                 if(compraMaestro.TotalGastosPorte > 0)
                 {
-                    factorConversionGastosPorte = (compraMaestro.TotalGastosPorte / compraMaestro.TotalBruto.GetValueOrDefault());
+                    factorConversionGastosPorte = (compraMaestro.TotalGastosPorte / (compraMaestro.TotalBruto.GetValueOrDefault() - compraMaestro.ComprasDetalle.Sum(l => l.GastosPorte)));
                 }
 
                 // A null ComprasDetalle throws here; the error is caught and logged, and the

@@ -21,6 +21,8 @@ namespace Almacen.ViewModels.Documentos.NotaCompra
         private bool _valoradoFlag;
         private ImageSource _imagen;
         private bool _imgFlag;
+        private ObservableCollection<Almacen.Models.Almacen> _almacenes;
+        private Almacen.Models.Almacen _almacenSelected;
 
         protected override string NombreDialogoPermisos => string.Empty;
         protected override int? IdGrupoPermisoNubbix => GlobalValues.IdGrupoPermisos;
@@ -75,12 +77,38 @@ namespace Almacen.ViewModels.Documentos.NotaCompra
             }
         }
 
+        // The header's warehouse, bound by NotaCompraView's ControlCabeceraDocumento.
+        public ObservableCollection<Almacen.Models.Almacen> Almacenes
+        {
+            get => _almacenes;
+            set
+            {
+                _almacenes = value;
+                OnPropertyChanged(nameof(Almacenes));
+            }
+        }
+        public Almacen.Models.Almacen AlmacenSelected
+        {
+            get => _almacenSelected;
+            set
+            {
+                _almacenSelected = value;
+                OnPropertyChanged(nameof(AlmacenSelected));
+            }
+        }
+
         public ICommand TakeImageCommand { get; set; }
 
         protected override void CreateCommands()
         {
             base.CreateCommands();
             TakeImageCommand = new Command(TakeImageExecute);
+        }
+
+        public override async Task ProcessData()
+        {
+            await base.ProcessData();
+            Almacenes = new ObservableCollection<Almacen.Models.Almacen>(await SqliteService.GetItemsAsync<Almacen.Models.Almacen>());
         }
 
         public override async Task SetDefaultValues()
@@ -205,6 +233,9 @@ namespace Almacen.ViewModels.Documentos.NotaCompra
 
             AsignarValoresPorDefecto();
 
+            // The note's own warehouse, else the user's default one.
+            AlmacenSelected = Almacenes?.FirstOrDefault(w => w.Id == (Entity.IdAlmacen != 0 ? Entity.IdAlmacen : OpcionesUsuario?.IdAlmacen));
+
             ValoradoFlag = Entity.Valorado;
 
             Imagen = Entity.Imagen;
@@ -303,6 +334,8 @@ namespace Almacen.ViewModels.Documentos.NotaCompra
             Entity.CompraSerie = CompraSerie;
             if (CompraSerie != null)
                 Entity.IdSerie = CompraSerie.Id;
+            if (AlmacenSelected != null)
+                Entity.IdAlmacen = AlmacenSelected.Id;
             Entity.Fecha = new DateTime(Fecha.Year, Fecha.Month, Fecha.Day, Hora.Hours, Hora.Minutes, Hora.Seconds);
             // Rebuilding the line list from the screen's collection makes removed lines vanish
             // from the entity; every item must be a CompraDetalle or Cast throws on enumeration.
