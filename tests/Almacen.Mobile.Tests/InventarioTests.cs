@@ -172,7 +172,8 @@ namespace Almacen.Mobile.Tests
 
         /// <summary>
         /// Lines by hand: "+" opens the camera reader, the code it reads opens a new line's page,
-        /// saved it is in the session and in the list; tapped, its quantity is changed, then removed.
+        /// saved it is in the session and in the list; tapped, its quantity is changed, then removed;
+        /// an unknown code read by the camera sounds the error.
         /// </summary>
         [Fact]
         public async Task LineasAMano_AnadirEditarYBorrar()
@@ -199,6 +200,15 @@ namespace Almacen.Mobile.Tests
             (await Linea(l => l.Cantidad == "7")).Eliminar.Execute(null);
             await Esperar(() => PaginaActual().BindingContext == inventario && inventario.Entity.InventariosSesionDetalle.Count == 0);
             Assert.Equal(0, Consulta<int>("select count(*) from InventarioSesionDetalle"));
+
+            // A code the camera reads that is known nowhere sounds the error and opens no line.
+            var sonados = MediaPlayer.Reproducidos.Count;
+            inventario.AddLinea.Execute(null);
+            await Esperar(() => PaginaActual().BindingContext is LectorCodigoBarrasViewModel);
+            PaginaActual().SendAppearing();
+            PaginaActual().FindByName<ZXingScannerView>("lectorCodigoBarras").RaiseScanResult(new ZXing.Result("8400000000099", null, null, ZXing.BarcodeFormat.EAN_13));
+            await Esperar(() => MediaPlayer.Reproducidos.Count > sonados);
+            Assert.IsNotType<InventarioItemViewModel>(PaginaActual().BindingContext);
         }
 
         /// <summary>A tap on a line of the inventory page's list.</summary>

@@ -2,6 +2,7 @@ using Almacen.Adapter;
 using Almacen.Helpers;
 using Almacen.Models;
 using Almacen.Resources;
+using Almacen.Services.Audio;
 using Almacen.Services.WebService;
 using Almacen.ViewModels.Base;
 using Almacen.ViewModels.Buscadores;
@@ -54,7 +55,8 @@ namespace Almacen.ViewModels.Inventario
                     // The reply handler is registered before the check runs, so an answer sent
                     // during ComprobarProducto is not missed.
                     CapturarMensajeProductoExistente();
-                    await _productoComprobado.ComprobarProducto(listaCustomParamsExistencia);
+                    // A code known neither here nor on the server sounds the error.
+                    if (await _productoComprobado.ComprobarProducto(listaCustomParamsExistencia) == null) DependencyService.Get<IAudio>().PlayError();
                 }
             });
         }
