@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace Almacen
 {
-    partial class BuscarEmpleado
+    partial class BuscarRegistro
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -102,7 +102,7 @@ namespace Almacen
             buttonCancelar.TabIndex = 3;
             buttonCancelar.Text = "Cancelar";
             // 
-            // BuscarEmpleado
+            // BuscarRegistro
             // 
             AcceptButton = buttonAceptar;
             CancelButton = buttonCancelar;
@@ -111,10 +111,10 @@ namespace Almacen
             Controls.Add(panel2);
             Controls.Add(panel1);
             Font = new Font("Microsoft Sans Serif", 12F);
-            Name = "BuscarEmpleado";
+            Name = "BuscarRegistro";
             StartPosition = FormStartPosition.CenterScreen;
-            Text = "Buscar Empleado";
-            VisibleChanged += BuscarEmpleado_VisibleChanged;
+            Text = "Buscar";
+            VisibleChanged += BuscarRegistro_VisibleChanged;
             panel1.ResumeLayout(false);
             panel1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)dataGridViewArticulos).EndInit();
