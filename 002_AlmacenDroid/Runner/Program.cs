@@ -29,6 +29,8 @@ void Parar(PosixSignalContext contexto)
     contexto.Cancel = true;
     principal.Post(() =>
     {
+        // The signal may come twice (from the terminal and forwarded by dotnet run): the first one stops.
+        if (Looper.MainLooper == null) return;
         sistema.CallActivityOnPause(actividad);
         sistema.CallActivityOnStop(actividad);
         Looper.MainLooper.Quit();
