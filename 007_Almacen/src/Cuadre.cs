@@ -310,12 +310,12 @@ namespace Almacen
             string desde = dpDesde.Value.ToString("yyyy-MM-dd");
             string hasta = dpHasta.Value.ToString("yyyy-MM-dd");
             
-            // Two SELECTs joined by UNION. The first row is the part already paid on credit
+            // Two SELECTs joined by UNION ALL, so two equal sums stay two rows. The first row is the part already paid on credit
             // invoices, with IFNULL so it is 0 rather than empty. The second row is the total of
             // invoices whose pending status was cleared (pendientePago = 0) with
             // FechaPendientePago inside the chosen dates. Both rows take the same invoice-kind,
             // extra and employee filters.
-            string squ = "SELECT ifnull( SUM( total-Adeudado), 0) FROM factura WHERE TipoFactura ='Credito'  and   estado <> 'Cancelado'   " + Conditions + strFactura + s1 + "  UNION  SELECT SUM( total) FROM factura WHERE   estado <> 'Cancelado'   and pendientePago = 0 and  DATE(FechaPendientePago) BETWEEN DATE(@desde) AND DATE(@hasta)   " + Conditions + strFactura + s1;
+            string squ = "SELECT ifnull( SUM( total-Adeudado), 0) FROM factura WHERE TipoFactura ='Credito'  and   estado <> 'Cancelado'   " + Conditions + strFactura + s1 + "  UNION ALL  SELECT SUM( total) FROM factura WHERE   estado <> 'Cancelado'   and pendientePago = 0 and  DATE(FechaPendientePago) BETWEEN DATE(@desde) AND DATE(@hasta)   " + Conditions + strFactura + s1;
             mySqlDataAdapter = new MySqlDataAdapter(squ, MySqlConnection1);
             mySqlDataAdapter.SelectCommand.Parameters.AddWithValue("@idEmpleado", idEmpleado);
             mySqlDataAdapter.SelectCommand.Parameters.AddWithValue("@desde", desde);

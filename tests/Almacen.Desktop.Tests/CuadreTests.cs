@@ -104,6 +104,13 @@ namespace Almacen.Desktop.Tests
                     Assert.Equal("$100.00", Texto(cuadre, "textBoxDesembolsado"));
                     Assert.Equal("$1,800.00", Texto(cuadre, "textBoxTotalCaja"));
                     Assert.Equal("$3,050.00", Texto(cuadre, "textBoxTotalFlujo"));
+
+                    // Una factura de 200 cobrada hoy al quitarle el pendiente suma aunque iguale lo cobrado a credito.
+                    BaseDatosPrueba.Ejecutar(db.Conexion, "INSERT INTO factura (IDFactura, FechaFactura, IDusuario, IDEmpleado, Total, TipoFactura, FacturaEspeciales, estado, Adeudado, pagado, codigo, NCF, ClienteNuevo, tipoPago, pendientePago, FechaPendientePago) " +
+                        "VALUES (4, NOW(), 0, 2, 200, 'Contado', 'FACTURA', 'pago', 0, 200, 'F', '', 'N', 'efectivo', '0', NOW());");
+                    Campo<Button>(cuadre, "button1").PerformClick();
+                    correo.Esperar(9);
+                    Assert.Equal("$400.00", Texto(cuadre, "textBoxTotalCobrado"));
                 }
             }
         }
