@@ -2,8 +2,6 @@
 // one internal placeholder so that the using finds it.
 namespace Rendara.StandardEntities.Atributos { internal static class EspacioNombres { } }
 namespace Rendara.StandardEntities.Entity.CompraAlmacen { internal static class EspacioNombres { } }
-namespace Rendara.StandardEntities.Request { internal static class EspacioNombres { } }
-namespace Rendara.StandardEntitiesBase.Enums { internal static class EspacioNombres { } }
 namespace Rendara.StandardEntitiesBase.Vista { internal static class EspacioNombres { } }
 namespace Rendara.StandardEntitiesBase.WebService { internal static class EspacioNombres { } }
 namespace Rendara.Utils.AzureStorage.Extensions { internal static class EspacioNombres { } }
@@ -12,13 +10,9 @@ namespace Rendara.Utils.Indexar { internal static class EspacioNombres { } }
 namespace Rendara.Utils.ManejoListados { internal static class EspacioNombres { } }
 namespace Rendara.XamarinServiciosWebBase.Management { internal static class EspacioNombres { } }
 namespace Rendara.XamarinSqliteBase.Dao { internal static class EspacioNombres { } }
-namespace Rendara.XamarinSqliteBase.Enums { internal static class EspacioNombres { } }
 namespace Rendara.XamarinSqliteBase.Extensions { internal static class EspacioNombres { } }
-namespace Rendara.XamarinSqliteBase.Filter.Enum { internal static class EspacioNombres { } }
-namespace Rendara.XamarinSqliteBase.Filter.Order { internal static class EspacioNombres { } }
 namespace Rendara.XamarinSqliteBase.Service { internal static class EspacioNombres { } }
 namespace Rendara.XamarinViewModels.Entidades { internal static class EspacioNombres { } }
-namespace Rendara.XamarinViewModels.Filter { internal static class EspacioNombres { } }
 namespace Rendara.XamarinViewModels.Interfaces { internal static class EspacioNombres { } }
 namespace Rendara.XamarinViewModels.MessageBus { internal static class EspacioNombres { } }
 namespace Rendara.XamarinViewModels.ViewModelsBase { internal static class EspacioNombres { } }

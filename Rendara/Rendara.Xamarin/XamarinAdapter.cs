@@ -19,14 +19,11 @@ namespace Rendara.XamarinAdapter
         protected DominioAdapterBase(TEntidad entidad, TRespuesta respuesta)
         {
             Entidad = entidad;
-            Respuesta = respuesta;
             SqliteService = Locator.Instance.Resolve<ISqliteService>();
         }
 
-        /// <summary>The pair of records the adapter was made for.</summary>
+        /// <summary>The local record the adapter was made for.</summary>
         public TEntidad Entidad { get; }
-
-        public TRespuesta Respuesta { get; }
 
         protected ISqliteService SqliteService { get; }
 

@@ -30,16 +30,10 @@ namespace Rendara.XamarinLogBase
 
     public static class GlobalValues
     {
-        private static ILogManager _log;
-
-        /// <summary>
-        /// The log the libraries write to: the one set here, or else the writer registered in the
-        /// Locator.
-        /// </summary>
+        /// <summary>The log the libraries write to: the writer registered in the Locator.</summary>
         public static ILogManager LOG
         {
-            get { return _log ?? Locator.Instance.Resolve<ILogManager>(); }
-            set { _log = value; }
+            get { return Locator.Instance.Resolve<ILogManager>(); }
         }
     }
 }

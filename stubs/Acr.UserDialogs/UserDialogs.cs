@@ -2,7 +2,6 @@
 // as a device with nobody at it: a prompt comes back cancelled and a confirmation declined, and
 // loading and toasts show nothing. A test sets other answers with
 // UserDialogs.Instance = new UserDialogsSinUsuario { RespuestaConfirmacion = true, ... }.
-using System;
 using System.Drawing;
 using System.Threading.Tasks;
 
@@ -10,13 +9,11 @@ namespace Acr.UserDialogs
 {
     public enum InputType
     {
-        Default,
         Number
     }
 
     public enum ToastPosition
     {
-        Bottom,
         Top
     }
 
@@ -25,24 +22,17 @@ namespace Acr.UserDialogs
         public ToastConfig(string message) { Message = message; }
 
         public string Message { get; }
-        public Color? BackgroundColor { get; private set; }
-        public TimeSpan Duration { get; private set; } = TimeSpan.FromSeconds(3);
-        public ToastPosition Position { get; private set; }
 
-        public ToastConfig SetBackgroundColor(Color color) { BackgroundColor = color; return this; }
-        public ToastConfig SetDuration(int millis) { Duration = TimeSpan.FromMilliseconds(millis); return this; }
-        public ToastConfig SetPosition(ToastPosition position) { Position = position; return this; }
+        public ToastConfig SetBackgroundColor(Color color) { return this; }
+        public ToastConfig SetDuration(int millis) { return this; }
+        public ToastConfig SetPosition(ToastPosition position) { return this; }
     }
 
     public class PromptConfig
     {
-        public string Title { get; private set; }
-        public bool IsCancellable { get; private set; }
-        public InputType InputType { get; private set; }
-
-        public PromptConfig SetTitle(string title) { Title = title; return this; }
-        public PromptConfig SetCancellable(bool cancellable) { IsCancellable = cancellable; return this; }
-        public PromptConfig SetInputMode(InputType inputType) { InputType = inputType; return this; }
+        public PromptConfig SetTitle(string title) { return this; }
+        public PromptConfig SetCancellable(bool cancellable) { return this; }
+        public PromptConfig SetInputMode(InputType inputType) { return this; }
     }
 
     public class PromptResult

@@ -13,18 +13,6 @@ namespace Android.Content
 {
     public class Context
     {
-        /// <summary>The app's private files folder (Environment.SpecialFolder.Personal on Android).</summary>
-        public Java.IO.File FilesDir => new Java.IO.File(Environment.GetFolderPath(Environment.SpecialFolder.Personal));
-    }
-}
-
-namespace Java.IO
-{
-    public class File
-    {
-        public File(string path) { AbsolutePath = path; }
-
-        public string AbsolutePath { get; }
     }
 }
 
@@ -32,8 +20,6 @@ namespace Android.Content.PM
 {
     public enum Permission
     {
-        Denied = -1,
-        Granted = 0
     }
 
     [Flags]
@@ -140,7 +126,6 @@ namespace Android.App
     public sealed class ActivityAttribute : Attribute
     {
         public string Label { get; set; }
-        public string Icon { get; set; }
         public string Theme { get; set; }
         public bool MainLauncher { get; set; }
         public ConfigChanges ConfigurationChanges { get; set; }

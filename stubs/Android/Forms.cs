@@ -41,8 +41,6 @@ namespace Xamarin.Forms
             }
         }
 
-        public static bool IsInitialized { get; private set; }
-
         public static void Init(Context activity, Bundle bundle)
         {
             Device.PlatformServices = new Platform.Android.PlataformaSinPantalla();
@@ -50,7 +48,6 @@ namespace Xamarin.Forms
             DependencyService.Register<ISystemResourcesProvider, RecursosSistema>();
             DependencyService.Register<IDeserializer, Propiedades>();
             Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute) });
-            IsInitialized = true;
         }
     }
 
@@ -162,11 +159,6 @@ namespace Xamarin.Forms.Platform.Android
             _application?.SendStart();
         }
 
-        protected override void OnResume()
-        {
-            base.OnResume();
-        }
-
         protected override void OnStop()
         {
             base.OnStop();
@@ -176,38 +168,16 @@ namespace Xamarin.Forms.Platform.Android
 
     public class ElementChangedEventArgs<TElement> : EventArgs where TElement : Element
     {
-        public ElementChangedEventArgs(TElement oldElement, TElement newElement)
-        {
-            OldElement = oldElement;
-            NewElement = newElement;
-        }
-
-        public TElement NewElement { get; }
-
-        public TElement OldElement { get; }
     }
 
-    /// <summary>A renderer: SetElement gives it the element it shows in its Control.</summary>
-    public abstract class ViewRenderer<TView, TNativeView> where TView : View where TNativeView : new()
+    /// <summary>A renderer: no platform makes one here, so it is given no element.</summary>
+    public abstract class ViewRenderer<TView, TNativeView> where TView : View
     {
         protected ViewRenderer(Context context) { }
 
         public TView Element { get; private set; }
 
         public TNativeView Control { get; private set; }
-
-        public void SetElement(TView element)
-        {
-            var anterior = Element;
-            if (anterior != null)
-                anterior.PropertyChanged -= OnElementPropertyChanged;
-            Element = element;
-            if (Control == null)
-                Control = new TNativeView();
-            OnElementChanged(new ElementChangedEventArgs<TView>(anterior, element));
-            if (element != null)
-                element.PropertyChanged += OnElementPropertyChanged;
-        }
 
         protected virtual void OnElementChanged(ElementChangedEventArgs<TView> e) { }
 
@@ -217,20 +187,6 @@ namespace Xamarin.Forms.Platform.Android
     public class DatePickerRenderer : ViewRenderer<DatePicker, global::Android.Widget.EditText>
     {
         public DatePickerRenderer(Context context) : base(context) { }
-
-        protected override void OnElementChanged(ElementChangedEventArgs<DatePicker> e)
-        {
-            base.OnElementChanged(e);
-            if (e.NewElement != null)
-                Control.Text = e.NewElement.Date.ToString(e.NewElement.Format);
-        }
-
-        protected override void OnElementPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
-        {
-            base.OnElementPropertyChanged(sender, e);
-            if (e.PropertyName == DatePicker.DateProperty.PropertyName || e.PropertyName == DatePicker.FormatProperty.PropertyName)
-                Control.Text = Element.Date.ToString(Element.Format);
-        }
     }
 }
 

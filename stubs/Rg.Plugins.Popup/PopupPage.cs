@@ -1,7 +1,6 @@
 // Stand-in for Rg.Plugins.Popup (not served here): a popup page and the stack of open popups, kept
 // in memory. Pushing a popup makes it appear and removing it makes it disappear; nothing is drawn.
 using System.Collections.Generic;
-using System.Linq;
 using System.Threading.Tasks;
 using Rg.Plugins.Popup.Pages;
 using Xamarin.Forms;
@@ -21,14 +20,6 @@ namespace Rg.Plugins.Popup.Pages
 
         /// <summary>A tap outside the popup: it closes when this answers true.</summary>
         protected virtual bool OnBackgroundClicked() => CloseWhenBackgroundIsClicked;
-
-        public async Task SendBackgroundClick()
-        {
-            if (OnBackgroundClicked() && Services.PopupNavigation.Instance.PopupStack.Contains(this))
-            {
-                await Services.PopupNavigation.Instance.RemovePageAsync(this);
-            }
-        }
     }
 }
 
@@ -68,10 +59,4 @@ namespace Rg.Plugins.Popup.Services
             }
         }
     }
-}
-
-// Named only in usings so far.
-namespace Rg.Plugins.Popup.Extensions
-{
-    internal static class EspacioNombres { }
 }

@@ -9,7 +9,6 @@ namespace SQLiteNetExtensions.Attributes
     [Flags]
     public enum CascadeOperation
     {
-        None = 0,
         CascadeRead = 1,
         CascadeInsert = 2,
         CascadeDelete = 4,

@@ -10,24 +10,19 @@ namespace Plugin.Media.Abstractions
 {
     public enum PhotoSize
     {
-        Small,
-        Medium,
-        Large,
-        Full,
         Custom
     }
 
     public enum CameraDevice
     {
-        Rear,
-        Front
+        Rear
     }
 
     public class StoreCameraMediaOptions
     {
         public bool SaveToAlbum { get; set; }
         public int CompressionQuality { get; set; } = 100;
-        public PhotoSize PhotoSize { get; set; } = PhotoSize.Full;
+        public PhotoSize PhotoSize { get; set; }
         public int CustomPhotoSize { get; set; } = 100;
         public CameraDevice DefaultCamera { get; set; }
         public string Directory { get; set; }

@@ -1512,33 +1512,9 @@ namespace Almacen.Resources {
             }
         }
         
-        internal static string MensajeCierreSinId {
-            get {
-                return ResourceManager.GetString("MensajeCierreSinId", resourceCulture);
-            }
-        }
-        
-        internal static string MensajeCierreSinSesiones {
-            get {
-                return ResourceManager.GetString("MensajeCierreSinSesiones", resourceCulture);
-            }
-        }
-        
         internal static string MensajeConflictoModal {
             get {
                 return ResourceManager.GetString("MensajeConflictoModal", resourceCulture);
-            }
-        }
-        
-        internal static string MensajeConflictoRegistroDuplicado {
-            get {
-                return ResourceManager.GetString("MensajeConflictoRegistroDuplicado", resourceCulture);
-            }
-        }
-        
-        internal static string MensajeConflictoRegistroUnicoDuplicado {
-            get {
-                return ResourceManager.GetString("MensajeConflictoRegistroUnicoDuplicado", resourceCulture);
             }
         }
         
