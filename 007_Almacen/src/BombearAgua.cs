@@ -4,9 +4,5 @@ namespace Almacen
 {
     public partial class BombearAgua : Form
     {
-        public BombearAgua()
-        {
-            InitializeComponent();
-        }
     }
 }

@@ -8,9 +8,5 @@ namespace Almacen
     /// </summary>
     public partial class Iniciar_Dia : Form
     {
-        public Iniciar_Dia()
-        {
-            InitializeComponent();
-        }
     }
 }

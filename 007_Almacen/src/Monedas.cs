@@ -8,9 +8,5 @@ namespace Almacen
     /// </summary>
     public partial class Monedas : Form
     {
-        public Monedas()
-        {
-            InitializeComponent();
-        }
     }
 }

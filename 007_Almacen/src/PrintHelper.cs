@@ -17,7 +17,6 @@ namespace Almacen
         public Brush PrintBrush { get; set; }
         public RectangleF LayoutRectangle { get; set; }
         public StringFormat StringFormat { get; set; }
-        public int Pagina { get; set; }
         public Pen BlackPen { get; set; }
         public Rectangle Rect { get; set; }
 
@@ -37,7 +36,6 @@ namespace Almacen
             PrintBrush = printBrush;
             LayoutRectangle = layoutRectangle;
             StringFormat = stringFormat;
-            Pagina = pagina;
         }
 
         public PrintHelper(Pen blackPen, Rectangle rect)

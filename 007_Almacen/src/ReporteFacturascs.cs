@@ -8,9 +8,5 @@ namespace Almacen
     /// </summary>
     public partial class ReporteFacturascs : Form
     {
-        public ReporteFacturascs()
-        {
-            InitializeComponent();
-        }
     }
 }

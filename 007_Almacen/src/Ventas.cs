@@ -8,9 +8,5 @@ namespace Almacen
     /// </summary>
     public partial class Ventas : Form
     {
-        public Ventas()
-        {
-            InitializeComponent();
-        }
     }
 }

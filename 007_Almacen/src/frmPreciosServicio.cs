@@ -8,9 +8,5 @@ namespace Almacen
     /// </summary>
     public partial class frmPreciosServicio : Form
     {
-        public frmPreciosServicio()
-        {
-            InitializeComponent();
-        }
     }
 }

@@ -8,9 +8,5 @@ namespace Almacen
     /// </summary>
     public partial class frmTerminosCondiciones : Form
     {
-        public frmTerminosCondiciones()
-        {
-            InitializeComponent();
-        }
     }
 }
