@@ -93,8 +93,7 @@ namespace Almacen.Mobile.Tests
             await Navegacion.NavigateBackAsync();
             await Esperar(() => pedido.ListaPedidoCompraFromNubbix?.Count == 1 && !pedido.Busy);
             pedido.AceptCommand.Execute(null);
-            await Esperar(() => PaginaActual().BindingContext is NotaCompraViewModel n && n.DocumentosDetalle?.Count == 2 && !n.Busy);
-            var nota = (NotaCompraViewModel)PaginaActual().BindingContext;
+            var nota = await Pagina<NotaCompraViewModel>(n => n.DocumentosDetalle?.Count == 2);
 
             Assert.Equal("PC1", nota.Entity.NumeroPedido);
             Assert.Equal(new[] { "Harina:50", "Leche:12" }, nota.DocumentosDetalle.Cast<CompraDetalle>().Select(l => $"{l.Detalle}:{l.Unidades:0.##}"));
@@ -172,8 +171,7 @@ namespace Almacen.Mobile.Tests
         {
             var lista = await AbrirNotas(false);
             lista.AddItemCommand.Execute(null);
-            await Esperar(() => PaginaActual().BindingContext is NotaCompraViewModel n && n.Entity != null && n.Almacenes != null && !n.Busy);
-            var nota = (NotaCompraViewModel)PaginaActual().BindingContext;
+            var nota = await Pagina<NotaCompraViewModel>(n => n.Entity != null && n.Almacenes != null);
             nota.NumeroDocumento = "A2";
             nota.AlmacenSelected = nota.Almacenes.Single(a => a.IdNubbix == 3);
 
@@ -202,19 +200,16 @@ namespace Almacen.Mobile.Tests
             await Esperar(EnElMenu);
             await new SQLiteAsyncConnection(_ruta).ExecuteAsync("update OpcionesUsuario set IdEstadoDocumento = (select Id from EstadoDocumento where IdNubbix = 1), IdSerie = (select Id from Serie where IdNubbix = 7)");
             await Navegacion.NavigateToAsync<PedidoCompraListaViewModel>();
-            await Esperar(() => PaginaActual().BindingContext is PedidoCompraListaViewModel l && !l.Busy);
-            var lista = (PedidoCompraListaViewModel)PaginaActual().BindingContext;
+            var lista = await Pagina<PedidoCompraListaViewModel>();
             lista.AddItemCommand.Execute(null);
-            await Esperar(() => PaginaActual().BindingContext is PedidoCompraViewModel p && p.Entity != null && !p.Busy);
-            var pedido = (PedidoCompraViewModel)PaginaActual().BindingContext;
+            var pedido = await Pagina<PedidoCompraViewModel>(p => p.Entity != null);
             pedido.NumeroDocumento = "P7";
             pedido.Cuenta = (await Locator.Instance.Resolve<Rendara.XamarinSqliteBase.ISqliteService>().GetItemsAsync<Proveedor>(p => p.IdNubbix == 9)).Single();
 
             foreach (var (codigo, unidades) in new[] { ("840000000003", 4), ("840000000004", 6) })
             {
                 await pedido.CompletedLecturaAction(codigo);
-                await Esperar(() => PaginaActual().BindingContext is PedidoCompraDetalleViewModel d && d.Producto != null && !d.Busy);
-                var linea = (PedidoCompraDetalleViewModel)PaginaActual().BindingContext;
+                var linea = await Pagina<PedidoCompraDetalleViewModel>(d => d.Producto != null);
                 linea.AlmacenSelected = linea.Almacenes.Single(a => a.IdNubbix == 3);
                 linea.Unidades = unidades;
                 linea.PrecioUnidad = 1.5m;

@@ -234,8 +234,7 @@ namespace Almacen.Mobile.Tests
         {
             await EntrarEnLinea();
             await Navegacion.NavigateToAsync<ProductosNoInventarioViewModel>();
-            await Esperar(() => PaginaActual().BindingContext is ProductosNoInventarioViewModel p && p.AlmacenesList?.Count == 2 && !p.Busy);
-            var noInventario = (ProductosNoInventarioViewModel)PaginaActual().BindingContext;
+            var noInventario = await Pagina<ProductosNoInventarioViewModel>(p => p.AlmacenesList?.Count == 2);
             noInventario.AlmacenSelected = noInventario.AlmacenesList.Single(a => a.IdNubbix == 3);
             noInventario.Buscar.Execute(null);
             await Esperar(() => PaginaActual().BindingContext is ListaProductosSinInventariarViewModel l && l.InventarioSesionDetallesListNull.Count == 2);
@@ -243,8 +242,7 @@ namespace Almacen.Mobile.Tests
 
             lista.InventarioSesionDetallesListNull.Single(l => l.NombreProducto == "Leche").Cantidad = 4;
             lista.Salvar.Execute(null);
-            await Esperar(() => PaginaActual().BindingContext is InventarioViewModel i && i.Entity?.InventariosSesionDetalle?.Count == 1 && !i.Busy);
-            var inventario = (InventarioViewModel)PaginaActual().BindingContext;
+            var inventario = await Pagina<InventarioViewModel>(i => i.Entity?.InventariosSesionDetalle?.Count == 1);
             Assert.Equal(Consulta<int>("select Id from Articulo where IdNubbix = 32"), Consulta<int>("select IdProductoServicio from InventarioSesionDetalle where coalesce(IdNubbix, 0) = 0"));
             var sesion = Assert.Single(_datos.Tabla("InventarioSesion"));
             Assert.Equal((3, 11, 0), (Datos.Int(sesion, "IdAlmacen"), Datos.Int(sesion, "IdPersona"), Datos.Arr(sesion, "InventariosSesionDetalle").Count));

@@ -28,18 +28,15 @@ namespace Almacen.Mobile.Tests
         /// <summary>The picker page of that view model once it has listed its rows.</summary>
         private static async Task<B> Buscador<B>() where B : ViewModelBase
         {
-            await Esperar(() => PaginaActual().BindingContext is B b && !b.Busy && ((System.Collections.ICollection)typeof(B).GetProperty("ItemsFiltrados").GetValue(b)).Count > 0);
-            return (B)PaginaActual().BindingContext;
+            return await Pagina<B>(b => ((System.Collections.ICollection)typeof(B).GetProperty("ItemsFiltrados").GetValue(b)).Count > 0);
         }
 
         /// <summary>A new delivery note of the older screens, opened from their list's "+".</summary>
         private async Task<AlbaranDetalleViewModel> AlbaranNuevo()
         {
             await Navegacion.NavigateToAsync<ListaAlbaranesViewModel>();
-            await Esperar(() => PaginaActual().BindingContext is ListaAlbaranesViewModel l && !l.Busy);
-            ((ListaAlbaranesViewModel)PaginaActual().BindingContext).AddLinea.Execute(null);
-            await Esperar(() => PaginaActual().BindingContext is AlbaranDetalleViewModel d && d.Almacenes?.Count == 2 && !d.Busy);
-            return (AlbaranDetalleViewModel)PaginaActual().BindingContext;
+            (await Pagina<ListaAlbaranesViewModel>()).AddLinea.Execute(null);
+            return await Pagina<AlbaranDetalleViewModel>(d => d.Almacenes?.Count == 2);
         }
 
         /// <summary>
