@@ -199,6 +199,10 @@ namespace Almacen.Mobile.Tests
 
         protected static INavigationService Navegacion => Locator.Instance.Resolve<INavigationService>();
 
+        /// <summary>Every element below that one, as the page holds them.</summary>
+        protected static IEnumerable<Element> Elementos(Element elemento) =>
+            ((IElementController)elemento).LogicalChildren.SelectMany(h => Elementos(h).Prepend(h));
+
         /// <summary>The page of that view model once it has loaded (and shows what lista asks for).</summary>
         protected static async Task<T> Pagina<T>(Func<T, bool> lista = null) where T : Rendara.XamarinViewModels.ViewModelBase
         {

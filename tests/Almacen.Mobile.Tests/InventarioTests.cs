@@ -184,20 +184,20 @@ namespace Almacen.Mobile.Tests
             // Shown on the screen (the headless platform draws none), the reader turns the camera on.
             PaginaActual().SendAppearing();
             PaginaActual().FindByName<ZXingScannerView>("lectorCodigoBarras").RaiseScanResult(new ZXing.Result("8400000000032", null, null, ZXing.BarcodeFormat.EAN_13));
-            var linea = await Linea(l => l.ProductoServicio?.Nombre == "Leche");
+            var linea = await Pagina<InventarioItemViewModel>(l => l.ProductoServicio?.Nombre == "Leche");
             linea.Cantidad = "5";
             linea.Salvar.Execute(null);
             await Esperar(() => PaginaActual().BindingContext == inventario && inventario.Entity.InventariosSesionDetalle.SingleOrDefault()?.Cantidad == 5);
 
             Tocar(inventario.Entity.InventariosSesionDetalle[0]);
-            linea = await Linea(l => l.Cantidad == "5");
+            linea = await Pagina<InventarioItemViewModel>(l => l.Cantidad == "5");
             linea.Cantidad = "7";
             linea.Salvar.Execute(null);
             await Esperar(() => PaginaActual().BindingContext == inventario && inventario.Entity.InventariosSesionDetalle.SingleOrDefault()?.Cantidad == 7);
             Assert.Equal(7m, Consulta<decimal>("select Cantidad from InventarioSesionDetalle"));
 
             Tocar(inventario.Entity.InventariosSesionDetalle[0]);
-            (await Linea(l => l.Cantidad == "7")).Eliminar.Execute(null);
+            (await Pagina<InventarioItemViewModel>(l => l.Cantidad == "7")).Eliminar.Execute(null);
             await Esperar(() => PaginaActual().BindingContext == inventario && inventario.Entity.InventariosSesionDetalle.Count == 0);
             Assert.Equal(0, Consulta<int>("select count(*) from InventarioSesionDetalle"));
 
@@ -214,14 +214,7 @@ namespace Almacen.Mobile.Tests
         /// <summary>A tap on a line of the inventory page's list.</summary>
         private static void Tocar(InventarioSesionDetalle linea)
         {
-            IEnumerable<Element> Bajo(Element e) => ((IElementController)e).LogicalChildren.SelectMany(h => Bajo(h).Prepend(h));
-            Bajo(PaginaActual()).OfType<ListView>().Single().SelectedItem = linea;
-        }
-
-        private static async Task<InventarioItemViewModel> Linea(Func<InventarioItemViewModel, bool> cargada)
-        {
-            await Esperar(() => PaginaActual().BindingContext is InventarioItemViewModel l && !l.Busy && cargada(l));
-            return (InventarioItemViewModel)PaginaActual().BindingContext;
+            Elementos(PaginaActual()).OfType<ListView>().Single().SelectedItem = linea;
         }
 
         /// <summary>

@@ -41,12 +41,9 @@ namespace Almacen.Mobile.Tests
         {
             await Esperar(() => PopupNavigation.Instance.PopupStack.LastOrDefault() is ModalEscanerView);
             var modal = PopupNavigation.Instance.PopupStack.Last();
-            Botones(modal).Single(b => b.Text == Texto(boton)).SendClicked();
+            Elementos(modal).OfType<Button>().Single(b => b.Text == Texto(boton)).SendClicked();
             await Esperar(() => !PopupNavigation.Instance.PopupStack.Any());
         }
-
-        private static IEnumerable<Button> Botones(Element elemento) =>
-            ((IElementController)elemento).LogicalChildren.SelectMany(h => h is Button b ? new[] { b } : Botones(h));
 
         /// <summary>
         /// A product's stock in two warehouses as the server has it, opened from the product's
