@@ -1,6 +1,6 @@
 namespace Almacen
 {
-    partial class HistorialEgreso
+    partial class HistorialProveedor
     {
         /// <summary>
         ///  Required designer variable.
@@ -64,7 +64,6 @@ namespace Almacen
             this.labelTitulo.Location = new System.Drawing.Point(12, 15);
             this.labelTitulo.Name = "labelTitulo";
             this.labelTitulo.TabIndex = 0;
-            this.labelTitulo.Text = "Historial Egreso";
             // 
             // labelComboBoxProveedor
             // 
@@ -176,7 +175,7 @@ namespace Almacen
             this.labelTotales.TabIndex = 11;
             this.labelTotales.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // HistorialEgreso
+            // HistorialProveedor
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -186,8 +185,7 @@ namespace Almacen
             this.Controls.Add(this.panelCampos);
             this.Controls.Add(this.panelTitulo);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-            this.Name = "HistorialEgreso";
-            this.Text = "Historial Egreso";
+            this.Name = "HistorialProveedor";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.panelTitulo.ResumeLayout(false);
@@ -204,14 +202,14 @@ namespace Almacen
         private System.Windows.Forms.Label labelTitulo;
         private System.Windows.Forms.Panel panelCampos;
         private System.Windows.Forms.Label labelComboBoxProveedor;
-        private System.Windows.Forms.ComboBox comboBoxProveedor;
+        protected System.Windows.Forms.ComboBox comboBoxProveedor;
         private System.Windows.Forms.Label labelDateTimePickerDesde;
-        private System.Windows.Forms.DateTimePicker dateTimePickerDesde;
+        protected System.Windows.Forms.DateTimePicker dateTimePickerDesde;
         private System.Windows.Forms.Label labelDateTimePickerHasta;
-        private System.Windows.Forms.DateTimePicker dateTimePickerHasta;
+        protected System.Windows.Forms.DateTimePicker dateTimePickerHasta;
         private System.Windows.Forms.Button buttonBuscar;
         private System.Windows.Forms.Button buttonImprimir;
-        private System.Windows.Forms.DataGridView dataGridView1;
-        private System.Windows.Forms.Label labelTotales;
+        protected System.Windows.Forms.DataGridView dataGridView1;
+        protected System.Windows.Forms.Label labelTotales;
     }
 }
