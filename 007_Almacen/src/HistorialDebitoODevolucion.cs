@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using System.Windows.Forms;
 
@@ -8,29 +7,17 @@ namespace Almacen
     /// Historial de debitos o devoluciones a facturas de compra (tabla debitodevolucion) por
     /// periodo.
     /// </summary>
-    public partial class HistorialDebitoODevolucion : Form
+    public class HistorialDebitoODevolucion : HistorialPeriodo
     {
-        public HistorialDebitoODevolucion()
+        public HistorialDebitoODevolucion() : base("Historial Debito o Devolucion", "Historial de Debito o Devolucion")
         {
-            InitializeComponent();
-            dateTimePickerDesde.Value = DateTime.Today.AddDays(1 - DateTime.Today.Day);
+            dataGridView1.CellDoubleClick += dataGridView1_CellDoubleClick;
         }
 
-        public void cargar()
+        public override void cargar()
         {
-            DataTable tabla = ReporteTabla.Llenar("SELECT d.id AS No, d.fecha AS Fecha, CONCAT(f.codigo, '-', f.idFacrturaCompra) AS Factura, p.nombre AS Proveedor, FORMAT(d.total, 2) AS Total, d.estado AS Estado FROM debitodevolucion d JOIN facturacompra f ON f.idFacrturaCompra = d.IDFactura LEFT JOIN proveedores p ON p.id = f.IDProveedor WHERE d.estado <> 'Cancelado' AND DATE(d.fecha) BETWEEN @desde AND @hasta ORDER BY d.id DESC", "@desde", dateTimePickerDesde.Value.Date, "@hasta", dateTimePickerHasta.Value.Date);
-            dataGridView1.DataSource = tabla;
+            DataTable tabla = Listar("SELECT d.id AS No, d.fecha AS Fecha, CONCAT(f.codigo, '-', f.idFacrturaCompra) AS Factura, p.nombre AS Proveedor, FORMAT(d.total, 2) AS Total, d.estado AS Estado FROM debitodevolucion d JOIN facturacompra f ON f.idFacrturaCompra = d.IDFactura LEFT JOIN proveedores p ON p.id = f.IDProveedor WHERE d.estado <> 'Cancelado' AND DATE(d.fecha) BETWEEN @desde AND @hasta ORDER BY d.id DESC");
             labelTotales.Text = "Documentos : " + tabla.Rows.Count + "     Total : " + ReporteTabla.Monto(ReporteTabla.Sumar(tabla, "Total"));
-        }
-
-        private void buttonBuscar_Click(object sender, EventArgs e)
-        {
-            cargar();
-        }
-
-        private void buttonImprimir_Click(object sender, EventArgs e)
-        {
-            ReporteTabla.Imprimir("Historial de Debito o Devolucion", ReporteTabla.Periodo(dateTimePickerDesde, dateTimePickerHasta), (DataTable)dataGridView1.DataSource, labelTotales.Text);
         }
 
         private void dataGridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)

@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using System.Windows.Forms;
 
@@ -7,29 +6,17 @@ namespace Almacen
     /// <summary>
     /// Historial de notas de credito (NT-n) por periodo; doble clic abre la factura acreditada.
     /// </summary>
-    public partial class HistorialNotaCredito : Form
+    public class HistorialNotaCredito : HistorialPeriodo
     {
-        public HistorialNotaCredito()
+        public HistorialNotaCredito() : base("Historial Nota de Credito", "Historial de Notas de Credito")
         {
-            InitializeComponent();
-            dateTimePickerDesde.Value = DateTime.Today.AddDays(1 - DateTime.Today.Day);
+            dataGridView1.CellDoubleClick += dataGridView1_CellDoubleClick;
         }
 
-        public void cargar()
+        public override void cargar()
         {
-            DataTable tabla = ReporteTabla.Llenar("SELECT CONCAT('NT-', n.id) AS Codigo, n.Fecha, CONCAT(f.Codigo, '-', f.IDFactura) AS Factura, f.NCF, IF(f.ClienteNuevo = 'Y', f.NombreCliente, u.Nombre) AS Cliente, FORMAT(n.ITBIS, 2) AS ITBIS, FORMAT(n.total, 2) AS Total, n.estado AS Estado FROM notacredito n JOIN factura f ON f.IDFactura = n.IDFactura LEFT JOIN usuarios u ON u.id = f.IDusuario WHERE n.estado <> 'Cancelado' AND DATE(n.Fecha) BETWEEN @desde AND @hasta ORDER BY n.id DESC", "@desde", dateTimePickerDesde.Value.Date, "@hasta", dateTimePickerHasta.Value.Date);
-            dataGridView1.DataSource = tabla;
+            DataTable tabla = Listar("SELECT CONCAT('NT-', n.id) AS Codigo, n.Fecha, CONCAT(f.Codigo, '-', f.IDFactura) AS Factura, f.NCF, IF(f.ClienteNuevo = 'Y', f.NombreCliente, u.Nombre) AS Cliente, FORMAT(n.ITBIS, 2) AS ITBIS, FORMAT(n.total, 2) AS Total, n.estado AS Estado FROM notacredito n JOIN factura f ON f.IDFactura = n.IDFactura LEFT JOIN usuarios u ON u.id = f.IDusuario WHERE n.estado <> 'Cancelado' AND DATE(n.Fecha) BETWEEN @desde AND @hasta ORDER BY n.id DESC");
             labelTotales.Text = "Notas : " + tabla.Rows.Count + "     ITBIS : " + ReporteTabla.Monto(ReporteTabla.Sumar(tabla, "ITBIS")) + "     Total : " + ReporteTabla.Monto(ReporteTabla.Sumar(tabla, "Total"));
-        }
-
-        private void buttonBuscar_Click(object sender, EventArgs e)
-        {
-            cargar();
-        }
-
-        private void buttonImprimir_Click(object sender, EventArgs e)
-        {
-            ReporteTabla.Imprimir("Historial de Notas de Credito", ReporteTabla.Periodo(dateTimePickerDesde, dateTimePickerHasta), (DataTable)dataGridView1.DataSource, labelTotales.Text);
         }
 
         private void dataGridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)

@@ -1,6 +1,6 @@
 namespace Almacen
 {
-    partial class HistorialNotaCredito
+    partial class HistorialPeriodo
     {
         /// <summary>
         ///  Required designer variable.
@@ -62,7 +62,6 @@ namespace Almacen
             this.labelTitulo.Location = new System.Drawing.Point(12, 15);
             this.labelTitulo.Name = "labelTitulo";
             this.labelTitulo.TabIndex = 0;
-            this.labelTitulo.Text = "Historial Nota de Credito";
             // 
             // labelDateTimePickerDesde
             // 
@@ -143,7 +142,6 @@ namespace Almacen
             this.dataGridView1.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dataGridView1.Size = new System.Drawing.Size(800, 400);
             this.dataGridView1.TabIndex = 8;
-            this.dataGridView1.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellDoubleClick);
             // 
             // labelTotales
             // 
@@ -156,7 +154,7 @@ namespace Almacen
             this.labelTotales.TabIndex = 9;
             this.labelTotales.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // HistorialNotaCredito
+            // HistorialPeriodo
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -166,8 +164,7 @@ namespace Almacen
             this.Controls.Add(this.panelCampos);
             this.Controls.Add(this.panelTitulo);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-            this.Name = "HistorialNotaCredito";
-            this.Text = "Historial Nota de Credito";
+            this.Name = "HistorialPeriodo";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.panelTitulo.ResumeLayout(false);
@@ -184,12 +181,12 @@ namespace Almacen
         private System.Windows.Forms.Label labelTitulo;
         private System.Windows.Forms.Panel panelCampos;
         private System.Windows.Forms.Label labelDateTimePickerDesde;
-        private System.Windows.Forms.DateTimePicker dateTimePickerDesde;
+        protected System.Windows.Forms.DateTimePicker dateTimePickerDesde;
         private System.Windows.Forms.Label labelDateTimePickerHasta;
-        private System.Windows.Forms.DateTimePicker dateTimePickerHasta;
+        protected System.Windows.Forms.DateTimePicker dateTimePickerHasta;
         private System.Windows.Forms.Button buttonBuscar;
         private System.Windows.Forms.Button buttonImprimir;
-        private System.Windows.Forms.DataGridView dataGridView1;
-        private System.Windows.Forms.Label labelTotales;
+        protected System.Windows.Forms.DataGridView dataGridView1;
+        protected System.Windows.Forms.Label labelTotales;
     }
 }
