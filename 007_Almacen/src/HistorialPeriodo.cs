@@ -6,7 +6,7 @@ namespace Almacen
 {
     /// <summary>
     /// The history windows over a period alone (HistorialDesembolso, HistorialDocumentoCancelado,
-    /// HistorialDebitoODevolucion, HistorialNotaCredito): each gives its title and the title of its
+    /// HistorialDebitoODevolucion, HistorialNotaCredito, InformeEgreso): each gives its title and the title of its
     /// printout, and fills the list in cargar.
     /// </summary>
     public abstract partial class HistorialPeriodo : Form
