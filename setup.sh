@@ -1,15 +1,20 @@
 #!/usr/bin/env bash
-# Once per machine: the Debian packages the desktop till needs (aiosmtpd stands in for the SMTP host,
-# pyftpdlib for the backups' FTP host), MariaDB and CUPS (with a PDF printer) started,
+# Once per machine: the Debian packages the desktop till needs (the en_US.UTF-8 locale; aiosmtpd stands in for
+# the SMTP host, pyftpdlib for the backups' FTP host), MariaDB and CUPS (with a PDF printer) started,
 # and the database user that config.json names. Safe to run again.
 set -e
 export DEBIAN_FRONTEND=noninteractive
 if ! command -v mono >/dev/null || ! command -v mariadb >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v lpadmin >/dev/null \
-    || ! command -v aiosmtpd >/dev/null || ! /usr/bin/python3 -c 'import pyftpdlib' 2>/dev/null; then
+    || ! command -v aiosmtpd >/dev/null || ! /usr/bin/python3 -c 'import pyftpdlib' 2>/dev/null || ! command -v locale-gen >/dev/null; then
     apt-get update
     apt-get install -y --no-install-recommends mono-devel libmono-system-windows-forms4.0-cil \
         xvfb xauth mariadb-server mariadb-client cups printer-driver-cups-pdf python3-aiosmtpd \
-        python3-pyftpdlib
+        python3-pyftpdlib locales
+fi
+# The locale the README's start commands use: the till writes and reads its totals with "$"
+if ! locale -a | grep -qi '^en_US\.utf-\?8$'; then
+    sed -i 's/^# *\(en_US\.UTF-8 UTF-8\)/\1/' /etc/locale.gen
+    locale-gen
 fi
 # Azurite, the Azure storage emulator from npm that stands in for the mobile app's storage account
 command -v azurite-blob >/dev/null || npm install -g azurite

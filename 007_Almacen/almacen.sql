@@ -415,7 +415,8 @@ CREATE TABLE IF NOT EXISTS `reporte_vendedores` (
 );
 
 CREATE TABLE IF NOT EXISTS `detalle_reporte_vendedores` (
-  `idreporte_vendedores` int DEFAULT NULL
+  `idreporte_vendedores` int DEFAULT NULL,
+  `IDFactura` int DEFAULT NULL
 );
 
 -- Igual que la del migrador: el paso 99 la cambia antes de que la cree.

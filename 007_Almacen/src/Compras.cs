@@ -389,7 +389,8 @@ namespace Almacen
                                 // of that table must not change.
                                 withBlock.textBoxPrecioestablecido.Text = ds.Rows[0][15].ToString();
                                 withBlock.textBoxMinimopermitido.Text = ds.Rows[0]["precioMinimo"].ToString().ToString();
-                                withBlock.precioPorMayor = decimal.Parse(ds.Rows[0]["PrecioPormayor"].ToString());
+                                // An article sold by the unit only has no wholesale price (NULL): it stays 0.
+                                withBlock.precioPorMayor = decimal.TryParse(ds.Rows[0]["PrecioPormayor"].ToString(), out decimal porMayor) ? porMayor : 0;
                                 withBlock.unidades = decimal.Parse(ds.Rows[0]["Unidades"].ToString());
                                 // If no minimum price is stored, the minimum for a retail unit is
                                 // purchase price per unit plus margin. For example, PrecioCompra

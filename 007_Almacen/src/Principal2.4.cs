@@ -560,7 +560,7 @@ public partial class Principal2 : Form
 
         try
         {
-            DesdeFacturaAnterior FactAnterior = new DesdeFacturaAnterior();
+            using DesdeFacturaAnterior FactAnterior = new DesdeFacturaAnterior();
             // MINotaDeCredito is reused between clicks. Every field set below overwrites the
             // values left by the last invoice.
             MINotaDeCredito.facturaModoF = false;
@@ -684,7 +684,7 @@ public partial class Principal2 : Form
             MIDebitoODevolucion = new DebitoODevolucion();
         }
 
-        DesdeFacturaAnterior FactAnterior = new DesdeFacturaAnterior();
+        using DesdeFacturaAnterior FactAnterior = new DesdeFacturaAnterior();
         FactAnterior.facturacompra = true;
         try
         {
@@ -847,7 +847,7 @@ public partial class Principal2 : Form
         MIBuscarUsuario.Show();
         esconderVentanas();
 
-        ObtenerCliente obtenerCliente = new ObtenerCliente();
+        using ObtenerCliente obtenerCliente = new ObtenerCliente();
         if (obtenerCliente.ShowDialog() == DialogResult.OK)
         {
             MySqlConnection SQLConnection = new MySqlConnection(ConexionDB.obtenerConexion());

@@ -37,6 +37,11 @@ namespace Almacen
             this.dateTimePickerHasta = new System.Windows.Forms.DateTimePicker();
             this.buttonBuscar = new System.Windows.Forms.Button();
             this.buttonImprimir = new System.Windows.Forms.Button();
+            this.labelVendedor = new System.Windows.Forms.Label();
+            this.comboBoxVendedor = new System.Windows.Forms.ComboBox();
+            this.labelComision = new System.Windows.Forms.Label();
+            this.textBoxComision = new System.Windows.Forms.TextBox();
+            this.buttonGenerarReporte = new System.Windows.Forms.Button();
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
             this.labelTotales = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
@@ -116,6 +121,47 @@ namespace Almacen
             this.buttonImprimir.UseVisualStyleBackColor = true;
             this.buttonImprimir.Click += new System.EventHandler(this.buttonImprimir_Click);
             // 
+            // labelVendedor
+            // 
+            this.labelVendedor.AutoSize = true;
+            this.labelVendedor.Location = new System.Drawing.Point(567, 12);
+            this.labelVendedor.Name = "labelVendedor";
+            this.labelVendedor.TabIndex = 7;
+            this.labelVendedor.Text = "Vendedor";
+            // 
+            // comboBoxVendedor
+            // 
+            this.comboBoxVendedor.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxVendedor.Location = new System.Drawing.Point(567, 32);
+            this.comboBoxVendedor.Name = "comboBoxVendedor";
+            this.comboBoxVendedor.Size = new System.Drawing.Size(220, 24);
+            this.comboBoxVendedor.TabIndex = 8;
+            // 
+            // labelComision
+            // 
+            this.labelComision.AutoSize = true;
+            this.labelComision.Location = new System.Drawing.Point(802, 12);
+            this.labelComision.Name = "labelComision";
+            this.labelComision.TabIndex = 9;
+            this.labelComision.Text = "% Comision";
+            // 
+            // textBoxComision
+            // 
+            this.textBoxComision.Location = new System.Drawing.Point(802, 32);
+            this.textBoxComision.Name = "textBoxComision";
+            this.textBoxComision.Size = new System.Drawing.Size(80, 24);
+            this.textBoxComision.TabIndex = 10;
+            // 
+            // buttonGenerarReporte
+            // 
+            this.buttonGenerarReporte.Location = new System.Drawing.Point(897, 28);
+            this.buttonGenerarReporte.Name = "buttonGenerarReporte";
+            this.buttonGenerarReporte.Size = new System.Drawing.Size(150, 32);
+            this.buttonGenerarReporte.TabIndex = 11;
+            this.buttonGenerarReporte.Text = "Generar Reporte";
+            this.buttonGenerarReporte.UseVisualStyleBackColor = true;
+            this.buttonGenerarReporte.Click += new System.EventHandler(this.buttonGenerarReporte_Click);
+            // 
             // panelCampos
             // 
             this.panelCampos.Controls.Add(this.labelDateTimePickerDesde);
@@ -124,6 +170,11 @@ namespace Almacen
             this.panelCampos.Controls.Add(this.dateTimePickerHasta);
             this.panelCampos.Controls.Add(this.buttonBuscar);
             this.panelCampos.Controls.Add(this.buttonImprimir);
+            this.panelCampos.Controls.Add(this.labelVendedor);
+            this.panelCampos.Controls.Add(this.comboBoxVendedor);
+            this.panelCampos.Controls.Add(this.labelComision);
+            this.panelCampos.Controls.Add(this.textBoxComision);
+            this.panelCampos.Controls.Add(this.buttonGenerarReporte);
             this.panelCampos.Dock = System.Windows.Forms.DockStyle.Top;
             this.panelCampos.Location = new System.Drawing.Point(0, 65);
             this.panelCampos.Name = "panelCampos";
@@ -189,6 +240,11 @@ namespace Almacen
         private System.Windows.Forms.DateTimePicker dateTimePickerHasta;
         private System.Windows.Forms.Button buttonBuscar;
         private System.Windows.Forms.Button buttonImprimir;
+        private System.Windows.Forms.Label labelVendedor;
+        private System.Windows.Forms.ComboBox comboBoxVendedor;
+        private System.Windows.Forms.Label labelComision;
+        private System.Windows.Forms.TextBox textBoxComision;
+        private System.Windows.Forms.Button buttonGenerarReporte;
         private System.Windows.Forms.DataGridView dataGridView1;
         private System.Windows.Forms.Label labelTotales;
     }

@@ -52,7 +52,7 @@ namespace Almacen.Desktop.Tests
         }
 
         // Busca el codigo con el boton Buscar de la ventana; devuelve los mensajes que salieron.
-        private static List<string> Buscar(Anular anular, string codigo)
+        internal static List<string> Buscar(Anular anular, string codigo)
         {
             using (var mensajes = new Mensajes())
             {
@@ -63,7 +63,7 @@ namespace Almacen.Desktop.Tests
         }
 
         // El boton Anular, con el motivo escrito en MotivoAnulacion.
-        private static List<string> AnularConMotivo(Anular anular, string motivo) =>
+        internal static List<string> AnularConMotivo(Anular anular, string motivo) =>
             ConDialogo<MotivoAnulacion>(m => { m.textBoxMotivo.Text = motivo; m.AcceptButton.PerformClick(); },
                 () => Campo<Button>(anular, "buttonAnular").PerformClick());
 

@@ -159,6 +159,47 @@ namespace Almacen.Desktop.Tests
             }
         }
 
+        /// <summary>
+        /// Ventas Vendedores escribe el reporte de comision de Luis (FR-3: 1,150 facturado, 500 cobrado;
+        /// F-5 anulada y VCR-4 fuera del periodo no cuentan), el historial lo lista y Anular lo anula; sin
+        /// facturas en el periodo no escribe nada.
+        /// </summary>
+        [Fact]
+        public void ElReporteDeUnVendedorSeListaEnSuHistorialYSeAnula()
+        {
+            using (var db = new BaseDatosPrueba())
+            {
+                BaseDatosPrueba.Ejecutar(db.Conexion, Siembra + "UPDATE empleados SET Cargo = 'Vendedor' WHERE id = 2;");
+                using (var mensajes = new Mensajes())
+                {
+                    var ventas = Abrir(new frmVendedorVentas(), f => f.Show(), -21, -14);
+                    Campo<ComboBox>(ventas, "comboBoxVendedor").SelectedValue = 2;
+                    Campo<TextBox>(ventas, "textBoxComision").Text = "10";
+                    Campo<Button>(ventas, "buttonGenerarReporte").PerformClick();
+                    Abrir(ventas, f => Campo<Button>(f, "buttonGenerarReporte").PerformClick());
+                    Assert.Equal(new[] { "El vendedor no tiene facturas en el periodo", "Reporte RP-1 guardado" }, mensajes.Textos);
+                }
+                Assert.Equal("3", db.Valor("SELECT GROUP_CONCAT(IDFactura) FROM detalle_reporte_vendedores WHERE idreporte_vendedores = 1").ToString());
+
+                using (var historial = Abrir(new frmHistorialVentaVendedor(), f => f.Show()))
+                {
+                    Campo<DateTimePicker>(historial, "dateTimePicker1").Value = DateTime.Today.AddDays(-7);
+                    historial.cbVendedor.SelectedItem = "E-Luis Gomez";
+                    Campo<Button>(historial, "buttonBuscarFactura").PerformClick();
+                    Assert.Equal("RP-1|Activo|10|50|1150|500|Luis", string.Join("|", Tabla(historial).Rows[0].ItemArray.Where(v => !(v is DateTime))));
+                }
+
+                using (var anular = new Anular())
+                {
+                    anular.Show();
+                    Assert.Empty(AnularTests.Buscar(anular, "RP-1"));
+                    Assert.Equal(1, Campo<DataGridView>(anular, "dataGridView1").Rows.Count);
+                    Assert.Contains("Documento Anulado", AnularTests.AnularConMotivo(anular, "Comision mal calculada"));
+                }
+                Assert.Equal("Cancelado", db.Valor("SELECT estado FROM reporte_vendedores"));
+            }
+        }
+
         [Fact]
         public void LosDemasHistorialesListanElPeriodo()
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
@@ -64,6 +65,38 @@ namespace Almacen.Desktop.Tests
                     // Y sus botones abren su ventana dentro de la principal.
                     Campo<Button>(principal, "btnConduce").PerformClick();
                     Assert.Contains(Campo<Panel>(principal, "panelFondo").Controls.OfType<frmConduce>(), f => f.Visible);
+                }
+                finally
+                {
+                    CerrarSesion(inicio);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Los dialogos que Principal2 abre en cada clic (buscar cliente; nota de credito y debito desde
+        /// una factura anterior) quedan desechados al cerrarse: Mono termina el programa cuando finaliza
+        /// uno mostrado y no desechado.
+        /// </summary>
+        [Fact]
+        public void LosDialogosDeCadaClicSeDesechanAlCerrarse()
+        {
+            using (var db = new BaseDatosPrueba())
+            {
+                SembrarEmpleados(db);
+                var inicio = new InicioSecc();
+                try
+                {
+                    using (new Mensajes()) inicio.IniciarSeccion("admin", "secreto");
+                    Principal2 principal = Campo<Principal2>(inicio, "myPrincipal");
+                    var dialogos = new List<Form>();
+                    foreach (string clic in new[] { "barButtonBuscar_Click", "barButtonItemNotaCredito_Click", "barButtonItem2_Click" })
+                    {
+                        AnularTests.ConDialogo<Form>(d => { dialogos.Add(d); d.Close(); },
+                            () => typeof(Principal2).GetMethod(clic, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(principal, new object[] { null, EventArgs.Empty }));
+                    }
+                    Assert.Equal(new[] { "ObtenerCliente", "DesdeFacturaAnterior", "DesdeFacturaAnterior" }, dialogos.Select(d => d.GetType().Name));
+                    Assert.All(dialogos, d => Assert.True(d.IsDisposed));
                 }
                 finally
                 {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
 using System.Threading;
@@ -13,7 +14,7 @@ namespace Almacen.Desktop.Tests
     /// </summary>
     public class VentaTests : IDisposable
     {
-        // Articles: 1 sold by the unit only (no PrecioPormayor), 2 a box of 12 sold here by the unit
+        // Articles: 1 sold by the unit only (no PrecioPormayor, Unidades 1 as Articulos stores it), 2 a box of 12 sold here by the unit
         // (ModoDual 'Y'); both taxed at 18 %. Client 2 may owe up to 1,000 and already owes 850.
         const string Datos = @"
             SET SESSION sql_mode = CONCAT(@@sql_mode, ',NO_AUTO_VALUE_ON_ZERO');
@@ -30,7 +31,7 @@ namespace Almacen.Desktop.Tests
             INSERT INTO datosempresa (Nombre, Direccion, Telefono, RNC) VALUES ('Colmado', 'Calle 1', '809-555-0101', '101000001');
             UPDATE datosempresa SET fechaVencimientoComprobante = '2030-12-31';
             INSERT INTO articulo (ID, Nombre, PrecioCompra, Disponibles, Codigo, Categoria, FormatoCompra, PrecioPormayor, Unidades, FormatoDetalle, PrecioDetalle, ModoDual, GravadoITBIS, GrupoITBIS) VALUES
-                (1, 'Arroz Selecto 5lb', 100, 50, '7501', 'Activo', 'Unidad', NULL, NULL, NULL, 150, 'N', 'Y', 'General'),
+                (1, 'Arroz Selecto 5lb', 100, 50, '7501', 'Activo', 'Unidad', NULL, 1, NULL, 150, 'N', 'Y', 'General'),
                 (2, 'Aceite Soya 1L', 1200, 10, '7502', 'Activo', 'Caja', 1500, 12, 'Unidad', 140, 'Y', 'Y', 'General');";
 
         /// <summary>
@@ -97,6 +98,39 @@ namespace Almacen.Desktop.Tests
                 Assert.Equal("1 99", db.Valor("SELECT CONCAT_WS(' ', SecuenciaVariable, Autorizados) FROM ncf WHERE Descripcion = 'CONSUMIDOR FINAL'"));
                 // Two units of article 1 leave 48; one unit of a box of 12 leaves 10 - 1/12 boxes.
                 Assert.Equal("48 9.9167", db.Valor("SELECT CONCAT_WS(' ', (SELECT Disponibles FROM articulo WHERE ID = 1), (SELECT ROUND(Disponibles, 4) FROM articulo WHERE ID = 2))"));
+            }
+        }
+
+        /// <summary>
+        /// A click on the price of a retail-only line opens CambioPrecio, which refuses a price under
+        /// the minimum (purchase price per unit plus margin: 100 * 1.20) and sets one above it.
+        /// </summary>
+        [Fact]
+        public void ElCambioDePrecioDeUnArticuloSinPrecioPorMayorRespetaElMinimo()
+        {
+            using (var db = new BaseDatosPrueba())
+            {
+                BaseDatosPrueba.Ejecutar(db.Conexion, Datos + "UPDATE articulo SET Margen = 20 WHERE ID = 1;");
+                Sesion();
+                FuncionesPropias.Descuento = true;
+                using (var compras = new Compras())
+                {
+                    compras.Show();
+                    Agregar(compras, "7501");
+                    compras.dataGridViewFactura.CurrentCell = compras.dataGridViewFactura.Rows[0].Cells[4];
+                    List<string> textos = AnularTests.ConDialogo<CambioPrecio>(dialogo =>
+                    {
+                        Assert.Equal("120", dialogo.textBoxMinimopermitido.Text);
+                        dialogo.textBoxNuevoprecio.Text = "110";
+                        Campo<Button>(dialogo, "buttonAceptar").PerformClick();
+                        dialogo.textBoxNuevoprecio.Text = "130";
+                        Campo<Button>(dialogo, "buttonAceptar").PerformClick();
+                    }, () => typeof(Compras).GetMethod("dataGridViewFactura_CellClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(compras, new object[] { compras.dataGridViewFactura, new DataGridViewCellEventArgs(4, 0) }));
+
+                    Assert.Equal(new[] { "El precio no puede ser menor al minimo permitido" }, textos);
+                    Assert.Equal("130", compras.dataGridViewFactura.Rows[0].Cells[4].Value.ToString());
+                }
             }
         }
 
