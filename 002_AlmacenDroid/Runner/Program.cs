@@ -1,5 +1,6 @@
 // Plays Android's part, and no more: the app's files folder, the main looper, MainActivity created
-// and taken through its life cycle on it; SIGINT or SIGTERM stops the activity and ends the loop.
+// and taken through its life cycle on it; each line read from the input (Enter) is the back button;
+// SIGINT or SIGTERM stops the activity and ends the loop.
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -36,6 +37,9 @@ void Parar(PosixSignalContext contexto)
         Looper.MainLooper.Quit();
     });
 }
+
+// The device's back button: MainActivity.OnBackPressed on the main thread, once per line.
+new System.Threading.Thread(() => { while (Console.ReadLine() != null) principal.Post(actividad.OnBackPressed); }) { IsBackground = true }.Start();
 
 using var sigint = PosixSignalRegistration.Create(PosixSignal.SIGINT, Parar);
 using var sigterm = PosixSignalRegistration.Create(PosixSignal.SIGTERM, Parar);

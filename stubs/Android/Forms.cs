@@ -1,7 +1,8 @@
 // Stand-in for Xamarin.Forms.Platform.Android's Forms.Init and FormsAppCompatActivity: Forms
 // runs headless (no renderer draws): Device.PlatformServices is PlataformaSinPantalla, the system
 // resources are empty, Application.Properties are kept in memory, the renderers exported with ExportRenderer are registered, and the activity starts, sleeps
-// and resumes the loaded Application with its own life cycle. Also Android.Views.View and
+// and resumes the loaded Application with its own life cycle, tells the page it shows that it appears (and the one it
+// hides that it disappears) and passes the back button to the main page. Also Android.Views.View and
 // Android.Widget.EditText, the native control of DatePickerRenderer.
 using System;
 using System.Collections.Generic;
@@ -146,11 +147,32 @@ namespace Xamarin.Forms.Platform.Android
     public class FormsAppCompatActivity : Activity
     {
         private Application _application;
+        private Page _mostrada;
 
         protected void LoadApplication(Application application)
         {
             _application = application ?? throw new ArgumentNullException(nameof(application));
             Application.Current = application;
+            // On every push, pop and change of main page (or of the menu's detail) the page now on show appears.
+            application.PropertyChanged += CambiarPagina;
+            application.DescendantAdded += (s, e) => { if (e.Element is NavigationPage || e.Element is FlyoutPage) e.Element.PropertyChanged += CambiarPagina; };
+        }
+
+        /// <summary>The page on show (through the menu's detail and the navigation) appears; the one shown before disappears.</summary>
+        private void CambiarPagina(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            var pagina = _application.MainPage;
+            while (pagina is FlyoutPage || pagina is NavigationPage)
+                pagina = (pagina as FlyoutPage)?.Detail ?? ((NavigationPage)pagina).CurrentPage;
+            if (pagina == _mostrada) return;
+            _mostrada?.SendDisappearing();
+            (_mostrada = pagina)?.SendAppearing();
+        }
+
+        /// <summary>The back button, as Xamarin.Forms' activity takes it: the main page's, else the activity's own.</summary>
+        public override void OnBackPressed()
+        {
+            if (_application?.MainPage?.SendBackButtonPressed() != true) base.OnBackPressed();
         }
 
         protected override void OnStart()

@@ -63,6 +63,7 @@ namespace Almacen.Mobile.Tests
         protected Datos _datos;
         protected WebApplication _servidor;
         protected string _ruta;
+        protected MainActivity _actividad;
 
         private readonly string _datosIniciales;
 
@@ -116,10 +117,10 @@ namespace Almacen.Mobile.Tests
             typeof(MessagingCenter).GetMethod("ClearSubscribers", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
             var archivos = Android.App.Application.PrepararCarpetaDatos(_carpeta);
             var sistema = new Instrumentation();
-            var actividad = new MainActivity();
-            sistema.CallActivityOnCreate(actividad, null);
-            sistema.CallActivityOnStart(actividad);
-            sistema.CallActivityOnResume(actividad);
+            _actividad = new MainActivity();
+            sistema.CallActivityOnCreate(_actividad, null);
+            sistema.CallActivityOnStart(_actividad);
+            sistema.CallActivityOnResume(_actividad);
             _ruta = Path.Combine(archivos, "AlmacenDatabase.db");
             await Esperar(() => PaginaActual() is LoginView && File.Exists(_ruta));
             await Esperar(() => Consulta<int>("select count(*) from sqlite_master where type='table' and name='OpcionesUsuario'") == 1);

@@ -181,8 +181,6 @@ namespace Almacen.Mobile.Tests
             var inventario = await EntrarEnElInventario();
             inventario.AddLinea.Execute(null);
             await Esperar(() => PaginaActual().BindingContext is LectorCodigoBarrasViewModel);
-            // Shown on the screen (the headless platform draws none), the reader turns the camera on.
-            PaginaActual().SendAppearing();
             PaginaActual().FindByName<ZXingScannerView>("lectorCodigoBarras").RaiseScanResult(new ZXing.Result("8400000000032", null, null, ZXing.BarcodeFormat.EAN_13));
             var linea = await Pagina<InventarioItemViewModel>(l => l.ProductoServicio?.Nombre == "Leche");
             linea.Cantidad = "5";
@@ -205,7 +203,6 @@ namespace Almacen.Mobile.Tests
             var sonados = MediaPlayer.Reproducidos.Count;
             inventario.AddLinea.Execute(null);
             await Esperar(() => PaginaActual().BindingContext is LectorCodigoBarrasViewModel);
-            PaginaActual().SendAppearing();
             PaginaActual().FindByName<ZXingScannerView>("lectorCodigoBarras").RaiseScanResult(new ZXing.Result("8400000000099", null, null, ZXing.BarcodeFormat.EAN_13));
             await Esperar(() => MediaPlayer.Reproducidos.Count > sonados);
             Assert.IsNotType<InventarioItemViewModel>(PaginaActual().BindingContext);

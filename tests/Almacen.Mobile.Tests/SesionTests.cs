@@ -123,9 +123,10 @@ namespace Almacen.Mobile.Tests
             _datos.Borrar("AlmacenProducto", 52);
             var opciones = await AbrirOpciones();
             opciones.ConsultarStock = true;
-            opciones.OnDisappearing();
+            _actividad.OnBackPressed();
             await Esperar(() => Consulta<int>("select count(*) from OpcionesUsuario where ConsultarStock = 1") == 1);
 
+            opciones = await AbrirOpciones();
             opciones.Sincronizar.Execute(null);
             await Esperar(() => !GlobalValues.SINCRONIZANDO);
 
@@ -193,7 +194,7 @@ namespace Almacen.Mobile.Tests
             Assert.Equal("luis", GlobalValues.Usuario);
         }
 
-        /// <summary>Options' warehouse, series, document state and switches saved on leaving, and shown again after a restart.</summary>
+        /// <summary>Options' warehouse, series, document state and switches saved on leaving by the back button, and shown again after a restart.</summary>
         [Fact]
         public async Task Opciones_SeGuardanYSiguenTrasReiniciar()
         {
@@ -205,7 +206,8 @@ namespace Almacen.Mobile.Tests
             opciones.UsarLector = true;
             opciones.SolicitarUnidades = true;
             opciones.CrearAlbaranSobrePedido = true;
-            opciones.OnDisappearing();
+            _actividad.OnBackPressed();
+            await Esperar(EnElMenu);
             await Esperar(() => Consulta<int>("select count(*) from OpcionesUsuario where UsarLector = 1") == 1);
 
             SQLiteAsyncConnection.ResetPool();
