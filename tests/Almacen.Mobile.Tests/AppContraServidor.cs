@@ -204,6 +204,18 @@ namespace Almacen.Mobile.Tests
         protected static IEnumerable<Element> Elementos(Element elemento) =>
             ((IElementController)elemento).LogicalChildren.SelectMany(h => Elementos(h).Prepend(h));
 
+        /// <summary>A tap on that row of the page's list.</summary>
+        protected static void Tocar(object fila)
+        {
+            Elementos(PaginaActual()).OfType<ListView>().Single().SelectedItem = fila;
+        }
+
+        /// <summary>Text typed into the page's entry that shows the app's text of that name as placeholder.</summary>
+        protected static void Escribir(string placeholder, string texto)
+        {
+            Elementos(PaginaActual()).OfType<Entry>().Single(e => e.Placeholder == Texto(placeholder)).Text = texto;
+        }
+
         /// <summary>The page of that view model once it has loaded (and shows what lista asks for).</summary>
         protected static async Task<T> Pagina<T>(Func<T, bool> lista = null) where T : Rendara.XamarinViewModels.ViewModelBase
         {

@@ -187,8 +187,9 @@ namespace Almacen.Mobile.Tests
         }
 
         /// <summary>
-        /// A purchase order of two scanned lines, made and stored on the device, uploaded: the
-        /// server keeps it and lists it as pending for its supplier; it is gone from the device.
+        /// A purchase order of two scanned lines, its supplier picked in the header's finder and each
+        /// line's warehouse and units picked and typed on its page, made and stored on the device,
+        /// uploaded: the server keeps it and lists it as pending for its supplier; it is gone from the device.
         /// </summary>
         [Fact]
         public async Task PedidoDeDosLineas_SeSubeYQuedaPendiente()
@@ -204,15 +205,18 @@ namespace Almacen.Mobile.Tests
             lista.AddItemCommand.Execute(null);
             var pedido = await Pagina<PedidoCompraViewModel>(p => p.Entity != null);
             pedido.NumeroDocumento = "P7";
-            pedido.Cuenta = (await Locator.Instance.Resolve<Rendara.XamarinSqliteBase.ISqliteService>().GetItemsAsync<Proveedor>(p => p.IdNubbix == 9)).Single();
+            // The supplier picked in the header's finder.
+            Elementos(PaginaActual()).OfType<Almacen.Views.Documentos.Control.ControlCuenta>().Single().SearchItem(null, null);
+            Tocar((await Pagina<BuscadorProveedorViewModel>(b => b.ItemsFiltrados.Count == 2)).ItemsFiltrados.Single(p => p.IdNubbix == 9));
+            await Esperar(() => pedido.Cuenta?.IdNubbix == 9);
 
-            foreach (var (codigo, unidades) in new[] { ("840000000003", 4), ("840000000004", 6) })
+            foreach (var (codigo, unidades) in new[] { ("840000000003", "4"), ("840000000004", "6") })
             {
                 await pedido.CompletedLecturaAction(codigo);
                 var linea = await Pagina<PedidoCompraDetalleViewModel>(d => d.Producto != null);
-                linea.AlmacenSelected = linea.Almacenes.Single(a => a.IdNubbix == 3);
-                linea.Unidades = unidades;
-                linea.PrecioUnidad = 1.5m;
+                // The warehouse picked and the units typed on the line's page.
+                Elementos(PaginaActual()).OfType<Picker>().Single().SelectedItem = linea.Almacenes.Single(a => a.IdNubbix == 3);
+                Escribir("IntroduceUnidades", unidades);
                 linea.SaveCommand.Execute(null);
                 await Esperar(() => PaginaActual().BindingContext == pedido);
             }

@@ -208,12 +208,6 @@ namespace Almacen.Mobile.Tests
             Assert.IsNotType<InventarioItemViewModel>(PaginaActual().BindingContext);
         }
 
-        /// <summary>A tap on a line of the inventory page's list.</summary>
-        private static void Tocar(InventarioSesionDetalle linea)
-        {
-            Elementos(PaginaActual()).OfType<ListView>().Single().SelectedItem = linea;
-        }
-
         /// <summary>
         /// The not-counted list of a warehouse brought into a session: only the rows given a
         /// quantity are kept, stored as unsent lines of a session made on the server, and the

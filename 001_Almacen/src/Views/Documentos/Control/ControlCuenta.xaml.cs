@@ -21,7 +21,7 @@ namespace Almacen.Views.Documentos.Control
         #endregion
 
         #region Bindeo
-        public static readonly BindableProperty CuentaProperty = BindableProperty.Create("Cuenta", typeof(Proveedor), typeof(ControlCuenta), default(Proveedor), BindingMode.OneWay);
+        public static readonly BindableProperty CuentaProperty = BindableProperty.Create("Cuenta", typeof(Proveedor), typeof(ControlCuenta), default(Proveedor), BindingMode.TwoWay);
         public Proveedor Cuenta
         {
             get => (Proveedor)GetValue(CuentaProperty);

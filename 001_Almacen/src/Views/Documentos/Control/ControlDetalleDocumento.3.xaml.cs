@@ -15,35 +15,9 @@ namespace Almacen.Views.Documentos.Control
         /// </summary>
         public static readonly BindableProperty AlmacenesProperty = BindableProperty.Create(propertyName: "Almacenes", returnType: typeof(ObservableCollection<Models.Almacen>), declaringType: typeof(ControlDetalleDocumento), defaultValue: default(ObservableCollection<Models.Almacen>), defaultBindingMode: BindingMode.OneWay);
 
-        /// <summary>
-        /// TwoWay, so a warehouse chosen in the view is written back to the bound source. It is
-        /// null until set.
-        /// </summary>
-        public static readonly BindableProperty AlmacenSelectedProperty = BindableProperty.Create(propertyName: "AlmacenSelected", returnType: typeof(Models.Almacen), declaringType: typeof(ControlDetalleDocumento), defaultValue: default(Models.Almacen), defaultBindingMode: BindingMode.TwoWay);
-
-        public static readonly BindableProperty ProductoProperty = BindableProperty.Create(propertyName: "Producto", returnType: typeof(Models.Articulo), declaringType: typeof(ControlDetalleDocumento), defaultValue: default(Models.Articulo), defaultBindingMode: BindingMode.TwoWay);
-
         public static readonly BindableProperty UnidadMedidaProperty = BindableProperty.Create(propertyName: "UnidadMedida", returnType: typeof(UnidadesMedida), declaringType: typeof(ControlDetalleDocumento), defaultValue: default(UnidadesMedida), defaultBindingMode: BindingMode.TwoWay);
 
         public static readonly BindableProperty UnidadMedidaConversionProperty = BindableProperty.Create(propertyName: "UnidadMedidaConversion", returnType: typeof(UnidadMedidaConversion), declaringType: typeof(ControlDetalleDocumento), defaultValue: default(UnidadMedidaConversion), defaultBindingMode: BindingMode.TwoWay);
-
-        /// <summary>
-        /// The default is the int 0 to match returnType. Xamarin.Forms rejects a default whose type
-        /// differs from the return type when this field is initialized.
-        /// </summary>
-        public static readonly BindableProperty UnidadesProperty = BindableProperty.Create(propertyName: "Unidades", returnType: typeof(int), declaringType: typeof(ControlDetalleDocumento), defaultValue: 0, defaultBindingMode: BindingMode.TwoWay);
-
-        /// <summary>
-        /// decimal.Zero rather than a literal 0, because 0 is an int and would not match the
-        /// decimal return type. The same applies to the other decimal properties.
-        /// </summary>
-        public static readonly BindableProperty PrecioUnidadProperty = BindableProperty.Create(propertyName: "PrecioUnidad", returnType: typeof(decimal), declaringType: typeof(ControlDetalleDocumento), defaultValue: decimal.Zero, defaultBindingMode: BindingMode.TwoWay);
-
-        public static readonly BindableProperty TipoImpuestoProperty = BindableProperty.Create(propertyName: "TipoImpuesto", returnType: typeof(TipoImpuesto), declaringType: typeof(ControlDetalleDocumento), defaultValue: default(TipoImpuesto), defaultBindingMode: BindingMode.TwoWay);
-
-        public static readonly BindableProperty DescuentoPorcentajeProperty = BindableProperty.Create(propertyName: "DescuentoPorcentaje", returnType: typeof(decimal), declaringType: typeof(ControlDetalleDocumento), defaultValue: decimal.Zero, defaultBindingMode: BindingMode.TwoWay);
-
-        public static readonly BindableProperty DescuentoUnidadProperty = BindableProperty.Create(propertyName: "DescuentoUnidad", returnType: typeof(decimal), declaringType: typeof(ControlDetalleDocumento), defaultValue: decimal.Zero, defaultBindingMode: BindingMode.TwoWay);
 
         public static readonly BindableProperty Producto2NProperty = BindableProperty.Create(propertyName: "Producto2N", returnType: typeof(ProductoServicio2N), declaringType: typeof(ControlDetalleDocumento), defaultValue: default(ProductoServicio2N), defaultBindingMode: BindingMode.TwoWay);
 

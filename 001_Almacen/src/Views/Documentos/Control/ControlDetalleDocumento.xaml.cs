@@ -80,7 +80,11 @@ namespace Almacen.Views.Documentos.Control
             }
         }
 
-        public static readonly BindableProperty AlmacenSelectedProperty = BindableProperty.Create(nameof(AlmacenSelected), typeof(Models.Almacen), typeof(ControlDetalleDocumento), null);
+        /// <summary>
+        /// TwoWay, so a warehouse chosen in the view is written back to the bound source. It is
+        /// null until set.
+        /// </summary>
+        public static readonly BindableProperty AlmacenSelectedProperty = BindableProperty.Create(propertyName: "AlmacenSelected", returnType: typeof(Models.Almacen), declaringType: typeof(ControlDetalleDocumento), defaultValue: default(Models.Almacen), defaultBindingMode: BindingMode.TwoWay);
         public Models.Almacen AlmacenSelected
         {
             get { return (Models.Almacen)GetValue(AlmacenSelectedProperty); }
@@ -90,7 +94,7 @@ namespace Almacen.Views.Documentos.Control
             }
         }
 
-        public static readonly BindableProperty ProductoProperty = BindableProperty.Create(nameof(Producto), typeof(Articulo), typeof(ControlDetalleDocumento), null);
+        public static readonly BindableProperty ProductoProperty = BindableProperty.Create(propertyName: "Producto", returnType: typeof(Models.Articulo), declaringType: typeof(ControlDetalleDocumento), defaultValue: default(Models.Articulo), defaultBindingMode: BindingMode.TwoWay);
         public Articulo Producto
         {
             get { return (Articulo)GetValue(ProductoProperty); }
@@ -123,37 +127,42 @@ namespace Almacen.Views.Documentos.Control
         }
 
         /// <summary>
-        /// Units start at 1 rather than 0, so a new line begins with one unit.
+        /// The default is the int 0 to match returnType. Xamarin.Forms rejects a default whose type
+        /// differs from the return type when this field is initialized.
         /// </summary>
-        public static readonly BindableProperty UnidadesProperty = BindableProperty.Create(nameof(Unidades), typeof(int), typeof(ControlDetalleDocumento), 1);
+        public static readonly BindableProperty UnidadesProperty = BindableProperty.Create(propertyName: "Unidades", returnType: typeof(int), declaringType: typeof(ControlDetalleDocumento), defaultValue: 0, defaultBindingMode: BindingMode.TwoWay);
         public int Unidades
         {
             get { return (int)GetValue(UnidadesProperty); }
             set { SetValue(UnidadesProperty, value); OnPropertyChanged(nameof(Unidades)); }
         }
 
-        public static readonly BindableProperty PrecioUnidadProperty = BindableProperty.Create(nameof(PrecioUnidad), typeof(decimal), typeof(ControlDetalleDocumento), 0m);
+        /// <summary>
+        /// decimal.Zero rather than a literal 0, because 0 is an int and would not match the
+        /// decimal return type. The same applies to the other decimal properties.
+        /// </summary>
+        public static readonly BindableProperty PrecioUnidadProperty = BindableProperty.Create(propertyName: "PrecioUnidad", returnType: typeof(decimal), declaringType: typeof(ControlDetalleDocumento), defaultValue: decimal.Zero, defaultBindingMode: BindingMode.TwoWay);
         public decimal PrecioUnidad
         {
             get { return (decimal)GetValue(PrecioUnidadProperty); }
             set { SetValue(PrecioUnidadProperty, value); OnPropertyChanged(nameof(PrecioUnidad)); }
         }
 
-        public static readonly BindableProperty TipoImpuestoProperty = BindableProperty.Create(nameof(TipoImpuesto), typeof(TipoImpuesto), typeof(ControlDetalleDocumento), null);
+        public static readonly BindableProperty TipoImpuestoProperty = BindableProperty.Create(propertyName: "TipoImpuesto", returnType: typeof(TipoImpuesto), declaringType: typeof(ControlDetalleDocumento), defaultValue: default(TipoImpuesto), defaultBindingMode: BindingMode.TwoWay);
         public TipoImpuesto TipoImpuesto
         {
             get { return (TipoImpuesto)GetValue(TipoImpuestoProperty); }
             set { SetValue(TipoImpuestoProperty, value); OnPropertyChanged(nameof(TipoImpuesto)); }
         }
 
-        public static readonly BindableProperty DescuentoPorcentajeProperty = BindableProperty.Create(nameof(DescuentoPorcentaje), typeof(decimal), typeof(ControlDetalleDocumento), 0m);
+        public static readonly BindableProperty DescuentoPorcentajeProperty = BindableProperty.Create(propertyName: "DescuentoPorcentaje", returnType: typeof(decimal), declaringType: typeof(ControlDetalleDocumento), defaultValue: decimal.Zero, defaultBindingMode: BindingMode.TwoWay);
         public decimal DescuentoPorcentaje
         {
             get { return (decimal)GetValue(DescuentoPorcentajeProperty); }
             set { SetValue(DescuentoPorcentajeProperty, value); OnPropertyChanged(nameof(DescuentoPorcentaje)); }
         }
 
-        public static readonly BindableProperty DescuentoUnidadProperty = BindableProperty.Create(nameof(DescuentoUnidad), typeof(decimal), typeof(ControlDetalleDocumento), 0m);
+        public static readonly BindableProperty DescuentoUnidadProperty = BindableProperty.Create(propertyName: "DescuentoUnidad", returnType: typeof(decimal), declaringType: typeof(ControlDetalleDocumento), defaultValue: decimal.Zero, defaultBindingMode: BindingMode.TwoWay);
         public decimal DescuentoUnidad
         {
             get { return (decimal)GetValue(DescuentoUnidadProperty); }
