@@ -90,7 +90,10 @@ namespace Rendara.AzureStorage
         {
             try
             {
-                // The database stays open meanwhile, so the file is read without locking it.
+                // The rows still in the write-ahead log (-wal) are written into the file first, so
+                // the copy holds what the app holds. The database stays open meanwhile, so the file
+                // is read without locking it.
+                await new SQLite.SQLiteAsyncConnection(ruta).ExecuteScalarAsync<int>("PRAGMA wal_checkpoint(FULL)");
                 using (var datos = new FileStream(ruta, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     var blob = $"{aplicacion}/{dispositivo}/diagnostico/{DateTime.Now:yyyyMMddHHmmss}_{nombre}";

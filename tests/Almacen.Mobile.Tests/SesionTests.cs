@@ -222,9 +222,9 @@ namespace Almacen.Mobile.Tests
         }
 
         /// <summary>
-        /// Diagnostics from Options: the app's database file uploaded to the storage account, here
-        /// Azurite (npm, started on a free port in a temp folder), under the subscription's
-        /// container and the device's number, and the app says it went well.
+        /// Diagnostics from Options: the app's database file, with the rows still in its write-ahead
+        /// log, uploaded to the storage account, here Azurite (npm, started on a free port in a temp
+        /// folder), under the subscription's container and the device's number, and the app says it went well.
         /// </summary>
         [Fact]
         public async Task Diagnostico_SubeLaBaseDeDatosAlAlmacenamiento()
@@ -242,9 +242,11 @@ namespace Almacen.Mobile.Tests
                 var blobs = await contenedor.ListBlobsSegmentedAsync($"AppQuateraStock/{GlobalValues.NUMERODISPOSITIVOFRONTAL}/diagnostico/", true, BlobListingDetails.None, null, null, null, null);
                 var blob = Assert.IsType<CloudBlockBlob>(Assert.Single(blobs.Results));
                 Assert.EndsWith("_AlmacenDatabase.db", blob.Name);
-                var contenido = new MemoryStream();
-                await blob.DownloadToStreamAsync(contenido);
-                Assert.Equal("SQLite format 3", System.Text.Encoding.ASCII.GetString(contenido.ToArray(), 0, 15));
+                var copia = Path.Combine(_carpeta, "copia.db");
+                await blob.DownloadToFileAsync(copia, FileMode.CreateNew);
+                // The copy alone (without the -wal file) holds the app's rows.
+                using (var bd = new SQLiteConnection(copia))
+                    Assert.Equal((2, 1), (bd.ExecuteScalar<int>("select count(*) from Articulo"), bd.ExecuteScalar<int>("select count(*) from Credenciales")));
             }
             finally
             {
