@@ -260,7 +260,8 @@ namespace AlmacenServidor
             app.MapGet("/api/v3/pedidoscompra/GetPedidoCompra", (int idProveedor, string numeroDocumento) =>
                 Json(new JsonArray(datos.Lista("PedidoCompra", p => Int(p, "IdCuenta") == idProveedor
                         && (string.IsNullOrEmpty(numeroDocumento) || Str(p, "NumeroDocumento") == numeroDocumento)
-                        && Arr(p, "PedidosCompraDetalle").Any(l => Dec(l!.AsObject(), "Unidades") > Dec(l.AsObject(), "UnidadesEntregadas")))
+                        // Ordered in the line's unit, delivered in base units (as the app counts: units x factor).
+                        && Arr(p, "PedidosCompraDetalle").Any(l => Dec(l!.AsObject(), "Unidades") * (Dec(l.AsObject(), "FactorConversion") is var f && f != 0 ? f : 1) > Dec(l.AsObject(), "UnidadesEntregadas")))
                     .Select(p => (JsonNode)new JsonObject
                     {
                         ["Id"] = Int(p!.AsObject(), "Id"), ["Numero"] = Str(p.AsObject(), "NumeroDocumento"), ["Fecha"] = Prop(p.AsObject(), "Fecha")?.DeepClone(),
@@ -305,8 +306,8 @@ namespace AlmacenServidor
                     var pedido = datos.Buscar("PedidoCompra", Int(c, "IdPedidoCompra"));
                     foreach (var l in Arr(c, "ComprasDetalle").Select(l => l!.AsObject()))
                     {
-                        var factor = Dec(l, "FactorConversion") == 0 ? 1 : Dec(l, "FactorConversion");
-                        var unidades = Dec(l, "Unidades") * factor;
+                        // The app sends the units in the base unit, already converted.
+                        var unidades = Dec(l, "Unidades");
                         var idAlmacen = Int(l, "IdAlmacen") != 0 ? Int(l, "IdAlmacen") : Int(c, "IdAlmacen");
                         // The received units go into the warehouse's stock (of the variant too).
                         var stock = datos.Tabla("AlmacenProducto").FirstOrDefault(o => Int(o, "IdProducto") == Int(l, "IdProductoServicio") && Int(o, "IdAlmacen") == idAlmacen)

@@ -71,10 +71,11 @@ namespace Almacen.Mobile.Tests
 
         /// <summary>
         /// A note made on supplier 9's pending order: the order picked on the order page gives the
-        /// note its two lines (the sacks in kg), freight is spread over them as
-        /// CalculoValoracionAlbaran does, the photo is taken; the note is stored, then uploaded:
-        /// the photo to the storage account and the note, with its lines and the photo's path, to
-        /// the server, which marks the order delivered; the note is gone from the device.
+        /// note its two lines (the sacks in kg), the sacks' line opened and 1 sack of the 2 typed,
+        /// freight is spread over them as CalculoValoracionAlbaran does, the photo is taken; the note
+        /// is stored, then uploaded: the photo to the storage account and the note, with its lines
+        /// and the photo's path, to the server, which adds the kg to the stock and keeps the order
+        /// pending for the sack not delivered; the note is gone from the device.
         /// </summary>
         [Fact]
         public async Task NotaSobrePedido_ValoradaConPorteYFoto_SeSube()
@@ -112,14 +113,19 @@ namespace Almacen.Mobile.Tests
             nota.NumeroDocumento = "A1";
             nota.AlmacenSelected = nota.Almacenes.Single(a => a.IdNubbix == 3);
             nota.ValoradoFlag = true;
+            Tocar(nota.DocumentosDetalle[0]);
+            var linea = await Pagina<NotaCompraDetalleViewModel>(l => l.Unidades == 2);
+            Escribir("IntroduceUnidades", "1");
+            linea.SaveCommand.Execute(null);
+            await Esperar(() => PaginaActual().BindingContext == nota && nota.DocumentosDetalle[0].Unidades == 25);
             nota.Entity.TotalGastosPorte = 10;
             nota.SaveCommand.Execute(null);
             await Esperar(() => PaginaActual().BindingContext is NotaCompraListaViewModel && lista.Items.Count == 1 && !lista.Busy);
 
-            // Freight 10 with 10 % tax spread by gross (40 and 9.60): 7.33 and 1.76 net.
+            // Freight 10 with 10 % tax spread by gross (1 sack at 20 and 9.60): 6.14 and 2.95 net.
             var lineas = Consulta<string>("select group_concat(GastosPorte || '/' || Bruto || '/' || Impuestos || '/' || Importe, ' ') from (select * from CompraDetalle order by Id)");
-            Assert.Equal("7.33/47.33/4.73/52.06 1.76/11.36/1.14/12.5", lineas);
-            Assert.Equal(64.56m, Consulta<decimal>("select TotalImporte from CompraMaestro"));
+            Assert.Equal("6.14/26.14/2.61/28.75 2.95/12.55/1.26/13.81", lineas);
+            Assert.Equal(42.56m, Consulta<decimal>("select TotalImporte from CompraMaestro"));
 
             var azurite = await ArrancarAzurite();
             try
@@ -130,15 +136,17 @@ namespace Almacen.Mobile.Tests
                 Assert.Equal(0, Consulta<int>("select count(*) from CompraMaestro"));
                 var compra = Assert.Single(_datos.Tabla("CompraMaestro"));
                 var imagen = $"AppNubbixStock/{GlobalValues.NUMERODISPOSITIVOFRONTAL}/A1.png";
-                Assert.Equal((9, idPedido, 3, 64.56m, imagen), (Datos.Int(compra, "IdProveedor"), Datos.Int(compra, "IdPedidoCompra"), Datos.Int(compra, "IdAlmacen"), Datos.Dec(compra, "TotalImporte"), Datos.Str(compra, "Imagen")));
-                Assert.Equal(new[] { "31:50:52.06", "32:12:12.5" }, Datos.Arr(compra, "ComprasDetalle").Select(l => $"{Datos.Int(l.AsObject(), "IdProductoServicio")}:{Datos.Dec(l.AsObject(), "Unidades"):0.##}:{Datos.Dec(l.AsObject(), "Importe"):0.##}"));
+                Assert.Equal((9, idPedido, 3, 42.56m, imagen), (Datos.Int(compra, "IdProveedor"), Datos.Int(compra, "IdPedidoCompra"), Datos.Int(compra, "IdAlmacen"), Datos.Dec(compra, "TotalImporte"), Datos.Str(compra, "Imagen")));
+                Assert.Equal(new[] { "31:25:28.75", "32:12:13.81" }, Datos.Arr(compra, "ComprasDetalle").Select(l => $"{Datos.Int(l.AsObject(), "IdProductoServicio")}:{Datos.Dec(l.AsObject(), "Unidades"):0.##}:{Datos.Dec(l.AsObject(), "Importe"):0.##}"));
                 var blob = CloudStorageAccount.Parse(Rendara.Utils.AzureStorage.AzureStorage.Cuentas[Rendara.Utils.AzureStorage.AzureStorage.StorageAccount.ImagenesPRD])
                     .CreateCloudBlobClient().GetContainerReference("tienda").GetBlockBlobReference(imagen);
                 var contenido = new MemoryStream();
                 await blob.DownloadToStreamAsync(contenido);
                 Assert.Equal(Camara.PNG, contenido.ToArray());
-                // The order's lines delivered (in kg for the sacks): no longer pending.
-                Assert.Equal(new[] { 50m, 12m }, Datos.Arr(_datos.Buscar("PedidoCompra", idPedido), "PedidosCompraDetalle").Select(l => Datos.Dec(l.AsObject(), "UnidadesEntregadas")));
+                // The kg received in stock; the order's lines delivered (in kg for the sacks), still pending for the other sack.
+                Assert.Equal(new[] { 37m, 42m }, _datos.Tabla("AlmacenProducto").Select(o => Datos.Dec(o, "Stock")));
+                Assert.Equal(new[] { 25m, 12m }, Datos.Arr(_datos.Buscar("PedidoCompra", idPedido), "PedidosCompraDetalle").Select(l => Datos.Dec(l.AsObject(), "UnidadesEntregadas")));
+                Assert.Equal("PC1", Assert.Single(await Locator.Instance.Resolve<Almacen.Services.WebService.IWebService>().GetPedidoCompra(9, string.Empty)).Numero);
             }
             finally
             {

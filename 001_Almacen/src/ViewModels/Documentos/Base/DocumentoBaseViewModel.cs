@@ -363,8 +363,13 @@ namespace Almacen.ViewModels.Documentos.Base
                     if (itemDevuelto != null && itemDevuelto is IEntidadDocumentoDetalle)
                     {
                         // Deletion replies carry null and are not valued. Only detail entities are
-                        // recalculated before they go into the list.
-                        itemDevuelto = UtilsService.ValorarDetalle(Entity as IEntidadDocumento, itemDevuelto as IEntidadDocumentoDetalle, null, null, null);
+                        // recalculated before they go into the list, on the units over the conversion
+                        // factor as ValorarLineaCompraDetalle does (2 boxes of 12 at 1.50 give 3, not 36).
+                        var detalle = (IEntidadDocumentoDetalle)itemDevuelto;
+                        var unidades = detalle.Unidades;
+                        detalle.Unidades = unidades / ((itemDevuelto as Models.Interface.IEntidadDocumentoDetalleUnidadMedida)?.FactorConversion ?? 1);
+                        itemDevuelto = UtilsService.ValorarDetalle(Entity as IEntidadDocumento, detalle, null, null, null);
+                        detalle.Unidades = unidades;
                     }
 
                     // New-line messages start with 'N', which can never be a digit, so this test
