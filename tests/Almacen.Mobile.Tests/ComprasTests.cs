@@ -197,7 +197,8 @@ namespace Almacen.Mobile.Tests
         /// <summary>
         /// A purchase order of two scanned lines, its supplier picked in the header's finder and each
         /// line's warehouse and units picked and typed on its page, made and stored on the device,
-        /// uploaded: the server keeps it and lists it as pending for its supplier; it is gone from the device.
+        /// uploaded: the server keeps it and lists it as pending for its supplier; it is gone from the device;
+        /// the back button leaves the orders' list.
         /// </summary>
         [Fact]
         public async Task PedidoDeDosLineas_SeSubeYQuedaPendiente()
@@ -239,6 +240,9 @@ namespace Almacen.Mobile.Tests
             var pendiente = Assert.Single(pendientes);
             Assert.Equal("P7", pendiente.Numero);
             Assert.Equal(new[] { "31:4:3", "32:6:3" }, pendiente.Detalles.Select(l => $"{l.IdProducto}:{l.Unidades:0.##}:{l.IdAlmacen}"));
+            // The back button leaves the list for the menu.
+            _actividad.OnBackPressed();
+            await Esperar(EnElMenu);
         }
     }
 }
