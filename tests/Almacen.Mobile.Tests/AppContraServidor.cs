@@ -63,6 +63,7 @@ namespace Almacen.Mobile.Tests
         protected Datos _datos;
         protected WebApplication _servidor;
         protected string _ruta;
+        protected MainActivity _actividad;
 
         private readonly string _datosIniciales;
 
@@ -116,10 +117,10 @@ namespace Almacen.Mobile.Tests
             typeof(MessagingCenter).GetMethod("ClearSubscribers", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
             var archivos = Android.App.Application.PrepararCarpetaDatos(_carpeta);
             var sistema = new Instrumentation();
-            var actividad = new MainActivity();
-            sistema.CallActivityOnCreate(actividad, null);
-            sistema.CallActivityOnStart(actividad);
-            sistema.CallActivityOnResume(actividad);
+            _actividad = new MainActivity();
+            sistema.CallActivityOnCreate(_actividad, null);
+            sistema.CallActivityOnStart(_actividad);
+            sistema.CallActivityOnResume(_actividad);
             _ruta = Path.Combine(archivos, "AlmacenDatabase.db");
             await Esperar(() => PaginaActual() is LoginView && File.Exists(_ruta));
             await Esperar(() => Consulta<int>("select count(*) from sqlite_master where type='table' and name='OpcionesUsuario'") == 1);
@@ -202,6 +203,18 @@ namespace Almacen.Mobile.Tests
         /// <summary>Every element below that one, as the page holds them.</summary>
         protected static IEnumerable<Element> Elementos(Element elemento) =>
             ((IElementController)elemento).LogicalChildren.SelectMany(h => Elementos(h).Prepend(h));
+
+        /// <summary>A tap on that row of the page's list.</summary>
+        protected static void Tocar(object fila)
+        {
+            Elementos(PaginaActual()).OfType<ListView>().Single().SelectedItem = fila;
+        }
+
+        /// <summary>Text typed into the page's entry that shows the app's text of that name as placeholder.</summary>
+        protected static void Escribir(string placeholder, string texto)
+        {
+            Elementos(PaginaActual()).OfType<Entry>().Single(e => e.Placeholder == Texto(placeholder)).Text = texto;
+        }
 
         /// <summary>The page of that view model once it has loaded (and shows what lista asks for).</summary>
         protected static async Task<T> Pagina<T>(Func<T, bool> lista = null) where T : Rendara.XamarinViewModels.ViewModelBase

@@ -123,9 +123,10 @@ namespace Almacen.Mobile.Tests
             _datos.Borrar("AlmacenProducto", 52);
             var opciones = await AbrirOpciones();
             opciones.ConsultarStock = true;
-            opciones.OnDisappearing();
+            _actividad.OnBackPressed();
             await Esperar(() => Consulta<int>("select count(*) from OpcionesUsuario where ConsultarStock = 1") == 1);
 
+            opciones = await AbrirOpciones();
             opciones.Sincronizar.Execute(null);
             await Esperar(() => !GlobalValues.SINCRONIZANDO);
 
@@ -193,7 +194,7 @@ namespace Almacen.Mobile.Tests
             Assert.Equal("luis", GlobalValues.Usuario);
         }
 
-        /// <summary>Options' warehouse, series, document state and switches saved on leaving, and shown again after a restart.</summary>
+        /// <summary>Options' warehouse, series, document state and switches saved on leaving by the back button, and shown again after a restart.</summary>
         [Fact]
         public async Task Opciones_SeGuardanYSiguenTrasReiniciar()
         {
@@ -205,7 +206,8 @@ namespace Almacen.Mobile.Tests
             opciones.UsarLector = true;
             opciones.SolicitarUnidades = true;
             opciones.CrearAlbaranSobrePedido = true;
-            opciones.OnDisappearing();
+            _actividad.OnBackPressed();
+            await Esperar(EnElMenu);
             await Esperar(() => Consulta<int>("select count(*) from OpcionesUsuario where UsarLector = 1") == 1);
 
             SQLiteAsyncConnection.ResetPool();
@@ -220,9 +222,9 @@ namespace Almacen.Mobile.Tests
         }
 
         /// <summary>
-        /// Diagnostics from Options: the app's database file uploaded to the storage account, here
-        /// Azurite (npm, started on a free port in a temp folder), under the subscription's
-        /// container and the device's number, and the app says it went well.
+        /// Diagnostics from Options: the app's database file, with the rows still in its write-ahead
+        /// log, uploaded to the storage account, here Azurite (npm, started on a free port in a temp
+        /// folder), under the subscription's container and the device's number, and the app says it went well.
         /// </summary>
         [Fact]
         public async Task Diagnostico_SubeLaBaseDeDatosAlAlmacenamiento()
@@ -240,9 +242,11 @@ namespace Almacen.Mobile.Tests
                 var blobs = await contenedor.ListBlobsSegmentedAsync($"AppQuateraStock/{GlobalValues.NUMERODISPOSITIVOFRONTAL}/diagnostico/", true, BlobListingDetails.None, null, null, null, null);
                 var blob = Assert.IsType<CloudBlockBlob>(Assert.Single(blobs.Results));
                 Assert.EndsWith("_AlmacenDatabase.db", blob.Name);
-                var contenido = new MemoryStream();
-                await blob.DownloadToStreamAsync(contenido);
-                Assert.Equal("SQLite format 3", System.Text.Encoding.ASCII.GetString(contenido.ToArray(), 0, 15));
+                var copia = Path.Combine(_carpeta, "copia.db");
+                await blob.DownloadToFileAsync(copia, FileMode.CreateNew);
+                // The copy alone (without the -wal file) holds the app's rows.
+                using (var bd = new SQLiteConnection(copia))
+                    Assert.Equal((2, 1), (bd.ExecuteScalar<int>("select count(*) from Articulo"), bd.ExecuteScalar<int>("select count(*) from Credenciales")));
             }
             finally
             {
