@@ -1794,5 +1794,9 @@ public partial class InicioSecc : Form
 "  `FormatoPorMayor` varchar(50) DEFAULT NULL,\r\n" +
 "  PRIMARY KEY (`ID`)\r\n" +
 ") ENGINE=InnoDB AUTO_INCREMENT=25134 DEFAULT CHARSET=utf8;");
+
+        // Each seller report's detail names the invoice it counts (frmVendedorVentas).
+        verificarActualizar("SELECT `IDFactura` FROM `detalle_reporte_vendedores`;",
+            "ALTER TABLE `detalle_reporte_vendedores` ADD COLUMN `IDFactura` INT(11) NULL ");
     }
 }

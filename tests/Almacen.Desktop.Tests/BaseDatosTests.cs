@@ -28,6 +28,21 @@ namespace Almacen.Desktop.Tests
             }
         }
 
+        // Una base hecha antes de que el detalle del reporte de vendedores guardara su factura la recibe al arrancar.
+        [Fact]
+        public void ElMigradorAgregaLaFacturaAlDetalleDelReporteDeVendedores()
+        {
+            using (var db = new BaseDatosPrueba())
+            {
+                BaseDatosPrueba.Ejecutar(db.Conexion, "ALTER TABLE detalle_reporte_vendedores DROP COLUMN IDFactura");
+                using (var inicio = new InicioSecc())
+                {
+                    Llamar(inicio, "VerificarBaseDatosNueva");
+                }
+                Assert.Equal(0L, db.Valor("SELECT COUNT(IDFactura) FROM detalle_reporte_vendedores"));
+            }
+        }
+
         [Fact]
         public void PrimerInicioCreaLaBaseVaciaGuardaLaConexionYDespuesNoDetieneElInicio()
         {
