@@ -23,7 +23,7 @@ namespace Almacen.Adapter
 
             // Order dates are sent in universal time.
             target.Fecha = target.Fecha.ToUniversalTime();
-            target.FechaPrevistaRecepcion = target.Fecha.ToUniversalTime();
+            target.FechaPrevistaRecepcion = target.FechaPrevistaRecepcion.ToUniversalTime();
 
             // Each line is converted in place, with the same object passed as source and target.
             foreach (PedidoCompraDetalle linea in target.PedidosCompraDetalle)
