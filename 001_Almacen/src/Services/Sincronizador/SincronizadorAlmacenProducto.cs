@@ -62,7 +62,10 @@ namespace Almacen.Services.Sincronizador
                             AlmacenProducto itemGuardado = items?.FirstOrDefault();
 
                             if (itemGuardado != null)
+                            {
                                 await UpdateItem(itemGuardado, itemResponse);
+                                listaTemporal.Add(itemGuardado);
+                            }
                             else
                                 listaTemporal.Add(await CreateItem(itemResponse));
                         }
