@@ -19,7 +19,7 @@ namespace Almacen.Services.SqliteCreatorService
 			using (await Mutex.LockAsync().ConfigureAwait(false))
 			{
 				// The first failure stops the remaining tables from being created and is
-				// swallowed. Write-ahead logging is still enabled afterwards.
+				// written to the log. Write-ahead logging is still enabled afterwards.
 				try
 				{
 					await SqlCon.CreateTableAsync<Credenciales>().ConfigureAwait(false);
@@ -54,7 +54,7 @@ namespace Almacen.Services.SqliteCreatorService
 				}
 				catch (Exception ex)
 				{
-
+					GlobalValues.LOG.WriteLogErr(typeof(SqliteDatabaseCreatorServiceApp).ToString(), nameof(CreateDatabaseAsync), ex);
 				}
 				// Write-ahead logging lets reads proceed while a write is in progress.
 				await SqlCon.EnableWriteAheadLoggingAsync();
