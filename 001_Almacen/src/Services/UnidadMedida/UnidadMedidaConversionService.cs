@@ -90,7 +90,7 @@ namespace Almacen.Services.UnidadMedida
 					// The whole formula is lowercased, and decimal commas become dots so that
 					// Compute reads "2,5" as 2.5. Any failure yields an empty formula, which later
 					// evaluates to 0.
-					formula = formula.ToLower().Replace(variable.Nombre.ToLower(), variable.Valor.ToString().Replace(',', '.'));
+					formula = Regex.Replace(formula.ToLower(), @"(?<!\w)" + Regex.Escape(variable.Nombre.ToLower()) + @"(?!\w)", m => variable.Valor.ToString().Replace(',', '.'));
 				}
 			}
 			catch (Exception ex)
