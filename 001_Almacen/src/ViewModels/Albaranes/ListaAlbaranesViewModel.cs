@@ -221,6 +221,8 @@ namespace Almacen.ViewModels.Albaranes
 
                             IStoreFileService _storeService = new StoreFileService();
                             var resultUpload = await _storeService.UploadImageToAzure("AppQuateraStock", GlobalValues.Suscripcion, GlobalValues.NUMERODISPOSITIVOFRONTAL, cml.NumeroDocumento, imageOriginal);
+                            if (!resultUpload)
+                                continue;
                         }
 
                         var response = await _webService.SubirAlbaranes(compraMaestro);
