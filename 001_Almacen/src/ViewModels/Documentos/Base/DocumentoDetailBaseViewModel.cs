@@ -174,12 +174,11 @@ namespace Almacen.ViewModels.Documentos.Base
                 if (_unidadMedida != value)
                 {
                     //Si el valor es vacio o el UnidadMedidaConversion.IdUnidadMedidaDestino es difererente
-                    if (_unidadMedidaConversion == null || _unidadMedida.Id != _unidadMedidaConversion.IdUnidadMedidaDestino)
+                    if (_unidadMedidaConversion == null || value?.Id != _unidadMedidaConversion.IdUnidadMedidaDestino)
                     {
-                        // Assigns the backing field directly, so Formula, Factor and the
-                        // conversion variables are not refreshed here. Only a change notification
-                        // for UnidadMedidaConversion is raised.
-                        _unidadMedidaConversion = CrearUnidadMedidaConversionDesdeUnidadMedida(value);
+                        // Assigns through the property, so Formula, Factor and the conversion
+                        // variables are refreshed as well.
+                        UnidadMedidaConversion = CrearUnidadMedidaConversionDesdeUnidadMedida(value);
                     }
                 }
 
@@ -782,7 +781,7 @@ namespace Almacen.ViewModels.Documentos.Base
             {
                 await _navigationService.NavigateToItemAsync<ViewModels.Stock.StockProducto2NViewModel>(Producto2N.Id);
             }
-            else
+            else if (Producto != null)
             {
                 await _navigationService.NavigateToItemAsync<ViewModels.Stock.StockProductoViewModel>(Producto.Id);
             }
