@@ -82,7 +82,7 @@ namespace Almacen.ViewModels.Documentos.NotaCompra
             }
             else
             {
-                VariablesValorConversiones = new System.Collections.ObjectModel.ObservableCollection<VariableValorConversion>();
+                VariablesValorConversiones = VariablesValorConversiones ?? new System.Collections.ObjectModel.ObservableCollection<VariableValorConversion>();
             }
 
             //Se recupera el valor de las UnidadesConversor
@@ -162,8 +162,8 @@ namespace Almacen.ViewModels.Documentos.NotaCompra
             Entity.ProductoServicio2N = Producto2N;
             Entity.IdProductoServicio2N = Producto2N?.Id ?? 0;
             // Takes the supplier from the loaded navigation when present, otherwise from the
-            // header's own id; throws if no header was passed.
-            Entity.IdPersona = CompraMaestroEntity.Persona?.Id ?? CompraMaestroEntity.IdPersona;
+            // header's own id; keeps the line's value if no header was passed.
+            Entity.IdPersona = CompraMaestroEntity?.Persona?.Id ?? CompraMaestroEntity?.IdPersona ?? Entity.IdPersona;
 
             if (Valorado)
             {
