@@ -359,11 +359,18 @@ namespace Almacen.ViewModels.Documentos.NotaCompra
                     {
                         try
                         {
-                            // Products with id 0 are not in local storage; an error is shown and
+                            // Products with id 0, or not found in local storage, get an error and
                             // the line is left out, but the note is still built.
                             if (linea.IdProducto != 0)
                             {
                                 Articulo articulo = await _sqliteService.GetItemWithChildrenAsync<Articulo>(linea.IdProducto, true);
+
+                                if (articulo is null)
+                                {
+                                    _dialogService.ShowError(AppResource.NoExistenTodosLosProductosEnLocal);
+                                    continue;
+                                }
+
                                 TipoImpuesto tipoImpuesto = await _sqliteService.GetItemWithChildrenAsync<TipoImpuesto>(linea.IdTipoImpuesto);
                                 ProductoServicio2N productoServicio2N = null;
 
