@@ -254,13 +254,12 @@ namespace Almacen.ViewModels.Documentos.NotaCompra
                     Entity = await calculoValoracionAlbaran.ValorarLineaCompraMaestro(Entity, false);
                 }
 
-                await SqliteService.SaveItemWithChildrenAsync<CompraMaestro>(Entity, true);
-
-                // The warehouse fallback is applied after the header has already been written, so
-                // the header row keeps IdAlmacen 0 in storage while the lines get the fallback
-                // value; only the in-memory entity carries it.
+                // The warehouse fallback is applied before the header is written, so the header
+                // row and the lines carry the same value in storage.
                 if (Entity.IdAlmacen == 0)
                     Entity.IdAlmacen = this.OpcionesUsuario?.IdAlmacen ?? 0;
+
+                await SqliteService.SaveItemWithChildrenAsync<CompraMaestro>(Entity, true);
 
                 if (Entity.ComprasDetalle != null)
                 {
@@ -289,13 +288,14 @@ namespace Almacen.ViewModels.Documentos.NotaCompra
             catch (Exception ex)
             {
                 GlobalValues.LOG.WriteLogErr(typeof(NotaCompraViewModel).ToString(), nameof(SaveEntity), ex);
+                return false;
             }
             finally
             {
                 SaveLog();
             }
-            // Returns true even when the save threw; the exception is only logged, and SaveLog
-            // still runs from the finally block.
+            // Returns false when the save threw; the exception is logged, and SaveLog still runs
+            // from the finally block.
             return true;
         }
 
