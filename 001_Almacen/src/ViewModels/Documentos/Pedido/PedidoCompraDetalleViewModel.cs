@@ -67,7 +67,7 @@ namespace Almacen.ViewModels.Documentos.Pedido
             await CargarVariablesValorConversion(UnidadMedidaConversion);
 
             // Saved variable values replace those loaded from the conversion unit just above;
-            // without saved values the list is left empty.
+            // without saved values the loaded ones are kept.
             if (Entity.PedidoCompraDetallesVariableValorConversiones != null && Entity.PedidoCompraDetallesVariableValorConversiones.Any())
             {
                 VariablesValorConversiones =
@@ -76,7 +76,7 @@ namespace Almacen.ViewModels.Documentos.Pedido
             }
             else
             {
-                VariablesValorConversiones = new ObservableCollection<VariableValorConversion>();
+                VariablesValorConversiones = VariablesValorConversiones ?? new ObservableCollection<VariableValorConversion>();
             }
             if (!NewEntity)
             {
