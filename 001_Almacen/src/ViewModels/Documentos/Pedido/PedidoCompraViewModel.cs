@@ -94,13 +94,14 @@ namespace Almacen.ViewModels.Documentos.Pedido
                 }
                 await SqliteService.SaveItemWithChildrenAsync(Entity);
 
+                // The lines are saved a second time so each one carries the order's Id in
+                // IdPedidoCompra.
+                Entity.PedidosCompraDetalle.ForEach(w => w.IdPedidoCompra = Entity.Id);
+                await SqliteService.SaveItemsAsync(Entity.PedidosCompraDetalle);
+
+                // Stored lines of an existing order that are no longer in the collection are removed.
                 if (!esNuevo)
-                {
-                    // An existing order is saved a second time so each line carries its Id in
-                    // IdPedidoCompra; a new order skips this step.
-                    Entity.PedidosCompraDetalle.ForEach(w => w.IdPedidoCompra = Entity.Id);
-                    await SqliteService.SaveItemsAsync(Entity.PedidosCompraDetalle);
-                }
+                    await DeleteOldDetalles();
 
                 return true;
             }
