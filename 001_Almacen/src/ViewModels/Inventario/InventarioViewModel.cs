@@ -114,6 +114,7 @@ namespace Almacen.ViewModels.Inventario
             {
                 _hayLineasErroneas = value;
                 OnPropertyChanged(nameof(HayLineasErroneas));
+                (MostrarLineasErroneas as Command)?.ChangeCanExecute();
             }
         }
 
@@ -167,6 +168,7 @@ namespace Almacen.ViewModels.Inventario
             {
                 _usarLector = value;
                 OnPropertyChanged(nameof(UsarLector));
+                (CompletadaLecturaCodigoBarras as Command)?.ChangeCanExecute();
             }
         }
         public string Responsable
@@ -322,9 +324,12 @@ namespace Almacen.ViewModels.Inventario
                 // Incoming lines are re-pointed to this session's Id before saving, so they load
                 // with the session afterwards.
                 inventarioSesion.InventariosSesionDetalle.ForEach(d => d.IdInventarioSesion = Entity.Id);
-                // Names are filled from the Entity's current lines, which are not the incoming
-                // lines this method saves.
+                // Names are filled on the incoming lines this method saves; the Entity's current
+                // lines are put back afterwards.
+                var detallesActuales = Entity.InventariosSesionDetalle;
+                Entity.InventariosSesionDetalle = inventarioSesion.InventariosSesionDetalle;
                 await CargarNombreProductos();
+                Entity.InventariosSesionDetalle = detallesActuales;
                 await SqliteService.SaveItemsAsync(inventarioSesion.InventariosSesionDetalle);
             }
             catch (Exception er)
