@@ -59,7 +59,8 @@ namespace Almacen.ViewModels.Login
 
                 if (ValidacionesLogin())
                 {
-                    bool response = await _webService.ComprobarConexion();
+                    bool conexion = await _webService.ComprobarConexion();
+                    bool response = conexion;
 
                     if (response)
                     {
@@ -72,7 +73,7 @@ namespace Almacen.ViewModels.Login
                             await SaveCredencialesAsync();
                         }
                     }
-                    else if (await _dialogService.ShowConfirmAsync(AppResource.OfflineLoginMsg, AppResource.OfflineLoginTitle, AppResource.Acceder, AppResource.CancelLabel))
+                    else if (!conexion && await _dialogService.ShowConfirmAsync(AppResource.OfflineLoginMsg, AppResource.OfflineLoginTitle, AppResource.Acceder, AppResource.CancelLabel))
                     {
                         await ModoSinConexion();
                     }
