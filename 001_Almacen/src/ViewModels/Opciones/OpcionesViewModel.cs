@@ -607,6 +607,7 @@ namespace Almacen.ViewModels.Opciones
             catch (Exception ex)
             {
                 GlobalValues.LOG.WriteLogErr(typeof(OpcionesViewModel).ToString(), "DoSincronizacion", ex);
+                await _dialogService.ShowAlertAsync(AppResource.SincroElementosError, AppResource.Error, AppResource.Aceptar);
             }
         }
         #endregion
