@@ -221,6 +221,7 @@ namespace Almacen.ViewModels.Producto
                         Entity.IdAlmacen = inventario.IdAlmacen;
                         Entity.FechaInicio = inventario.FechaInicio;
                         Entity.Id = inventario.Id;
+                        Entity.InventariosSesionDetalle?.ForEach(d => d.IdInventarioSesion = inventario.Id);
                     }
                 }
                 
