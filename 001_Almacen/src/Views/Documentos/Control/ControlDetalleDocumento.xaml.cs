@@ -1,6 +1,7 @@
 using Almacen.Models;
 using Almacen.ViewModels.Documentos;
 using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 using System.Windows.Input;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.CommunityToolkit.UI.Views;
@@ -108,14 +109,20 @@ namespace Almacen.Views.Documentos.Control
             set { SetValue(UnidadMedidaProperty, value); OnPropertyChanged(nameof(UnidadMedida)); }
         }
 
-        public static readonly BindableProperty UnidadMedidaConversionProperty = BindableProperty.Create(nameof(UnidadMedidaConversion), typeof(UnidadMedidaConversion), typeof(ControlDetalleDocumento), null);
+        public static readonly BindableProperty UnidadMedidaConversionProperty = BindableProperty.Create(nameof(UnidadMedidaConversion), typeof(UnidadMedidaConversion), typeof(ControlDetalleDocumento), null,
+            propertyChanged: (b, o, n) =>
+            {
+                var control = (ControlDetalleDocumento)b;
+                control.OnPropertyChanged(nameof(IsVisibleControlUnidadMedidaConversionDetalle));
+                control.OnPropertyChanged(nameof(TieneFormula));
+            });
         public UnidadMedidaConversion UnidadMedidaConversion
         {
             get { return (UnidadMedidaConversion)GetValue(UnidadMedidaConversionProperty); }
             set 
             { 
                 // Bindings write this bindable property directly and skip this setter, so the
-                // extra notifications below fire only when code assigns the CLR property.
+                // property's change callback also raises the dependent notifications.
                 SetValue(UnidadMedidaConversionProperty, value); 
                 OnPropertyChanged(nameof(UnidadMedidaConversion));
                 // IsVisibleControlUnidadMedidaConversionDetalle and TieneFormula are computed from
@@ -207,7 +214,22 @@ namespace Almacen.Views.Documentos.Control
             set { SetValue(FactorProperty, value); OnPropertyChanged(nameof(Factor)); }
         }
 
-        public static readonly BindableProperty VariablesValorConversionesProperty = BindableProperty.Create(nameof(VariablesValorConversiones), typeof(ObservableCollection<VariableValorConversion>), typeof(ControlDetalleDocumento));
+        public static readonly BindableProperty VariablesValorConversionesProperty = BindableProperty.Create(nameof(VariablesValorConversiones), typeof(ObservableCollection<VariableValorConversion>), typeof(ControlDetalleDocumento),
+            propertyChanged: (b, o, n) =>
+            {
+                var control = (ControlDetalleDocumento)b;
+                if (o is ObservableCollection<VariableValorConversion> anterior)
+                    anterior.CollectionChanged -= control.OnVariablesValorConversionesCollectionChanged;
+                if (n is ObservableCollection<VariableValorConversion> nueva)
+                    nueva.CollectionChanged += control.OnVariablesValorConversionesCollectionChanged;
+                control.OnPropertyChanged(nameof(EditableUnidades));
+            });
+
+        private void OnVariablesValorConversionesCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            OnPropertyChanged(nameof(EditableUnidades));
+        }
+
         public ObservableCollection<VariableValorConversion> VariablesValorConversiones
         {
             get { return (ObservableCollection<VariableValorConversion>)GetValue(VariablesValorConversionesProperty); }
@@ -215,8 +237,8 @@ namespace Almacen.Views.Documentos.Control
                 SetValue(VariablesValorConversionesProperty, value); 
                 OnPropertyChanged(nameof(VariablesValorConversiones));
                 // EditableUnidades depends only on this collection's count, so it is notified
-                // here. Adding or removing items in the same collection does not raise it again;
-                // only assigning a new collection does.
+                // here. Adding or removing items in the same collection raises it through the
+                // collection's change handler.
                 OnPropertyChanged(nameof(EditableUnidades));
                 // This re-evaluates the detail visibility, which itself reads only
                 // UnidadMedidaConversion.
