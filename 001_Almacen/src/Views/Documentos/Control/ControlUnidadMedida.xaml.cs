@@ -17,7 +17,7 @@ namespace Almacen.Views.Documentos.Control
             InitializeComponent();
         }
 
-        public static readonly BindableProperty UnidadMedidaProperty = BindableProperty.Create("UnidadMedida", typeof(UnidadesMedida), typeof(ControlUnidadMedida), null, BindingMode.OneWay, null, null, null, null, null);
+        public static readonly BindableProperty UnidadMedidaProperty = BindableProperty.Create("UnidadMedida", typeof(UnidadesMedida), typeof(ControlUnidadMedida), null, BindingMode.TwoWay, null, null, null, null, null);
         public UnidadesMedida UnidadMedida
         {
             get
