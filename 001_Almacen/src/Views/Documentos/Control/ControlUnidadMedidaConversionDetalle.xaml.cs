@@ -65,7 +65,7 @@ namespace Almacen.Views.Documentos.Control
                 SetValue(VariablesValorConversionesProperty, value);
                 OnPropertyChanged("VariablesValorConversiones");
                 // The height depends on the collection, so it is announced along with it. This
-                // only happens on assignment through this property, not when items are added to or
+                // happens whenever the collection is assigned, not when items are added to or
                 // removed from the collection.
                 OnPropertyChanged("HeightVariablesValorConversiones");
             }
@@ -120,7 +120,9 @@ namespace Almacen.Views.Documentos.Control
          returnType: typeof(ObservableCollection<VariableValorConversion>),
          declaringType: typeof(ControlUnidadMedidaConversionDetalle),
          defaultValue: null,
-         defaultBindingMode: BindingMode.OneWay);
+         defaultBindingMode: BindingMode.OneWay,
+         propertyChanged: (bindable, oldValue, newValue) =>
+             ((ControlUnidadMedidaConversionDetalle)bindable).OnPropertyChanged("HeightVariablesValorConversiones"));
 
         /// <summary>
         /// Two-way, so a command set on the control can flow back to the host's binding.
