@@ -88,7 +88,7 @@ namespace Almacen.Views.Producto
             LayoutRoot.BindingContext = this;
             pickerDate.DateSelected += PickerDate_DateSelected;
             pickerHora.PropertyChanged += PickerHora_PropertyChanged;
-            pickerHora.Focused += PickerHora_Unfocused;
+            pickerHora.Focused += PickerHora_Focused;
             pickerHora.Unfocused += PickerHora_Unfocused;
         }
 
@@ -99,7 +99,7 @@ namespace Almacen.Views.Producto
         {
             pickerDate.DateSelected -= PickerDate_DateSelected;
             pickerHora.PropertyChanged -= PickerHora_PropertyChanged;
-            pickerHora.Focused -= PickerHora_Unfocused;
+            pickerHora.Focused -= PickerHora_Focused;
             pickerHora.Unfocused -= PickerHora_Unfocused;
         }
 
