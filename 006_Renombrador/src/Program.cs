@@ -44,9 +44,12 @@ namespace Renombrador
                 
             } catch (Exception e)
             {
+                Console.Error.WriteLine($"Error al renombrar los archivos: {e.Message}");
+                Environment.ExitCode = 1;
+                return;
             }
             
-            // This runs even when a rename failed, because the exception is caught above.
+            // This runs only when every rename succeeded.
             Command();
         }
 
