@@ -233,9 +233,9 @@ namespace Almacen
             {
                 string SQLQuery = FilaSelecionadas + " AND (codigo LIKE @Busqueda OR nombre LIKE @Busqueda) ORDER BY Nombre LIMIT 80";
      
-                // This check does not include cotizacion, unlike Load, so quotations lose rows
-                // with no stock once the user types.
-                if (!FacturaCompra && !FuncionesPropias.LeerConfiguracion<Boolean>("ArticulosSinDisponivilidad"))
+                // This check matches Load, so quotations keep rows with no stock once the user
+                // types.
+                if (!FacturaCompra && !FuncionesPropias.LeerConfiguracion<Boolean>("ArticulosSinDisponivilidad") && !cotizacion)
                 {
                     SQLQuery = FilaSelecionadas + " AND disponibles > 0 AND (codigo LIKE @Busqueda OR nombre LIKE @Busqueda) ORDER BY Nombre LIMIT 80";
                }
@@ -279,9 +279,10 @@ namespace Almacen
                 if (Limite)
                 {
                     var SelectedRowData = dataGridViewArticulos.CurrentRow;
-                    // Caps the typed quantity at the available stock. float.Parse throws if either
-                    // text is not a number.
-                    if (float.Parse(textBoxCantidad.Text) > float.Parse(SelectedRowData.Cells["disponibles"].Value.ToString()))
+                    // Caps the typed quantity at the available stock. Typed text that is not yet a
+                    // number is left as it is.
+                    float cantidad;
+                    if (float.TryParse(textBoxCantidad.Text, out cantidad) && cantidad > float.Parse(SelectedRowData.Cells["disponibles"].Value.ToString()))
                     {
                         textBoxCantidad.Text = SelectedRowData.Cells["disponibles"].Value.ToString();
                     }
