@@ -75,13 +75,22 @@ namespace Almacen
             Guardar = false;
             Enviar = false;
             // The total and the advance are parsed after stripping "$"; an advance larger than the
-            // total either switches the sale to cash by unchecking the credit box, or clears the
-            // whole form when the user declines.
-            if (decimal.Parse(textBoxToTal.Text.Replace("$", "")) < decimal.Parse(textBoxPAdelantado.Text.Replace("$", "")))
+            // total either switches the sale to cash by unchecking the credit box and carries it out,
+            // or clears the whole form when the user declines.
+            decimal adelantado = 0;
+            if (textBoxPAdelantado.Text.Trim() != "" && !decimal.TryParse(textBoxPAdelantado.Text.Replace("$", ""), out adelantado))
+            {
+                MessageBox.Show("El pago por adelantado no es valido");
+                return;
+            }
+            if (decimal.Parse(textBoxToTal.Text.Replace("$", "")) < adelantado)
             {
                 if (MessageBox.Show("El pago por adelantado es mayor que monto total da la factura, se cambiara la secuencia a venta contado, ¿desea continuar ? ", "Cantidad Mayor", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     checkBoxTipoFactura.Checked = false;
+                    SaltarTitulo = false;
+                    SaltarArticulos = false;
+                    RealizarVenta();
                 }
                 else
                 {
