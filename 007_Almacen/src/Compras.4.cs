@@ -21,10 +21,10 @@ namespace Almacen
                     connection.Open();
                     connection2.Open();
 
-                    // Only the newest pre-sale, the one with the highest IDFactura, is
-                    // synchronised, so the loop below runs at most once. An empty local table does
-                    // nothing, and older invoices edited locally are never revisited here.
-                    string selectQuery = "SELECT * FROM preventa ORDER BY IDFactura DESC LIMIT 1";
+                    // Every local pre-sale is synchronised, newest first, so new and edited
+                    // invoices are all inserted or updated online. An empty local table does
+                    // nothing.
+                    string selectQuery = "SELECT * FROM preventa ORDER BY IDFactura DESC";
 
                     MySqlCommand selectCommand = new MySqlCommand(selectQuery, connection2);
                     MySqlDataReader reader = selectCommand.ExecuteReader();
