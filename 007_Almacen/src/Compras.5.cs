@@ -434,6 +434,7 @@ namespace Almacen
                 // Unlike the combo path, the credit limit is shown here without currency
                 // formatting.
                 textBoxMaxAcreditar.Text = tabla.Rows[0][2].ToString();
+                connec.Close();
                 cbVendedor.SelectedIndex = -1;
                 cbVendedor.Text = "E-" + tabla.Rows[0]["vendedor"].ToString();
                 // Setting comboBoxID.Text can raise its selection handler, which reloads the same
@@ -550,6 +551,8 @@ namespace Almacen
             {
                 comboBoxID.Items.Add("C-" + reader10[0]);
             }
+            reader10.Close();
+            connec.Close();
 
             // Selecting index 1 ("Nuevo Cliente") raises the selection handler, which clears and
             // unlocks the customer fields.
