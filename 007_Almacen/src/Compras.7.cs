@@ -681,6 +681,7 @@ namespace Almacen
                     dataGridViewRow.Selected = false; 
                 }
 
+                if (dataGridViewFactura.Rows.Count > 0)
                 dataGridViewFactura.Rows[0].Selected = true;
 
             }
