@@ -302,7 +302,7 @@ namespace Almacen
                 panel2.BackColor = Color.SteelBlue;
               
              comboBoxFacturaEspeciales.Text = "CONSUMIDOR FINAL";
-             
+             comboBoxFacturaEspeciales.Enabled = true;
             }
         }
 
@@ -442,11 +442,11 @@ namespace Almacen
 
         private void dataGridViewFactura_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            // Selecting the row does not move CurrentRow, and the edit handler works on
-            // CurrentRow. A right-click therefore edits the row that has focus, not necessarily
-            // the one clicked.
-            if (e.Button == MouseButtons.Right)
+            // The edit handler works on CurrentRow, so a right-click moves the current cell to
+            // the clicked row before the menu is shown.
+            if (e.Button == MouseButtons.Right && e.RowIndex >= 0)
             {
+                dataGridViewFactura.CurrentCell = dataGridViewFactura.Rows[e.RowIndex].Cells[e.ColumnIndex >= 0 ? e.ColumnIndex : dataGridViewFactura.FirstDisplayedScrollingColumnIndex];
                 dataGridViewFactura.Rows[e.RowIndex].Selected = true;
 
                 ContextMenuStrip cm = new ContextMenuStrip();
@@ -507,6 +507,23 @@ namespace Almacen
                 ModifcarSimple.txtPrecioMinimo.Text = FuncionesPropias.ds.Tables[0].Rows[0]["precioMinimo"].ToString();
                 ModifcarSimple.textMargenMinimo.Text = FuncionesPropias.ds.Tables[0].Rows[0]["margenMinimo"].ToString();
 
+              // The ITBIS checkbox and the minimum price are set before the dialog opens.
+              bool  ItbisS = false;
+
+                if (FuncionesPropias.ds.Tables[0].Rows[0][18].ToString() == "Y")
+                {
+                    ItbisS = true;
+                }
+                ModifcarSimple.checkBoxGravadoItbisSimple.Checked = ItbisS;
+                if (ModifcarSimple.txtPrecioMinimo.Text == "")
+                {
+                    double precioM = double.Parse(FuncionesPropias.QuitaCaracter(ModifcarSimple.textBoxPrecioVenta.Text, ','));
+                    // Example: a sale price of "1,250" with no minimum price gives a minimum of
+                    // 1249.
+                    precioM -= 1;
+                    ModifcarSimple.txtPrecioMinimo.Text = FuncionesPropias.PonerComaTextBox(precioM.ToString());
+                }
+
                 if (ModifcarSimple.ShowDialog() == DialogResult.OK)
                 {
 
@@ -530,24 +547,6 @@ namespace Almacen
 
                     DataGridViewRow row1 = dataGridViewFactura.CurrentRow;
                     row1.Cells[ColumnTotal].Value = FuncionesPropias.PonerComa(((Decimal.Parse(row1.Cells[ColumnPrecio].Value.ToString())) * Decimal.Parse(row1.Cells[ColumnCantidad].Value.ToString())).ToString());
-                }
-
-              // The ITBIS checkbox and the minimum price are set after the dialog has already
-              // closed, so the user never sees them in it.
-              bool  ItbisS = false;
-
-                if (FuncionesPropias.ds.Tables[0].Rows[0][18].ToString() == "Y")
-                {
-                    ItbisS = true;
-                }
-                ModifcarSimple.checkBoxGravadoItbisSimple.Checked = ItbisS;
-                if (ModifcarSimple.txtPrecioMinimo.Text == "")
-                {
-                    double precioM = double.Parse(FuncionesPropias.QuitaCaracter(ModifcarSimple.textBoxPrecioVenta.Text, ','));
-                    // Example: a sale price of "1,250" with no minimum price gives a minimum of
-                    // 1249.
-                    precioM -= 1;
-                    ModifcarSimple.txtPrecioMinimo.Text = FuncionesPropias.PonerComaTextBox(precioM.ToString());
                 }
             }
             else
