@@ -516,6 +516,7 @@ namespace Almacen
                                 MySqlDataAdapter MySqlDataAdapter1 = new MySqlDataAdapter(MySqlCommand1);
                                 DataTable dt = new DataTable();
                                 MySqlDataAdapter1.Fill(dt);
+                                MySqlConnection1.Close();
 
                                 withBlock.textBoxPrecioActual.Text = dataGridViewFactura.CurrentRow.Cells[ColumnPrecio].Value.ToString();
                                 withBlock.textBoxPrecioestablecido.Text = dt.Rows[0][15].ToString();
