@@ -209,9 +209,10 @@ namespace Almacen
                 for (z = 0; z < miDs.Tables[0].Rows.Count; z++)
                 {
 
-                    // Once CuncurrentY reaches 1050 a new page starts at offset 40. This check
-                    // runs before every line, including the header of the next invoice.
-                    if (CuncurrentY < 1050)
+                    // Once this line, with the invoice header before the first line and the total
+                    // after it, would pass the bottom margin, a new page starts at offset 40. This
+                    // check runs before every line, including the header of the next invoice.
+                    if (CuncurrentY + (z == 0 ? 95 : 0) + 15 < doc.PageSize.Height - doc.BottomMargin)
                     {
                         Sumar = false;
                     }
@@ -410,11 +411,11 @@ namespace Almacen
 
                 if (x == ds.Tables[0].Rows.Count - 1)
                 {
-                    // The cash total is drawn only after the last invoice. It uses a lower
-                    // page-break threshold of 900 so the rule and the total fit on the page.
+                    // The cash total is drawn only after the last invoice. A new page starts
+                    // unless the rule and the total fit above the bottom margin.
                     saltarTodo = true;
 
-                    if (CuncurrentY < 900)
+                    if (CuncurrentY + 35 < doc.PageSize.Height - doc.BottomMargin)
                     {
 
                     }
