@@ -260,7 +260,7 @@ namespace Almacen
 
                 // The threshold here is 1000 rather than 1100, which leaves room below for the
                 // next client's header block or the grand total.
-                if (CuncurrentY >= 1000)
+                if (CuncurrentY >= 1000 && x < ds.Tables[0].Rows.Count - 1)
                 {
 
                     IniciarClienteDesde = x + 1;
@@ -421,9 +421,9 @@ namespace Almacen
                 float TotalLedDisponible = 0;
 
 
-                // The loop counter is the field x, which is not reset here, so it starts from
-                // whatever value x holds at this point.
-                for (; x < (ds2.Tables[0].Rows.Count); x++)
+                // The loop counter is the field x, reset here so it starts from the first
+                // invoice.
+                for (x = 0; x < (ds2.Tables[0].Rows.Count); x++)
                 {
 
                     MySqlDataAdapter comand4 = new MySqlDataAdapter("SELECT IDFactura, ArticuloNombre, Cantidad , detatalleventa.P_D, ArticuloPrecioCompra, ArticuloPrecioVendido ,FechaFactura  AS'PRECIO COMPRA DETALLE' , detatalleventa.Formato  FROM detatalleventa, articulo   where detatalleventa.IDArticulo = articulo.ID AND articulo.tipoArticulo = 'led'   AND   detatalleventa.IDFactura = " + ds2.Tables[0].Rows[x][3].ToString() + "", MySqlConnection1);
@@ -764,7 +764,7 @@ namespace Almacen
             #region Empleado
 
 
-            if (comboBoxEmpleados.Text != "Todos")
+            if (comboBoxEmpleados.Text != "Todos" && comboBoxEmpleados.SelectedIndex > 0)
             {
                 CondicionEmpleados = " and IDEmpleado = " + miTablaEmpleado.Rows[comboBoxEmpleados.SelectedIndex - 1][0].ToString() + " ";
             }
@@ -781,7 +781,7 @@ namespace Almacen
             IntervaloTiempo = " AND CAST(FechaFactura AS DATE) >= '" + dpDesde.Value.ToString("yyyy-MM-dd") + "' AND CAST(FechaFactura AS DATE) <= '" + dpHasta.Value.ToString("yyyy-MM-dd") + "'";
 
             String InsertartextBox2 = "SELECT CONCAT(factura.codigo,'-',factura.IDFactura) as 'Codigo', FechaFactura , usuarios.Nombre, TipoFactura ,FORMAT(Total, 2) AS Total, factura.Estado " +
-                    " as 'Estado' FROM factura , usuarios  WHERE  factura.IDusuario  =  usuarios.id " + IntervaloTiempo + tipoFactura + CondicionEmpleados;
+                    " as 'Estado' FROM factura , usuarios  WHERE  factura.IDusuario  =  usuarios.id " + IntervaloTiempo + tipoFactura + tipo + CondicionEmpleados;
 
             textBox2.Text = InsertartextBox2;
             MySqlDataAdapter comand = new MySqlDataAdapter(InsertartextBox2, conn);
