@@ -35,6 +35,7 @@ namespace Almacen
         private int IniciarDesde = 0;
         public string IDCotizacion = "";
         private float TotalCTC = 0;
+        private float itbis = 0;
         public int NoCotizacion = 0;
 
 
@@ -47,6 +48,16 @@ namespace Almacen
         public DetalleCTC()
         {
             InitializeComponent();
+            printDocument1.BeginPrint += printDocument1_BeginPrint;
+        }
+
+        private void printDocument1_BeginPrint(object sender, PrintEventArgs e)
+        {
+            TotalCTC = 0;
+            itbis = 0;
+            IniciarDesde = 0;
+            SaltarTitulo = false;
+            SaltarArticulos = false;
         }
 
 
@@ -58,7 +69,7 @@ namespace Almacen
         {
             // TotalCTC is a field that printDocument1_PrintPage adds to on every page. It must
             // start at zero here, or a reprint would add onto the previous job's total. This
-            // method resets only TotalCTC; the paging fields keep their values.
+            // method resets only TotalCTC; printDocument1_BeginPrint resets it and the paging fields before every job.
             TotalCTC = 0;
             PrintPreviewDialog printPrvDlg = new PrintPreviewDialog();
 
@@ -125,7 +136,6 @@ namespace Almacen
         /// </summary>
         private void printDocument1_PrintPage(object sender, PrintPageEventArgs e1)
         {
-            float itbis = 0;
             CuncurrentY = 10;
             x = 0;
 
