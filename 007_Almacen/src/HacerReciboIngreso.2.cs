@@ -119,7 +119,7 @@ namespace Almacen
                 // With all customers listed there is no single phone number to show.
                 this.txtTelefono.Text = "";
                 MySqlConnector.MySqlDataAdapter myAdapter = new MySqlConnector.MySqlDataAdapter
-                        ("SELECT CONCAT(codigo,'-',IDFactura) as 'Codigo.', FechaFactura, FORMAT(Total, 2) AS Adeudado, FORMAT(pagado, 2) AS pagado  , FORMAT((Total - pagado), 2) AS Pendiente FROM factura WHERE estado='adeudado'   ", sql);
+                        ("SELECT CONCAT(codigo,'-',IDFactura) as 'Codigo.', FechaFactura, FORMAT(Total, 2) AS Adeudado, FORMAT(pagado, 2) AS pagado  , FORMAT((Total - pagado), 2) AS Pendiente FROM factura WHERE estado='adeudado'   " + (InicioSecc.estado == false ? " AND  NCF <>'' " : ""), sql);
 
                 MyDS = new DataSet();
                 myAdapter.Fill(MyDS);
@@ -192,17 +192,21 @@ namespace Almacen
                 
                 DataSet MyDS = new DataSet();
                 MySqlConnector.MySqlDataAdapter myAdapter;
+                string filtroCliente = comboBoxIDCliente.Text != "Todos" ? " AND IDusuario = @id" : "";
                 if (InicioSecc.estado == false)
                 {
                     myAdapter = new MySqlConnector.MySqlDataAdapter(
-                    "SELECT CONCAT(codigo,'-',IDFactura) as 'Codigo.', FechaFactura, FORMAT(Total, 2) AS Adeudado , FORMAT(pagado, 2) AS pagado, FORMAT(Total - pagado, 2) AS Pendiente   FROM factura WHERE estado='adeudado'   AND  NCF <>'' AND IDusuario = @id", sql);
+                    "SELECT CONCAT(codigo,'-',IDFactura) as 'Codigo.', FechaFactura, FORMAT(Total, 2) AS Adeudado , FORMAT(pagado, 2) AS pagado, FORMAT(Total - pagado, 2) AS Pendiente   FROM factura WHERE estado='adeudado'   AND  NCF <>''" + filtroCliente, sql);
                 }
                 else
                 {
                     myAdapter = new MySqlConnector.MySqlDataAdapter(
-                    "SELECT CONCAT(codigo,'-',IDFactura) as 'Codigo.', FechaFactura, FORMAT(Total, 2) AS Adeudado , FORMAT(pagado, 2) AS pagado, FORMAT(Total - pagado, 2) AS Pendiente   FROM factura WHERE estado='adeudado'   AND  IDusuario = @id", sql);
+                    "SELECT CONCAT(codigo,'-',IDFactura) as 'Codigo.', FechaFactura, FORMAT(Total, 2) AS Adeudado , FORMAT(pagado, 2) AS pagado, FORMAT(Total - pagado, 2) AS Pendiente   FROM factura WHERE estado='adeudado'" + filtroCliente, sql);
                 }
-                myAdapter.SelectCommand.Parameters.AddWithValue("@id", miTablaClientes.Rows[comboBoxIDCliente.SelectedIndex - 1]["id"].ToString());
+                if (comboBoxIDCliente.Text != "Todos")
+                {
+                    myAdapter.SelectCommand.Parameters.AddWithValue("@id", miTablaClientes.Rows[comboBoxIDCliente.SelectedIndex - 1]["id"].ToString());
+                }
 
 
                 MyDS = new DataSet();
@@ -227,7 +231,15 @@ namespace Almacen
                     dataGridView1.Rows[i].Cells["Abono"].Value = "";
                 }
 
-                CacularTotales("SELECT  SUM( Total) , SUM( pagado)  ,SUM(Total - pagado) FROM factura WHERE estado='adeudado'    AND  IDusuario = @id", miTablaClientes.Rows[comboBoxIDCliente.SelectedIndex - 1]["id"].ToString());
+                string filtroNCF = InicioSecc.estado == false ? " AND  NCF <>'' " : "";
+                if (comboBoxIDCliente.Text != "Todos")
+                {
+                    CacularTotales("SELECT  SUM( Total) , SUM( pagado)  ,SUM(Total - pagado) FROM factura WHERE estado='adeudado'    AND  IDusuario = @id" + filtroNCF, miTablaClientes.Rows[comboBoxIDCliente.SelectedIndex - 1]["id"].ToString());
+                }
+                else
+                {
+                    CacularTotales("SELECT  SUM( Total) , SUM( pagado)  ,SUM(Total - pagado) FROM factura WHERE estado='adeudado'  " + filtroNCF);
+                }
 
             }
             else
@@ -303,10 +315,13 @@ namespace Almacen
                     // the dash is not part of the query.
                     string QueryString =
                    " SELECT CONCAT(codigo,'-',IDFactura) as 'Codigo.', FechaFactura, FORMAT(Total, 2) AS Adeudado, FORMAT(pagado, 2) AS pagado,  "
-                    + "FORMAT(Total-pagado, 2) AS Pendiente FROM factura WHERE estado='adeudado'   AND  IDusuario = @id  AND  IDFactura = @idFactura";
+                    + "FORMAT(Total-pagado, 2) AS Pendiente FROM factura WHERE estado='adeudado'" + (comboBoxIDCliente.Text != "Todos" ? "   AND  IDusuario = @id" : "") + "  AND  IDFactura = @idFactura";
                 MySqlConnector.MySqlDataAdapter myAdapter = new MySqlConnector.MySqlDataAdapter
                     (QueryString, sql);
-                myAdapter.SelectCommand.Parameters.AddWithValue("@id", miTablaClientes.Rows[comboBoxIDCliente.SelectedIndex - 1]["id"].ToString());
+                if (comboBoxIDCliente.Text != "Todos")
+                {
+                    myAdapter.SelectCommand.Parameters.AddWithValue("@id", miTablaClientes.Rows[comboBoxIDCliente.SelectedIndex - 1]["id"].ToString());
+                }
                 myAdapter.SelectCommand.Parameters.AddWithValue("@idFactura", FuncionesPropias.ExtraerNumeros(comboBoxIDFactura.Text));
 
                 MyDS = new DataSet();
@@ -328,7 +343,14 @@ namespace Almacen
                     dataGridView1.Rows[i].Cells["Abono"].Value = "";
                 }
 
-                CacularTotales("SELECT  SUM( Total) , SUM( pagado)  ,SUM(Total - pagado) FROM factura WHERE estado='adeudado'    AND  IDusuario = @id", miTablaClientes.Rows[comboBoxIDCliente.SelectedIndex - 1]["id"].ToString());
+                if (comboBoxIDCliente.Text != "Todos")
+                {
+                    CacularTotales("SELECT  SUM( Total) , SUM( pagado)  ,SUM(Total - pagado) FROM factura WHERE estado='adeudado'    AND  IDusuario = @id", miTablaClientes.Rows[comboBoxIDCliente.SelectedIndex - 1]["id"].ToString());
+                }
+                else
+                {
+                    CacularTotales("SELECT  SUM( Total) , SUM( pagado)  ,SUM(Total - pagado) FROM factura WHERE estado='adeudado'  ");
+                }
 
 
             }
@@ -373,6 +395,7 @@ namespace Almacen
                     if (chSoloVencida.Checked)
                     {
                          dataGridView1.Rows.Remove(dataGridView1.Rows[i]);
+                         i--;
                     }
                     else
                     {
