@@ -261,7 +261,7 @@ namespace Almacen
                     CuncurrentY += 50;
                     // totalPendiente is a field and is never reset here, so it keeps growing
                     // across pages; the grand total only appears after the last invoice.
-                    totalPendiente = totalPendiente + decimal.Parse(SumatoriaResto + "");
+                    totalPendiente = totalPendiente + (decimal)SumatoriaResto;
                     // Once Y reaches 1100 the page is ended after a whole invoice, so an invoice
                     // block is never split across pages; a block can still run past 1100 before
                     // the check.
@@ -468,7 +468,7 @@ namespace Almacen
                     e1.Graphics.DrawString(FuncionesPropias.PonerComa(Math.Round(SumatoriaResto, 2).ToString()), textoFuente13, Brushes.Red, drawRect, Centrar);
 
                     CuncurrentY += 50;
-                    totalPendiente = totalPendiente + decimal.Parse(SumatoriaResto + "");
+                    totalPendiente = totalPendiente + (decimal)SumatoriaResto;
                     if (CuncurrentY < 1100)
                     {
                         e1.HasMorePages = false;
