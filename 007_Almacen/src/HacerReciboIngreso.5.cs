@@ -91,6 +91,7 @@ namespace Almacen
                 e1.Graphics.DrawString("Nombre Banco:" + textBoxNombreBanco.Text + " No Cheque: " + textBoxNoCheque.Text, TamanoLetra,
                 System.Drawing.Brushes.Black,
                 rect1, stringFormat);
+                CuncurrentY += 20;
             }
 
 
@@ -203,8 +204,8 @@ namespace Almacen
 
 
             // Sums Total minus pagado over the customer's credit invoices that are not
-            // 'Cancelado'. The result is filled into dsDeuda but is not drawn anywhere in this
-            // handler.
+            // 'Cancelado'. The result is filled into dsDeuda and drawn below as the previous
+            // balance.
             MySqlDataAdapter adDeuda = new MySqlDataAdapter("SELECT SUM( factura.Total - factura.pagado) "
                     + "FROM factura,  usuarios "
                     + "WHERE  factura.TipoFactura='Credito' AND " +
@@ -215,16 +216,14 @@ namespace Almacen
             DataSet dsDeuda = new DataSet();
             adDeuda.Fill(dsDeuda);
 
-            // The previous balance comes from dsDeudaAnterior, the dataset filled by the grid's
-            // CellClick handler with the invoice seller query, not from dsDeuda just above. Column
-            // 0 of that row is read, so this line depends on a cell having been clicked before
-            // printing.
-            stringHeight = e1.Graphics.MeasureString("Total Balance Ant. : " + FuncionesPropias.PonerComa(dsDeudaAnterior.Tables[0].Rows[0][0].ToString()), TamanoLetra,
+            // The previous balance comes from dsDeuda just above. Column 0 of its single row
+            // holds the summed debt.
+            stringHeight = e1.Graphics.MeasureString("Total Balance Ant. : " + FuncionesPropias.PonerComa(dsDeuda.Tables[0].Rows[0][0].ToString()), TamanoLetra,
             imageWidth, stringFormat).Height;
             // The totals block is shifted 20 units left while still right-aligned, so the totals
             // end 20 units short of the right edge of the column.
             rect1 = new RectangleF(tamanoX - 20, CuncurrentY, imageWidth, stringHeight);
-            e1.Graphics.DrawString("Total Balance Ant. : " + FuncionesPropias.PonerComa(dsDeudaAnterior.Tables[0].Rows[0][0].ToString()), TamanoLetra, System.Drawing.Brushes.Black,
+            e1.Graphics.DrawString("Total Balance Ant. : " + FuncionesPropias.PonerComa(dsDeuda.Tables[0].Rows[0][0].ToString()), TamanoLetra, System.Drawing.Brushes.Black,
             rect1, stringFormat);
             CuncurrentY += 20;
             float totalAbonado = 0;
@@ -353,10 +352,15 @@ namespace Almacen
             for (int i = 0; i < dataGridView1.Rows.Count; i++)
             {
                 // Each non-zero Abono is parsed here only so that text which is not a number
-                // throws before anything is saved. The parsed value is never used.
+                // stops the save with a message. The parsed value is never used.
                 if (dataGridView1.Rows[i].Cells["Abono"].Value.ToString() != "0")
                 {
-                    double num = double.Parse(dataGridView1.Rows[i].Cells["Abono"].Value.ToString());
+                    double num;
+                    if (!double.TryParse(dataGridView1.Rows[i].Cells["Abono"].Value.ToString(), out num))
+                    {
+                        MessageBox.Show("Debe introducir un monto valido en Abono");
+                        return;
+                    }
                 }
             }
 
@@ -515,9 +519,9 @@ namespace Almacen
 
         /// <summary>
         /// Fills Abono row by row in grid order. Each invoice is paid in full while the amount
-        /// lasts, and the remainder goes to the first invoice it cannot cover, then the loop stops.
-        /// For example, 700 over pending 500 and 300 gives 500 and 200. Rows past that point keep
-        /// their earlier Abono, and any parse error silently does nothing.
+        /// lasts, and the remainder goes to the first invoice it cannot cover.
+        /// For example, 700 over pending 500 and 300 gives 500 and 200. Rows past that point are
+        /// set to 0, and any parse error silently does nothing.
         /// </summary>
         private void btnDistribuir_Click(object sender, EventArgs e)
         {
@@ -535,7 +539,11 @@ namespace Almacen
                     else if (aDistribuir > 0)
                     {
                         dataGridView1.Rows[i].Cells["Abono"].Value = aDistribuir;
-                        break;
+                        aDistribuir = 0;
+                    }
+                    else
+                    {
+                        dataGridView1.Rows[i].Cells["Abono"].Value = "0";
                     }
                 }
             }
