@@ -243,7 +243,7 @@ namespace Almacen
         }
         public void buscarPorFactura() 
         {
-            if (comboBoxIDCliente.Text == "")
+            if (comboBoxIDCliente.Text == "" || comboBoxIDCliente.SelectedIndex < 1)
             {
                 MessageBox.Show("seleciona un cliente");
             }
@@ -376,7 +376,7 @@ namespace Almacen
 
             // A pending value of "0" means the invoice is already settled, so nothing is written
             // for it.
-            if (dataGridView1.CurrentRow.Cells["Pendiente"].Value.ToString() == "0")
+            if (dataGridView1.Rows[index].Cells["Pendiente"].Value.ToString() == "0")
             {
                 MessageBox.Show("la deuda esta saldada");
             }
