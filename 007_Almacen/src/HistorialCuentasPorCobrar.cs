@@ -171,9 +171,13 @@ namespace Almacen
                     {
                         estado = " AND factura.estado = 'adeudado' ";
                     }
+                    if (comboBoxestado.Text == "Vencida")
+                    {
+                        estado = " AND DATEDIFF(FechaLimitePago, now()) < 0 ";
+                    }
                   
 
-                    if (comboBoxUsuario.Text == "Todos")
+                    if (comboBoxUsuario.Text == "Todos" || comboBoxUsuario.SelectedIndex < 1)
                     {
                         Usuario = "";
                     }
@@ -204,16 +208,16 @@ namespace Almacen
 
                 // Sums are taken from whatever rows the grid holds now, even if the query above
                 // was skipped. With no rows, all three totals stay 0.
-                float total = 0;
-                float pagado = 0;
-                float pendiente = 0;
+                decimal total = 0;
+                decimal pagado = 0;
+                decimal pendiente = 0;
                 for (int i = 0; i < dataGridView1.Rows.Count; i++)
                 {
                     // Cell values come from FORMAT(x, 2) in the query, so they arrive as formatted
                     // text, not numbers, and are parsed back here.
-                    total += float.Parse(dataGridView1.Rows[i].Cells["Total"].Value.ToString());
-                    pagado += float.Parse(dataGridView1.Rows[i].Cells["Pagado"].Value.ToString());
-                    pendiente += float.Parse(dataGridView1.Rows[i].Cells["Adeudado"].Value.ToString());
+                    total += decimal.Parse(dataGridView1.Rows[i].Cells["Total"].Value.ToString());
+                    pagado += decimal.Parse(dataGridView1.Rows[i].Cells["Pagado"].Value.ToString());
+                    pendiente += decimal.Parse(dataGridView1.Rows[i].Cells["Adeudado"].Value.ToString());
                 }
 
                 // The displayed pending total is recomputed as total minus paid, replacing the
@@ -259,6 +263,10 @@ namespace Almacen
 
         private void dataGridView1_CellDoubleClick(object sender,DataGridViewCellEventArgs e)
         {
+            if (dataGridView1.CurrentRow == null)
+            {
+                return;
+            }
             MySqlConnection cn = new MySqlConnection(ConexionDB.obtenerConexion());
             var mostrarDetalleFactura = new MostrarDetalleFactura();
             mostrarDetalleFactura.buttonReimprimir.Visible = true;
