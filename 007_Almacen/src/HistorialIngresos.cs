@@ -110,18 +110,19 @@ namespace Almacen
             }
             else
             {
+                if (comboBoxUsuario.SelectedIndex < 1) { return; }
                 Usuario = " AND IDUsuraio = " + miTablaClientes.Rows[comboBoxUsuario.SelectedIndex - 1]["id"].ToString();
             }
 
-            // Each period adds a filter on top of the base query: "Año" matches the year only,
-            // "Dia" matches year, month and day, and anything else (including "Mes") matches year
-            // and month.
-            if (comboBoxPeriodo.Text == "Año")
+            // Each period adds a filter on top of the base query: "Año", or a month of "Todos",
+            // matches the year only, "Dia" with a specific day matches year, month and day, and
+            // anything else (including "Mes") matches year and month.
+            if (comboBoxPeriodo.Text == "Año" || comboBoxMes.Text == "Todos")
             {
                 IntervaloTiempo = " AND YEAR(Fecha) = YEAR(CONCAT(@ano, '-1-1')) ";
             }
             else
-                 if (comboBoxPeriodo.Text == "Dia")
+                 if (comboBoxPeriodo.Text == "Dia" && comboBoxDia.Text != "Todos")
             {
                 // Month and day are pulled from fixed placeholder dates: MONTH('2016-M-1') yields
                 // M and DAY('2016-1-D') yields D. For example, month 3 gives MONTH('2016-3-1') =
