@@ -201,11 +201,14 @@ public partial class InicioSecc : Form
         {
             try
             {
-                // This step and steps 23 to 29 do not check whether the trigger already exists. If
+                // Steps 23 to 29 do not check whether the trigger already exists. If
                 // CREATE TRIGGER throws, the exception skips ActualizarVersionDB, so the stored
                 // version stays put and the same step runs again next start. Only Console gets the
                 // error.
-                ConsultasGenerales("CREATE TRIGGER after_factura_insert\r\nAFTER INSERT ON factura\r\nFOR EACH ROW\r\nBEGIN\r\n    INSERT INTO solicitudes_online (tipo, idregistro)\r\n    VALUES ('factura', NEW.IDFactura);\r\nEND;   ");
+                if (!TriggerExiste("after_factura_insert", "factura"))
+                {
+                    ConsultasGenerales("CREATE TRIGGER after_factura_insert\r\nAFTER INSERT ON factura\r\nFOR EACH ROW\r\nBEGIN\r\n    INSERT INTO solicitudes_online (tipo, idregistro)\r\n    VALUES ('factura', NEW.IDFactura);\r\nEND;   ");
+                }
 
                 ActualizarVersionDB(idVersionDb);
             }
@@ -588,10 +591,12 @@ public partial class InicioSecc : Form
         {
             try
             {
-                // This ALTER has no existence check and no fallback. If the column is already
-                // there, the ALTER throws, the catch skips ActualizarVersionDB, and the step
-                // repeats every start.
-                ConsultasGenerales(" ALTER TABLE privilegios ADD COLUMN `hitorialVentasVendedores` VARCHAR(1) NULL DEFAULT 'N' ");
+                // The ALTER runs only when the column is missing, so running the step again on a
+                // table that already has it still reaches the version update.
+                if (!ColumnaExiste("privilegios", "hitorialVentasVendedores"))
+                {
+                    ConsultasGenerales(" ALTER TABLE privilegios ADD COLUMN `hitorialVentasVendedores` VARCHAR(1) NULL DEFAULT 'N' ");
+                }
 
                 ActualizarVersionDB(idVersionDb);
             }
