@@ -188,14 +188,21 @@ namespace Almacen
                         string nuevoNombre = nombreArchivo.Replace("temp_", "");
                         string rutaNueva = Path.Combine(directorio, nuevoNombre);
 
-                        // Elimina el archivo destino si ya existe
-                        if (File.Exists(rutaNueva))
+                        try
                         {
-                            File.Delete(rutaNueva);
-                        }
+                            // Elimina el archivo destino si ya existe
+                            if (File.Exists(rutaNueva))
+                            {
+                                File.Delete(rutaNueva);
+                            }
 
-                        File.Move(rutaCompleta, rutaNueva);
-                        Console.WriteLine($"El archivo {nombreArchivo} ha sido renombrado a {nuevoNombre}.");
+                            File.Move(rutaCompleta, rutaNueva);
+                            Console.WriteLine($"El archivo {nombreArchivo} ha sido renombrado a {nuevoNombre}.");
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show($"No se pudo actualizar el archivo {nuevoNombre}: {ex.Message}");
+                        }
                     }
                 }
             }
