@@ -280,6 +280,10 @@ namespace Almacen
 
                     // Dividir la línea en los campos necesarios
                     string[] fields = line.Split(';');
+                    if (fields.Length < 6)
+                    {
+                        continue;
+                    }
 
                     // Crear un nuevo objeto ArticuloCSV y llenarlo con los valores correspondientes
                     ArticuloCSV articulo = new ArticuloCSV
