@@ -242,7 +242,7 @@ namespace Almacen
                         modoDual_duo = "N";
                     }
                     MySqlCommand ComandoUPDATEduo = new MySqlCommand();
-                    ComandoUPDATEduo.CommandText = "UPDATE articulo SET Nombre = @Nombre, precioCompra = @PrecioCompra, margen = @Margen, FormatoCompra = @FormatoCompra, PrecioPormayor = @PrecioPorMayor, Unidades = @Unidades, FormatoDetalle = @FormatoDetalle, precioDetalle = @PrecioDetalle, disponibles = @Disponibles, ExistMin = @ExistenciaMinima, GravadoITBIS = @GravadoITBIS, GrupoITBIS = @GrupoITBIS, ModoDual = @ModoDual, Categoria = @Categoria WHERE codigo = @Codigo";
+                    ComandoUPDATEduo.CommandText = "UPDATE articulo SET codigo = @Codigo, Nombre = @Nombre, precioCompra = @PrecioCompra, margen = @Margen, FormatoCompra = @FormatoCompra, PrecioPormayor = @PrecioPorMayor, Unidades = @Unidades, FormatoDetalle = @FormatoDetalle, precioDetalle = @PrecioDetalle, disponibles = @Disponibles, ExistMin = @ExistenciaMinima, GravadoITBIS = @GravadoITBIS, GrupoITBIS = @GrupoITBIS, ModoDual = @ModoDual, Categoria = @Categoria WHERE codigo = @CodigoActual";
                     ComandoUPDATEduo.CommandType = System.Data.CommandType.Text;
                     ComandoUPDATEduo.Connection = conDuo;
                     ComandoUPDATEduo.Parameters.AddWithValue("@Nombre", textBoxNombreDuo.Text);
@@ -263,9 +263,11 @@ namespace Almacen
                     ComandoUPDATEduo.Parameters.AddWithValue("@ModoDual", modoDual_duo);
                     ComandoUPDATEduo.Parameters.AddWithValue("@Categoria", comboBoxCategoria.Text);
                     ComandoUPDATEduo.Parameters.AddWithValue("@Codigo", textBoxCodigoDuo.Text);
+                    ComandoUPDATEduo.Parameters.AddWithValue("@CodigoActual", Codigo);
                     conDuo.Open();
                     ComandoUPDATEduo.ExecuteNonQuery();
                     conDuo.Close();
+                    Codigo = textBoxCodigoDuo.Text;
                     // Setting DialogResult here marks success before the log and message run; a
                     // failure below still leaves it as OK.
                     this.DialogResult = DialogResult.OK;
@@ -837,6 +839,8 @@ namespace Almacen
             {
                 comboBoxItbisDuo.Items.Add(dr[0]);
             }
+            dr.Close();
+            conDuo.Close();
             // With a DropDownList combo, assigning Text only selects an entry if the text matches
             // a loaded group; otherwise nothing is selected.
             comboBoxItbisDuo.Text = itbis;
