@@ -648,13 +648,19 @@ namespace Almacen
             if (SaltarArticulos == false)
             {
                 // Starting at IniciarDesde allows printing to resume partway through the list.
-                // There is no page-height check, and HasMorePages is never set, so every remaining
-                // row is drawn on this one page.
+                // When the next row would pass the bottom margin, the remaining rows go on a
+                // further page without the title.
                 for (int i = IniciarDesde; i < dt1.Tables[0].Rows.Count; i++)
                 {
-                    // obtenerConexionOnline() is called without a null check, unlike the header
-                    // test. A null result throws here.
-                    if (ConexionDB.obtenerConexionOnline().Contains("u369494387_dorletix") == false)
+                    if (CuncurrentY + 18 > e1.MarginBounds.Bottom)
+                    {
+                        IniciarDesde = i;
+                        SaltarTitulo = true;
+                        e1.HasMorePages = true;
+                        return;
+                    }
+                    // obtenerConexionOnline() is checked for null here, as in the header test.
+                    if (ConexionDB.obtenerConexionOnline() != null && ConexionDB.obtenerConexionOnline().Contains("u369494387_dorletix") == false)
                     {
                         e1.Graphics.DrawString(dt1.Tables[0].Rows[i][8].ToString(), font2, Brushes.Black, 170, CuncurrentY);
                         e1.Graphics.DrawString(dt1.Tables[0].Rows[i][4].ToString(), font2, Brushes.Black, 110, CuncurrentY);
@@ -912,7 +918,7 @@ namespace Almacen
             ////////////////// fin cajero -------------------------------
 
             x++;
-            // These flags are cleared after each page, so any print started later gets the full
+            // These flags are cleared after the last page, so any print started later gets the full
             // title and all items.
             SaltarTitulo = false;
             IniciarDesde = 0;
