@@ -115,6 +115,7 @@ namespace Almacen
             // the date.
             if (iniciarDesde == 0)
             {
+                CuncurrentY = 0;
                 MySqlDataAdapter adapter = new MySqlDataAdapter(" SELECT * FROM datosempresa ", MySqlConnection1);
                 DataSet DataSet1 = new DataSet();
                 adapter.Fill(DataSet1);
