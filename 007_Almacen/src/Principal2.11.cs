@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Diagnostics;
+using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
 using MySqlConnector;
@@ -175,6 +176,7 @@ namespace Almacen
             // The upload runs off the UI thread so the form stays responsive. Controls are touched
             // only through Invoke.
             Thread t2 = new Thread(new ThreadStart(subirTodasFacturas));
+            t2.CurrentCulture = CultureInfo.InvariantCulture;
             t2.Start();
         }
 
@@ -359,14 +361,22 @@ namespace Almacen
                    }
                 catch (Exception ex)
                 {
+                    SubirFacturaOnline.Invoke(new MethodInvoker(delegate ()
+                    {
+                        SubirFacturaOnline.Enabled = true;
+                    }));
                     MessageBox.Show(ex.Message);
                 }
             }
 
             catch (Exception ex)
             {
-                // An error in the reads or table fills above ends here. The button is not
+                // An error in the reads or table fills above ends here. The button is
                 // re-enabled on this path.
+                SubirFacturaOnline.Invoke(new MethodInvoker(delegate ()
+                {
+                    SubirFacturaOnline.Enabled = true;
+                }));
                 MessageBox.Show("Error de conexión: " + ex.Message, "Error de servidor", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
