@@ -375,7 +375,7 @@ FROM factura where IDFactura =  @idFactura";
                 else
                 {
                     // De lo contrario, construir la consulta SQL para la inserción del empleado
-                    resultado = "INSERT INTO empleados (id, Nombre, Apellido, Cedula, Direccion, Telefono, NombreContacto, telami, pass, NombreUsuario, FechaIngreso, Sueldo, Cargo, Descuento, Deuda, TieneUsuario, Estado, app)\r\n        VALUES (@id, @nombre, @apellido, @cedula, @direccion, @telefono, @Contacto, @telami, @pass, @Usuario, @fechaIngreso, @sueldo, @cargo, @descuento, @deuda, @tiene, @estado, @app)";
+                    resultado = "INSERT INTO empleados (id, Nombre, Apellido, Cedula, Direccion, Telefono, NombreContacto, TelContacto, pass, NombreUsuario, FechaIngreso, Sueldo, Cargo, Descuento, Deuda, TieneUsuario, Estado, app)\r\n        VALUES (@id, @nombre, @apellido, @cedula, @direccion, @telefono, @Contacto, @telami, @pass, @Usuario, @fechaIngreso, @sueldo, @cargo, @descuento, @deuda, @tiene, @estado, @app)";
                 }
 
                 // Agregar parámetros a la consulta SQL
