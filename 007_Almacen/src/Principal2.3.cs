@@ -295,12 +295,13 @@ public partial class Principal2 : Form
 		{
 			SolicitudCredito.Visible = true;
 		}
-		// With else-if, btnPagosOnline is shown here only when Privilegiospreventas is false; a
-		// user with both flags gets only preventas from this block.
+		// preventas and btnPagosOnline are each shown by their own flag; a user with both flags
+		// gets both buttons from this block.
 		if (FuncionesPropias.Privilegiospreventas)
 		{
 			preventas.Visible = true;
-		}else if (FuncionesPropias.PrivilegiosbtnPagosOnline)
+		}
+		if (FuncionesPropias.PrivilegiosbtnPagosOnline)
 		{
 			btnPagosOnline.Visible = true;
 		}
@@ -715,17 +716,18 @@ public partial class Principal2 : Form
 		{
 			mySqlCommand2 = new MySqlCommand();
 			// In MySQL's default mode an explicit 0 in an AUTO_INCREMENT column is replaced by the
-			// next value, so on an empty table the row lands as id 1; the following update moves
-			// id 1 to 0. On a table that already has rows, the inserted id is not 1 and the update
-			// touches whichever row already holds id 1.
+			// next value; the following update moves the row just inserted, whatever id it got,
+			// to 0.
 			mySqlCommand2.CommandText = "INSERT INTO usuarios (Nombre,id) values ('Contado',0)";
 			mySqlCommand2.CommandType = CommandType.Text;
 			mySqlCommand2.Connection = conexion;
 			conexion.Open();
 			mySqlCommand2.ExecuteNonQuery();
+			long idInsertado = mySqlCommand2.LastInsertedId;
 			conexion.Close();
 			mySqlCommand2 = new MySqlCommand();
-			mySqlCommand2.CommandText = "UPDATE usuarios SET id = 0 WHERE id  = 1";
+			mySqlCommand2.CommandText = "UPDATE usuarios SET id = 0 WHERE id  = @idInsertado";
+			mySqlCommand2.Parameters.AddWithValue("@idInsertado", idInsertado);
 			mySqlCommand2.CommandType = CommandType.Text;
 			mySqlCommand2.Connection = conexion;
 			conexion.Open();
