@@ -238,6 +238,7 @@ namespace Almacen
             catch (Exception ex)
             {
                
+                MessageBox.Show("No se pudo subir el empleado: " + ex.Message, "Error de servidor", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
