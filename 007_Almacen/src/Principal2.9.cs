@@ -80,21 +80,21 @@ namespace Almacen
 
             // The reader holds the connection until it is closed, so every return path closes it.
             // Another command on the same connection would fail while the reader is open.
-            MySqlDataReader reader = command.ExecuteReader();
+            using (MySqlDataReader reader = command.ExecuteReader())
+            {
             if (reader.Read())
             {
                 // Columns are read by position, so the table's column order must match these
-                // indexes (1 = FechaFactura through 26 = vendedor). The ordinal reads are not
-                // guarded with IsDBNull, so a NULL in any compared column makes the Get call throw
-                // instead of returning false. fechaFactura is compared with Equals, so a null
-                // argument never matches.
-                if (fechaFactura.Equals(reader.GetDateTime(1)) &&
-                    NullableEquals(idUsuario, reader.GetInt32(2)) && NullableEquals(idEmpleado, reader.GetInt32(3)) && NullableEquals(total, reader.GetDouble(4)) && NullableEquals(tipoFactura, reader.GetString(5)) && NullableEquals(facturaEspeciales, reader.GetString(6))
-                    && NullableEquals(fechaLimitePago, reader.GetDateTime(7)) && NullableEquals(estado, reader.GetString(8)) && NullableEquals(adeudado, reader.GetDouble(9)) && NullableEquals(pagado, reader.GetDouble(10))
-                    && NullableEquals(codigo, reader.GetString(11)) && NullableEquals(itbis, reader.GetDouble(12)) && NullableEquals(ncf, reader.GetString(13)) && NullableEquals(descuento, reader.GetDouble(14)) && NullableEquals(ventGravada, reader.GetDouble(15))
-                    && NullableEquals(ventExenta, reader.GetDouble(16)) && NullableEquals(ventBruta, reader.GetDouble(17)) && NullableEquals(clienteNuevo, reader.GetString(18)) && NullableEquals(nombreCliente, reader.GetString(19)) && NullableEquals(cedulaCliente, reader.GetString(20))
-                    && NullableEquals(telefonoCliente, reader.GetString(21)) && NullableEquals(direccionCliente, reader.GetString(22)) && NullableEquals(nota, reader.GetString(23)) && NullableEquals(efectivoRecibido, reader.GetDouble(24)) && NullableEquals(vuelta, reader.GetDouble(25))
-                    && NullableEquals(vendedor, reader.GetInt32(26)))
+                // indexes (1 = FechaFactura through 26 = vendedor). A NULL column is read as null
+                // for strings and as the type's default otherwise, without calling the Get method.
+                // fechaFactura is compared with Equals, so a null argument never matches.
+                if (fechaFactura.Equals(reader.IsDBNull(1) ? default(DateTime) : reader.GetDateTime(1)) &&
+                    NullableEquals(idUsuario, reader.IsDBNull(2) ? 0 : reader.GetInt32(2)) && NullableEquals(idEmpleado, reader.IsDBNull(3) ? 0 : reader.GetInt32(3)) && NullableEquals(total, reader.IsDBNull(4) ? 0 : reader.GetDouble(4)) && NullableEquals(tipoFactura, reader.IsDBNull(5) ? null : reader.GetString(5)) && NullableEquals(facturaEspeciales, reader.IsDBNull(6) ? null : reader.GetString(6))
+                    && NullableEquals(fechaLimitePago, reader.IsDBNull(7) ? default(DateTime) : reader.GetDateTime(7)) && NullableEquals(estado, reader.IsDBNull(8) ? null : reader.GetString(8)) && NullableEquals(adeudado, reader.IsDBNull(9) ? 0 : reader.GetDouble(9)) && NullableEquals(pagado, reader.IsDBNull(10) ? 0 : reader.GetDouble(10))
+                    && NullableEquals(codigo, reader.IsDBNull(11) ? null : reader.GetString(11)) && NullableEquals(itbis, reader.IsDBNull(12) ? 0 : reader.GetDouble(12)) && NullableEquals(ncf, reader.IsDBNull(13) ? null : reader.GetString(13)) && NullableEquals(descuento, reader.IsDBNull(14) ? 0 : reader.GetDouble(14)) && NullableEquals(ventGravada, reader.IsDBNull(15) ? 0 : reader.GetDouble(15))
+                    && NullableEquals(ventExenta, reader.IsDBNull(16) ? 0 : reader.GetDouble(16)) && NullableEquals(ventBruta, reader.IsDBNull(17) ? 0 : reader.GetDouble(17)) && NullableEquals(clienteNuevo, reader.IsDBNull(18) ? null : reader.GetString(18)) && NullableEquals(nombreCliente, reader.IsDBNull(19) ? null : reader.GetString(19)) && NullableEquals(cedulaCliente, reader.IsDBNull(20) ? null : reader.GetString(20))
+                    && NullableEquals(telefonoCliente, reader.IsDBNull(21) ? null : reader.GetString(21)) && NullableEquals(direccionCliente, reader.IsDBNull(22) ? null : reader.GetString(22)) && NullableEquals(nota, reader.IsDBNull(23) ? null : reader.GetString(23)) && NullableEquals(efectivoRecibido, reader.IsDBNull(24) ? 0 : reader.GetDouble(24)) && NullableEquals(vuelta, reader.IsDBNull(25) ? 0 : reader.GetDouble(25))
+                    && NullableEquals(vendedor, reader.IsDBNull(26) ? 0 : reader.GetInt32(26)))
                 {
                     reader.Close();
                     return true; // Las facturas son iguales
@@ -109,6 +109,7 @@ namespace Almacen
             // A missing id gives false, the same result as a record that differs, so callers
             // cannot tell the two cases apart.
             return false; // No se encontró ninguna factura con el ID dado
+            }
         }
         public static bool SonFacturasIguales2(MySqlConnection connection, int idFactura, DateTime? fechaFactura, int? idUsuario, int? idEmpleado, double? total, string tipoFactura, string facturaEspeciales, DateTime? fechaLimitePago, string estado, double? adeudado, double? pagado, string codigo, double? itbis, string ncf, double? descuento, double? ventGravada, double? ventExenta, double? ventBruta, string clienteNuevo, string nombreCliente, string cedulaCliente, string telefonoCliente, string direccionCliente, string nota, double? efectivoRecibido, double? vuelta, int? vendedor)
         {
