@@ -29,6 +29,8 @@ namespace Almacen
         string Fecha2 = "";
         string Ano = "";
         string IdUsuario = "";
+        string Mes = "";
+        string Dia = "";
         /// <summary>
         /// X positions of the invoice columns. "Pagado" is right-aligned in the 760-wide rectangle
         /// that starts at 50.
@@ -69,20 +71,22 @@ namespace Almacen
             }
             if(comboBoxPeriodo.Text== "Dia")
             {
-                Periodo = "  AND   DAY( factura.FechaFactura) = DAY(GETDATE())   ";
+                Periodo = "  AND   DAY( factura.FechaFactura) = DAY(NOW())  AND   MONTH( factura.FechaFactura) = MONTH(NOW())  AND   YEAR( factura.FechaFactura) = YEAR(NOW())   ";
             }
             if (comboBoxPeriodo.Text == "Mes")
             {
-                Periodo = "  AND   MONTH( factura.FechaFactura) = MONTH(GETDATE())   ";
+                Periodo = "  AND   MONTH( factura.FechaFactura) = MONTH(NOW())  AND   YEAR( factura.FechaFactura) = YEAR(NOW())   ";
             }
             if (comboBoxPeriodo.Text == "Año")
             {
-                Periodo = "  AND   YEAR( factura.FechaFactura) = YEAR(GETDATE())   ";
+                Periodo = "  AND   YEAR( factura.FechaFactura) = YEAR(NOW())   ";
             }
             bool Band = true;
             if (comboBoxPeriodo.Text=="Fecha Personalizada")
             {
                 Ano = textBoxAno.Text;
+                Mes = comboBoxMes.Text;
+                Dia = comboBoxDia.Text;
                 MySqlConnection connection = new MySqlConnection(ConexionDB.obtenerConexion());
                 try
                 {
@@ -103,19 +107,19 @@ namespace Almacen
                 }
                 if(comboBoxMes.Text=="Todos")
                 {
-                    IntervaloTiempo = " AND YEAR( factura.FechaFactura) = YEAR(@ano)";
+                    IntervaloTiempo = " AND YEAR( factura.FechaFactura) = @ano";
                 }
                 else if(comboBoxDia.Text == "Todos")
                 {
                     // The fixed year in the literal only carries the month number into MONTH().
                     // The year itself comes from @ano.
-                    IntervaloTiempo = "AND YEAR( factura.FechaFactura) =YEAR(@ano) AND MONTH( factura.FechaFactura) = MONTH('2016-" + comboBoxMes.Text + "-1') ";
+                    IntervaloTiempo = "AND YEAR( factura.FechaFactura) =@ano AND MONTH( factura.FechaFactura) = MONTH(CONCAT('2016-', @mes, '-1')) ";
                 }
                 else
                 {
                     // The same approach applies here: the day number travels inside a literal
                     // date, and only its DAY() part is compared.
-                    IntervaloTiempo = "AND YEAR( factura.FechaFactura) =YEAR(@ano) AND MONTH( factura.FechaFactura) = MONTH('2016-" + comboBoxMes.Text + "-1') AND DAY( factura.FechaFactura) = DAY('2016-1-" + comboBoxDia.Text + "') ";
+                    IntervaloTiempo = "AND YEAR( factura.FechaFactura) =@ano AND MONTH( factura.FechaFactura) = MONTH(CONCAT('2016-', @mes, '-1')) AND DAY( factura.FechaFactura) = DAY(CONCAT('2016-1-', @dia)) ";
 
                 }
             }
@@ -148,12 +152,14 @@ namespace Almacen
 
         private void AgregarParametros(MySqlDataAdapter adapter)
         {
-            // All four parameters are always added, even when the query text does not use them.
+            // All parameters are always added, even when the query text does not use them.
             // Each value is an empty string when its filter is off.
             adapter.SelectCommand.Parameters.AddWithValue("@fecha1", Fecha1);
             adapter.SelectCommand.Parameters.AddWithValue("@fecha2", Fecha2);
             adapter.SelectCommand.Parameters.AddWithValue("@ano", Ano);
             adapter.SelectCommand.Parameters.AddWithValue("@idusuario", IdUsuario);
+            adapter.SelectCommand.Parameters.AddWithValue("@mes", Mes);
+            adapter.SelectCommand.Parameters.AddWithValue("@dia", Dia);
         }
 
         private void buttonPrint_Click(object sender, EventArgs e)
@@ -408,6 +414,8 @@ namespace Almacen
                     else
                     {
                        
+                        TotalPagadoGlobal -= SomaTotalPagado;
+                        TotalAdeuadoGlobal -= SomaTotal;
                         CuncurrentY = 0;
                         e1.HasMorePages = true;               
                         return;
@@ -446,6 +454,11 @@ namespace Almacen
             }
 
             
+            itemperpage = 0;
+            CuncurrentY = 0;
+            x = 0;
+            TotalPagadoGlobal = 0;
+            TotalAdeuadoGlobal = 0;
             try
             {
 
@@ -513,7 +526,7 @@ namespace Almacen
                     // Asks the server for the last day of the chosen month in the typed year. That
                     // day count rebuilds the day list, so only valid days can be picked. A bad
                     // year ends in the message.
-                    MyAdapter = new MySqlDataAdapter("SELECT DAY(EOMONTH( @fecha  )) ", connection);
+                    MyAdapter = new MySqlDataAdapter("SELECT DAY(LAST_DAY( @fecha  )) ", connection);
                     MyAdapter.SelectCommand.Parameters.AddWithValue("@fecha", textBoxAno.Text + "-" + comboBoxMes.Text + "-1");
 
                     DataSet ds = new DataSet();
