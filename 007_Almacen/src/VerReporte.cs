@@ -107,18 +107,18 @@ namespace Almacen
 
                 if (comboBoxPeriodo.Text == "Dia")
                 {
-                    Periodo = "  AND   DAY( factura.FechaFactura) = DAY(GETDATE())   ";
+                    Periodo = "  AND   DAY( factura.FechaFactura) = DAY(NOW())  AND   MONTH( factura.FechaFactura) = MONTH(NOW())  AND   YEAR( factura.FechaFactura) = YEAR(NOW())   ";
                 }
 
                 if (comboBoxPeriodo.Text == "Mes")
                 {
-                    Periodo = "  AND   MONTH( factura.FechaFactura) = MONTH(GETDATE())   ";
+                    Periodo = "  AND   MONTH( factura.FechaFactura) = MONTH(NOW())  AND   YEAR( factura.FechaFactura) = YEAR(NOW())   ";
                 }
 
 
                 if (comboBoxPeriodo.Text == "Año")
                 {
-                    Periodo = "  AND   YEAR( factura.FechaFactura) = YEAR(GETDATE())   ";
+                    Periodo = "  AND   YEAR( factura.FechaFactura) = YEAR(NOW())   ";
                 }
 
 
@@ -180,19 +180,19 @@ namespace Almacen
                     if (comboBoxMes.Text == "Todos")
                     {
 
-                        IntervaloTiempo = " AND YEAR( factura.FechaFactura) = YEAR(@ano)";
+                        IntervaloTiempo = " AND YEAR( factura.FechaFactura) = @ano";
                     }
                     else
                     {
                         if (comboBoxDia.Text == "Todos")
                         {
-                            IntervaloTiempo = "AND YEAR( factura.FechaFactura) =YEAR(@ano) AND MONTH( factura.FechaFactura) = MONTH(@fechaMes) ";
+                            IntervaloTiempo = "AND YEAR( factura.FechaFactura) =@ano AND MONTH( factura.FechaFactura) = MONTH(@fechaMes) ";
 
                         }
                         else
 
                         {
-                            IntervaloTiempo = "AND YEAR( factura.FechaFactura) =YEAR(@ano) AND MONTH( factura.FechaFactura) = MONTH(@fechaMes) AND DAY( factura.FechaFactura) = DAY(@fechaDia) ";
+                            IntervaloTiempo = "AND YEAR( factura.FechaFactura) =@ano AND MONTH( factura.FechaFactura) = MONTH(@fechaMes) AND DAY( factura.FechaFactura) = DAY(@fechaDia) ";
                         }
 
 
@@ -532,15 +532,15 @@ namespace Almacen
 
 
                 // The totals block is drawn only after the last row. It has its own SUM query,
-                // which applies the time and period filters but not the customer or invoice type
-                // filters. Its totals can therefore differ from the rows listed above it.
+                // which applies the same time, period, user and invoice type filters as the rows
+                // listed above it.
                 if (x == dt.Tables[0].Rows.Count - 1)
                 {
 
 
 
 
-                    MySqlDataAdapter cone3 = new MySqlDataAdapter("  SELECT SUM(VentGravada), SUM(VentExenta) , SUM(VentBruta) ,SUM(Itbis),SUM(Total)   FROM factura, usuarios WHERE  factura.IDusuario  =  usuarios.id   " + IntervaloTiempo + Periodo + "   and factura.Estado<> 'Cancelado' ", conexion);
+                    MySqlDataAdapter cone3 = new MySqlDataAdapter("  SELECT SUM(VentGravada), SUM(VentExenta) , SUM(VentBruta) ,SUM(Itbis),SUM(Total)   FROM factura, usuarios WHERE  factura.IDusuario  =  usuarios.id   " + IntervaloTiempo + Periodo + Usuario + TipoFactura + "   and factura.Estado<> 'Cancelado' ", conexion);
                     AgregarParametros(cone3);
                     DataSet dt3 = new DataSet();
                     cone3.Fill(dt3);
@@ -780,7 +780,7 @@ namespace Almacen
                 try
                 {
                     MySqlConnection conexion = new MySqlConnection(ConexionDB.obtenerConexion());
-                    MySqlDataAdapter cone = new MySqlDataAdapter("SELECT DAY(EOMONTH( @fecha )) ", conexion);
+                    MySqlDataAdapter cone = new MySqlDataAdapter("SELECT DAY(LAST_DAY( @fecha )) ", conexion);
                     cone.SelectCommand.Parameters.AddWithValue("@fecha", textBoxAno.Text + "-" + comboBoxMes.Text + "-1");
                     DataSet dt = new DataSet();
                     cone.Fill(dt);
