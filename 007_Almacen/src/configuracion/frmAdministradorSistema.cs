@@ -245,9 +245,16 @@ namespace Almacen.configuracion
         int porcentaje = 0;
         private async void comprobarDatos(string url, string nombre)
         {
-            // The returned task is not awaited. The click handler returns immediately, and
-            // progress comes back through ProgessChanged.
-            DownloadFileAsync(url, nombre).GetAwaiter();
+            // The click handler returns at the first await, and progress comes back through
+            // ProgessChanged. A failed download is reported to the user.
+            try
+            {
+                await DownloadFileAsync(url, nombre);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Error al descargar: " + ex.Message);
+            }
 
         }
 
