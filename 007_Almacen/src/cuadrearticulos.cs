@@ -219,6 +219,7 @@ namespace Almacen
                         else
                         {
                             pdfDoc.NewPage();
+                            cb.SetFontAndSize(myFont, 9);
                             CuncurrentY = 40;
                             Sumar = true;
                            
