@@ -206,6 +206,7 @@ namespace Almacen
             this.x++;
             CuncurrentY = 0;
             this.x = 0;
+            this.IniciarDesde = 0;
         }
 
         private void frmListaEmpleados_Load(object sender, EventArgs e)
