@@ -165,8 +165,9 @@ namespace Almacen.Mobile.Tests
         }
 
         /// <summary>
-        /// Logout ends the token on the server and returns to the login page; with the server gone
-        /// the app says so, and entering offline takes only the stored credentials.
+        /// Logout ends the token on the server and returns to the login page; a password the server
+        /// refuses is not let in offline; with the server gone the app says so, and entering offline
+        /// takes only the stored credentials.
         /// </summary>
         [Fact]
         public async Task CerrarSesionYEntrarSinConexion()
@@ -179,6 +180,14 @@ namespace Almacen.Mobile.Tests
             var login = await PaginaLogin();
             Assert.Contains(Texto("AskLogout"), _usuario.Textos);
             Assert.Null(_datos.UsuarioDeToken(token));
+
+            // A password the reachable server now refuses gives no offline way in.
+            _datos.Tabla("Usuarios")[0]["Password"] = "nueva";
+            Entrar(login, "clave9");
+            await Esperar(() => _usuario.Textos.Contains(Texto("CredencialesIncorrectas")) && !login.IsOcupado);
+            Assert.DoesNotContain(Texto("OfflineLoginMsg"), _usuario.Textos);
+            Assert.IsType<LoginView>(PaginaActual());
+            _datos.Tabla("Usuarios")[0]["Password"] = "clave9";
 
             await _servidor.StopAsync();
             _servidor = null;
