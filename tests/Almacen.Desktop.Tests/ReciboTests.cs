@@ -51,6 +51,13 @@ namespace Almacen.Desktop.Tests
                         recibo.comboBoxTipoPago.SelectedIndex = recibo.comboBoxTipoPago.Items.IndexOf("Efectivo");
                         Assert.Equal("Efectivo", recibo.comboBoxTipoPago.Text);
 
+                        // A smaller amount after a larger one leaves nothing on the later rows.
+                        Campo<TextBox>(recibo, "txtDistribuir").Text = "3000";
+                        recibo.btnDistribuir.PerformClick();
+                        Campo<TextBox>(recibo, "txtDistribuir").Text = "500";
+                        recibo.btnDistribuir.PerformClick();
+                        Assert.Equal("0", recibo.dataGridView1.Rows[1].Cells["Abono"].Value.ToString());
+
                         Campo<TextBox>(recibo, "txtDistribuir").Text = "1500";
                         recibo.btnDistribuir.PerformClick();
                         using (var mensajes = new Mensajes())
