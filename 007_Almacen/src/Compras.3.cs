@@ -197,9 +197,9 @@ namespace Almacen
                         id_empleado = int.Parse(set2.Tables[0].Rows[0][0].ToString());
                     }
                 }
-                catch (Exception ffff)
+                catch (Exception ex)
                 {
-                    MessageBox.Show("Eror al cargar id de empleado " + ffff.Message);
+                    MessageBox.Show("Eror al cargar id de empleado " + ex.Message);
                     return;
                 }
                 #endregion

@@ -533,7 +533,6 @@ namespace Almacen
         {
             MySqlConnection connec = new MySqlConnection(ConexionDB.obtenerConexion());
             MySqlCommand command10 = new MySqlCommand();
-            command10 = new MySqlCommand();
             command10.CommandType = CommandType.Text;
             // Inactive customers are left out, and newest ids come first after the two fixed
             // entries.
