@@ -595,10 +595,10 @@ namespace Almacen.ViewModels.Inventario
                         }
                         catch(Exception ex)
                         {
-                            // Any failure inside the upload shows the "no readings" alert and is
+                            // Any failure inside the upload shows the partial upload error and is
                             // logged; the outer handler is not reached.
                             FinishOcupado();
-                            await _dialogService.ShowAlertAsync(AppResource.InventarioSubidoERRNoHayLecturas, AppResource.Aviso, AppResource.OkLabel);
+                            _dialogService.ShowError(AppResource.ErrorSubidaParcial);
                             GlobalValues.LOG.WriteLogErr(typeof(InventarioViewModel).ToString(), "UploadSesionExecute", ex);
                         }
                     }

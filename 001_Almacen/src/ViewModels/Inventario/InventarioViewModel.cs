@@ -802,7 +802,7 @@ namespace Almacen.ViewModels.Inventario
                 /// Comprobamos si ya disponemos de un Detalle de Inventario correspondiente con el Producto
                 /// 2N o el Producto en NS.
                 var inventarioSesionDetalle = Entity.InventariosSesionDetalle
-                    .FirstOrDefault(x => (idProductoServicio2N != null && x.IdProductoServicio2N == idProductoServicio2N) || x.IdProductoServicio == articulo.Id);
+                    .FirstOrDefault(x => idProductoServicio2N != null ? x.IdProductoServicio2N == idProductoServicio2N : x.IdProductoServicio == articulo.Id);
 
                 /// Si no existe un detalle de inventario correspondiente con este Producto2N lo creamos
                 if (inventarioSesionDetalle == null)
