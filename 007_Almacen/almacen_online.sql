@@ -164,7 +164,7 @@ CREATE TABLE IF NOT EXISTS `usuarios` (
   PRIMARY KEY (`id`)
 );
 
--- Una estacion externa toma de aqui el prefijo y la secuencia del comprobante (Compras.8.cs).
+-- Una estacion externa toma de aqui el prefijo y la secuencia del comprobante (Compras.CalcularNCF.cs).
 CREATE TABLE IF NOT EXISTS `ncf` (
   `SecuenciaFija` varchar(10) DEFAULT NULL,
   `SecuenciaVariable` int DEFAULT NULL,

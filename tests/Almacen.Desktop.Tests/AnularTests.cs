@@ -9,7 +9,7 @@ namespace Almacen.Desktop.Tests
 {
     /// <summary>
     /// Anulacion / Anular Documento: se busca el documento por su codigo y se anula con un motivo
-    /// (MotivoAnulacion), sobre documentos escritos como los escriben la venta (Compras.3.cs), el
+    /// (MotivoAnulacion), sobre documentos escritos como los escriben la venta (Compras.GuardarVenta.cs), el
     /// recibo (HacerReciboIngreso) y la compra.
     /// </summary>
     public class AnularTests

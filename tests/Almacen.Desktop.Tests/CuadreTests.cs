@@ -15,7 +15,7 @@ namespace Almacen.Desktop.Tests
 {
     /// <summary>
     /// Cuadre de caja: los totales del dia, los PDF de cuadres/ y los tres correos, sobre ventas escritas
-    /// como las escribe la venta (Compras.3.cs terminarVenta). El Cuadre siempre envia sus correos, asi que
+    /// como las escribe la venta (Compras.GuardarVenta.cs terminarVenta). El Cuadre siempre envia sus correos, asi que
     /// cada prueba tiene su servidor de correo local.
     /// </summary>
     public class CuadreTests : IDisposable

@@ -13,7 +13,7 @@ namespace Almacen.Desktop.Tests
     public class DocumentosTests
     {
         // Dos articulos sencillos (uno exento a 400, uno gravado al 18 a 236), un proveedor y una venta
-        // de contado F-1 de 2 + 3 como la escribe Compras.3.cs.
+        // de contado F-1 de 2 + 3 como la escribe Compras.GuardarVenta.cs.
         private static void Sembrar(BaseDatosPrueba db)
         {
             FuncionesPropias.IDusuaruio = "1";
@@ -72,7 +72,7 @@ namespace Almacen.Desktop.Tests
                     Assert.Contains("Cotizacion guardada: CTC-1", mensajes.Textos);
                 }
 
-                // The query InsertarCotizacion runs in Compras.7.cs, and the client it puts in the sale.
+                // The query InsertarCotizacion runs in Compras.Importar.cs, and the client it puts in the sale.
                 Assert.Equal("A001:2:Detalle:400,A002:3:Detalle:236", db.Valor("SELECT GROUP_CONCAT(CONCAT(articulo.Codigo, ':', DetalleCotizacion.Cantidad, ':', DetalleCotizacion.P_D, ':', precio) ORDER BY articulo.Codigo) FROM DetalleCotizacion, Articulo, itbis WHERE itbis.grupo = articulo.GrupoITBIS AND DetalleCotizacion.IDArticulo = articulo.ID AND IDCotizacion = 1"));
                 Assert.Equal("0|Juan Perez|108", db.Valor("SELECT CONCAT(IDCliente, '|', nombreCliente, '|', ITBIS) FROM cotizacion WHERE ID = 1"));
             }

@@ -10,7 +10,7 @@ namespace Almacen.Desktop.Tests
 {
     /// <summary>
     /// Historiales, reportes y alertas del menu principal sobre documentos escritos como los escriben
-    /// la venta (Compras.3.cs), el recibo (HacerReciboIngreso), la compra (Factura_de_Compra), el pago
+    /// la venta (Compras.GuardarVenta.cs), el recibo (HacerReciboIngreso), la compra (Factura_de_Compra), el pago
     /// a proveedor (CuentaPorPagar), la nota de credito (NotaDeCredito), el debito (DebitoODevolucion),
     /// el desembolso (GastoMenorcs), la cotizacion, el conduce y la anulacion (Anular).
     /// </summary>

@@ -7,7 +7,7 @@ namespace Almacen.Desktop.Tests
 {
     /// <summary>
     /// Cobros a clientes: el Recibo de Ingreso (HacerReciboIngreso) y las cuentas por cobrar, sobre
-    /// facturas a credito escritas como las escribe la venta (Compras.3.cs).
+    /// facturas a credito escritas como las escribe la venta (Compras.GuardarVenta.cs).
     /// </summary>
     public class ReciboTests
     {
