@@ -121,15 +121,11 @@ namespace Almacen.Views.Documentos.Control
             get { return (UnidadMedidaConversion)GetValue(UnidadMedidaConversionProperty); }
             set 
             { 
-                // Bindings write this bindable property directly and skip this setter, so the
-                // property's change callback also raises the dependent notifications.
+                // Bindings write this bindable property directly and skip this setter, so
+                // IsVisibleControlUnidadMedidaConversionDetalle and TieneFormula, computed from
+                // this value, are notified by the property's change callback.
                 SetValue(UnidadMedidaConversionProperty, value); 
                 OnPropertyChanged(nameof(UnidadMedidaConversion));
-                // IsVisibleControlUnidadMedidaConversionDetalle and TieneFormula are computed from
-                // this value and raise no change of their own, so they must be notified here or
-                // the screen keeps their old state.
-                OnPropertyChanged(nameof(IsVisibleControlUnidadMedidaConversionDetalle));
-                OnPropertyChanged(nameof(TieneFormula));
             }
         }
 
@@ -236,10 +232,8 @@ namespace Almacen.Views.Documentos.Control
             set { 
                 SetValue(VariablesValorConversionesProperty, value); 
                 OnPropertyChanged(nameof(VariablesValorConversiones));
-                // EditableUnidades depends only on this collection's count, so it is notified
-                // here. Adding or removing items in the same collection raises it through the
-                // collection's change handler.
-                OnPropertyChanged(nameof(EditableUnidades));
+                // EditableUnidades depends only on this collection's count; the property's change
+                // callback and the collection's change handler notify it.
                 // This re-evaluates the detail visibility, which itself reads only
                 // UnidadMedidaConversion.
                 OnPropertyChanged(nameof(IsVisibleControlUnidadMedidaConversionDetalle));

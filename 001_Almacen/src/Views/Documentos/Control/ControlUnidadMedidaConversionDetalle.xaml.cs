@@ -64,10 +64,9 @@ namespace Almacen.Views.Documentos.Control
             {
                 SetValue(VariablesValorConversionesProperty, value);
                 OnPropertyChanged("VariablesValorConversiones");
-                // The height depends on the collection, so it is announced along with it. This
-                // happens whenever the collection is assigned, not when items are added to or
-                // removed from the collection.
-                OnPropertyChanged("HeightVariablesValorConversiones");
+                // The height depends on the collection; the property's change callback announces
+                // it whenever the collection is assigned, not when items are added to or removed
+                // from the collection.
             }
         }
 
