@@ -192,7 +192,9 @@ namespace Almacen
                 
                 DataSet MyDS = new DataSet();
                 MySqlConnector.MySqlDataAdapter myAdapter;
-                string filtroCliente = comboBoxIDCliente.Text != "Todos" ? " AND IDusuario = @id" : "";
+                // With all customers there is no @id: the customer filter and its value are left out.
+                string idCliente = comboBoxIDCliente.Text != "Todos" ? miTablaClientes.Rows[comboBoxIDCliente.SelectedIndex - 1]["id"].ToString() : null;
+                string filtroCliente = idCliente != null ? " AND IDusuario = @id" : "";
                 if (InicioSecc.estado == false)
                 {
                     myAdapter = new MySqlConnector.MySqlDataAdapter(
@@ -203,9 +205,9 @@ namespace Almacen
                     myAdapter = new MySqlConnector.MySqlDataAdapter(
                     "SELECT CONCAT(codigo,'-',IDFactura) as 'Codigo.', FechaFactura, FORMAT(Total, 2) AS Adeudado , FORMAT(pagado, 2) AS pagado, FORMAT(Total - pagado, 2) AS Pendiente   FROM factura WHERE estado='adeudado'" + filtroCliente, sql);
                 }
-                if (comboBoxIDCliente.Text != "Todos")
+                if (idCliente != null)
                 {
-                    myAdapter.SelectCommand.Parameters.AddWithValue("@id", miTablaClientes.Rows[comboBoxIDCliente.SelectedIndex - 1]["id"].ToString());
+                    myAdapter.SelectCommand.Parameters.AddWithValue("@id", idCliente);
                 }
 
 
@@ -232,14 +234,7 @@ namespace Almacen
                 }
 
                 string filtroNCF = InicioSecc.estado == false ? " AND  NCF <>'' " : "";
-                if (comboBoxIDCliente.Text != "Todos")
-                {
-                    CacularTotales("SELECT  SUM( Total) , SUM( pagado)  ,SUM(Total - pagado) FROM factura WHERE estado='adeudado'    AND  IDusuario = @id" + filtroNCF, miTablaClientes.Rows[comboBoxIDCliente.SelectedIndex - 1]["id"].ToString());
-                }
-                else
-                {
-                    CacularTotales("SELECT  SUM( Total) , SUM( pagado)  ,SUM(Total - pagado) FROM factura WHERE estado='adeudado'  " + filtroNCF);
-                }
+                CacularTotales("SELECT  SUM( Total) , SUM( pagado)  ,SUM(Total - pagado) FROM factura WHERE estado='adeudado'" + filtroCliente + filtroNCF, idCliente);
 
             }
             else
@@ -313,14 +308,16 @@ namespace Almacen
                     // The invoice is matched by IDFactura alone, using the numeric part of the
                     // chosen code from FuncionesPropias.ExtraerNumeros. The letter prefix before
                     // the dash is not part of the query.
+                    string idCliente = comboBoxIDCliente.Text != "Todos" ? miTablaClientes.Rows[comboBoxIDCliente.SelectedIndex - 1]["id"].ToString() : null;
+                    string filtroCliente = idCliente != null ? " AND IDusuario = @id" : "";
                     string QueryString =
                    " SELECT CONCAT(codigo,'-',IDFactura) as 'Codigo.', FechaFactura, FORMAT(Total, 2) AS Adeudado, FORMAT(pagado, 2) AS pagado,  "
-                    + "FORMAT(Total-pagado, 2) AS Pendiente FROM factura WHERE estado='adeudado'" + (comboBoxIDCliente.Text != "Todos" ? "   AND  IDusuario = @id" : "") + "  AND  IDFactura = @idFactura";
+                    + "FORMAT(Total-pagado, 2) AS Pendiente FROM factura WHERE estado='adeudado'" + filtroCliente + "  AND  IDFactura = @idFactura";
                 MySqlConnector.MySqlDataAdapter myAdapter = new MySqlConnector.MySqlDataAdapter
                     (QueryString, sql);
-                if (comboBoxIDCliente.Text != "Todos")
+                if (idCliente != null)
                 {
-                    myAdapter.SelectCommand.Parameters.AddWithValue("@id", miTablaClientes.Rows[comboBoxIDCliente.SelectedIndex - 1]["id"].ToString());
+                    myAdapter.SelectCommand.Parameters.AddWithValue("@id", idCliente);
                 }
                 myAdapter.SelectCommand.Parameters.AddWithValue("@idFactura", FuncionesPropias.ExtraerNumeros(comboBoxIDFactura.Text));
 
@@ -343,14 +340,7 @@ namespace Almacen
                     dataGridView1.Rows[i].Cells["Abono"].Value = "";
                 }
 
-                if (comboBoxIDCliente.Text != "Todos")
-                {
-                    CacularTotales("SELECT  SUM( Total) , SUM( pagado)  ,SUM(Total - pagado) FROM factura WHERE estado='adeudado'    AND  IDusuario = @id", miTablaClientes.Rows[comboBoxIDCliente.SelectedIndex - 1]["id"].ToString());
-                }
-                else
-                {
-                    CacularTotales("SELECT  SUM( Total) , SUM( pagado)  ,SUM(Total - pagado) FROM factura WHERE estado='adeudado'  ");
-                }
+                CacularTotales("SELECT  SUM( Total) , SUM( pagado)  ,SUM(Total - pagado) FROM factura WHERE estado='adeudado'" + filtroCliente, idCliente);
 
 
             }
