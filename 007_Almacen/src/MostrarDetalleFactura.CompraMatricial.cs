@@ -546,13 +546,17 @@ namespace Almacen
             int Sarta = 0;
             bool ContinuarFor = true;
 
-            MySqlDataAdapter adapterObtenSecuencia = new MySqlDataAdapter("SELECT secuenciaVariable FROM ncf WHERE descripcion = 'CONSUMIDOR FINAL'", con);
-            DataSet dsObtenSecuencia = new DataSet();
-            adapterObtenSecuencia.Fill(dsObtenSecuencia);
-            // Requires exactly one 'CONSUMIDOR FINAL' row in ncf with a numeric secuenciaVariable.
-            // Otherwise Rows[0] or int.Parse throws.
-            Sarta = int.Parse(dsObtenSecuencia.Tables[0].Rows[0][0].ToString());
-            Sarta++;
+            MySqlCommand commandActu = new MySqlCommand();
+            // The stored counter is incremented by SQL, and the number returned is the value this
+            // update wrote.
+            commandActu.CommandText = "UPDATE ncf SET secuenciaVariable = LAST_INSERT_ID(secuenciaVariable+1) WHERE descripcion = 'CONSUMIDOR FINAL'   ";
+            commandActu.CommandType = CommandType.Text;
+            commandActu.Connection = con;
+            con.Open();
+            commandActu.ExecuteNonQuery();
+            commandActu.CommandText = "SELECT LAST_INSERT_ID()";
+            Sarta = Convert.ToInt32(commandActu.ExecuteScalar());
+            con.Close();
 
             // Pads on the left with zeros to 8 digits. For example, 42 becomes "000000" + "42" =
             // "00000042". A counter longer than 8 digits makes Substring throw.
@@ -567,21 +571,6 @@ namespace Almacen
             // The result is secuenciaFija immediately followed by the padded number.
             NCF = NCF + NCFSecuencia;
             NCFSecuencia = NCF;
-
-
-
-            MySqlCommand commandActu = new MySqlCommand();
-            // The stored counter is incremented by SQL, and the number returned is the value this
-            // update wrote.
-            commandActu.CommandText = "UPDATE ncf SET secuenciaVariable = LAST_INSERT_ID(secuenciaVariable+1) WHERE descripcion = 'CONSUMIDOR FINAL'   ";
-            commandActu.CommandType = CommandType.Text;
-            commandActu.Connection = con;
-            con.Open();
-            commandActu.ExecuteNonQuery();
-            commandActu.CommandText = "SELECT LAST_INSERT_ID()";
-            Sarta = Convert.ToInt32(commandActu.ExecuteScalar());
-            con.Close();
-            NCFSecuencia = dsNCF.Tables[0].Rows[0][0].ToString() + "00000000".Substring(Sarta.ToString().Length) + Sarta.ToString();
 
 
 
