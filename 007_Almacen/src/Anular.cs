@@ -90,33 +90,32 @@ namespace Almacen
                 // reason shows the first message below, even if the dialog was cancelled.
                 if (motivoAnulacion.ShowDialog() == DialogResult.OK && motivoAnulacion.textBoxMotivo.Text != "")
                 {
-                    // The id is cut again from the current text box contents using Quitar. The
-                    // text must not be edited between searching and voiding, or a different id is
-                    // voided.
+                    // The id is cut with Quitar from the code the search saved, so editing the
+                    // text box after the search does not change which document is voided.
                     Motivo = motivoAnulacion.textBoxMotivo.Text;
                     if (DocumentoEncontrado && TipoDocumento == "FacturaVenta")
                     {
-                        AnularFacturaVenta(textBoxAnular.Text.Substring(Quitar));
+                        AnularFacturaVenta(CodigoDocumento.Substring(Quitar));
                     }
                     if (DocumentoEncontrado && TipoDocumento == "FacturaCompra")
                     {
-                        AnularFacturaCompra(textBoxAnular.Text.Substring(Quitar));
+                        AnularFacturaCompra(CodigoDocumento.Substring(Quitar));
                     }
                     if (DocumentoEncontrado && TipoDocumento == "ReciboIngreso")
                     {
-                        AnularReciboIngreso(textBoxAnular.Text.Substring(Quitar));
+                        AnularReciboIngreso(CodigoDocumento.Substring(Quitar));
                     }
                     if (DocumentoEncontrado && TipoDocumento == "ReciboEgreso")
                     {
-                        AnularReciboEgreso(textBoxAnular.Text.Substring(Quitar));
+                        AnularReciboEgreso(CodigoDocumento.Substring(Quitar));
                     }
                     if (DocumentoEncontrado && TipoDocumento == "Reporte Vendedor")
                     {
-                        AnularReporteVendedor(textBoxAnular.Text.Substring(Quitar));
+                        AnularReporteVendedor(CodigoDocumento.Substring(Quitar));
                     }
                     if (DocumentoEncontrado && TipoDocumento == "NOTA DE CREDITO")
                     {
-                        AnularNotaCredito(textBoxAnular.Text.Substring(Quitar));
+                        AnularNotaCredito(CodigoDocumento.Substring(Quitar));
                     }
                     // Clearing the box forces a new search before another void. Each Anular*
                     // method also resets DocumentoEncontrado and TipoDocumento.

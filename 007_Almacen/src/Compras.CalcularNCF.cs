@@ -675,15 +675,17 @@ namespace Almacen
 
 
                     labEstado.Text = "Esperando Factura";
+                    labEstado.Refresh();
                     intento++;
                     Thread.Sleep(5000);
                     estado = dsNCFOnline.Tables[0].Rows[0]["estado"].ToString();
     
                     
-                    if (intento == 5)
+                    if (intento == 5 && estado != "aceptado")
                     {
 
-                        daNCFOnline = new MySqlConnector.MySqlDataAdapter("UPDATE solitudes_ncf SET  estado = 'cancelado' WHERE estado = 'solicitando' ", cnOnline);
+                        daNCFOnline = new MySqlConnector.MySqlDataAdapter("UPDATE solitudes_ncf SET  estado = 'cancelado' WHERE estado = 'solicitando' AND identificador=@identificador ", cnOnline);
+                        daNCFOnline.SelectCommand.Parameters.AddWithValue("@identificador", uniqueCode);
 
                         dsNCFOnline = new DataSet();
                         daNCFOnline.Fill(dsNCFOnline);

@@ -236,10 +236,9 @@ namespace Almacen
                     {
            
 
-                        // Each earlier-sale line is added by its code with quantity 1 and a detail
-                        // price. The original quantities and P_D from the query are not carried
-                        // over.
-                        AgregarArticulo(dataSet2.Tables[0].Rows[i][1].ToString(), 1 , false,0,"detalle");
+                        // Each earlier-sale line is added by its code with its quantity and P_D,
+                        // at the article's current price for that unit.
+                        AgregarArticulo(dataSet2.Tables[0].Rows[i][1].ToString(), decimal.Parse(dataSet2.Tables[0].Rows[i]["Cantidad"].ToString()) , false,0,dataSet2.Tables[0].Rows[i]["P_D"].ToString());
                     
                 }
 

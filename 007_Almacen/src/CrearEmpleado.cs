@@ -194,7 +194,8 @@ namespace Almacen
             MySqlConnection Cn= new MySqlConnection(ConexionDB.obtenerConexion());
             MySqlCommand comando = new MySqlCommand(); //Creando comando
             comando.CommandType = CommandType.Text; //Tipo de Comando SQL
-            comando.CommandText = "SELECT  id FROM empleados ORDER BY id DESC limit 1"; //texto del comando SQL
+            comando.CommandText = "SELECT  id FROM empleados WHERE Cedula = @Cedula ORDER BY id DESC limit 1"; //texto del comando SQL
+            comando.Parameters.AddWithValue("@Cedula", maskedTextBoxCedula.Text);
             comando.Connection = Cn; //Cadena de conexion
             DataSet datos = new DataSet();
             Cn.Open();

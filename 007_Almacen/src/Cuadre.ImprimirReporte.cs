@@ -17,7 +17,6 @@ namespace Almacen
         private void printDocument3_PrintPage(object sender, PrintPageEventArgs e1)
         {
             SaltarTitulo = false;
-            saltarTodo = false;
             MySqlConnection myConnection = new MySqlConnection(ConexionDB.obtenerConexion());
 
             // The union merges invoices for registered clients (name taken from usuarios) with
@@ -319,6 +318,7 @@ namespace Almacen
             }
             // Reached only after every invoice is drawn; resets all paging and accumulation state
             // so the next print or preview starts from the first invoice with zero totals.
+            saltarTodo = false;
             IniciarDesde = 0;
             TotalPrecioCompraGlobal = 0;
             TotalPrecioVentaGlobal = 0;

@@ -374,11 +374,11 @@ namespace Almacen
                         CuncurrentY = CuncurrentY + 20;
 
                         cb.BeginText();
-                        cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "Recibo de Ingreso Cancelado", doc.PageSize.GetLeft(620), doc.PageSize.GetTop(CuncurrentY), 0);
+                        cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "Recibo de Ingreso Cancelado", doc.PageSize.GetLeft(370), doc.PageSize.GetTop(CuncurrentY), 0);
                         cb.EndText();
 
                         cb.BeginText();
-                        cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "_____________________________________________", doc.PageSize.GetLeft(550), doc.PageSize.GetTop(CuncurrentY), 0);
+                        cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "_____________________________________________", doc.PageSize.GetLeft(300), doc.PageSize.GetTop(CuncurrentY), 0);
                         cb.EndText();
 
                         CuncurrentY = CuncurrentY + 20;
@@ -386,13 +386,13 @@ namespace Almacen
 
 
                     cb.BeginText();
-                    cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, miDsRI.Tables[0].Rows[g][0].ToString() + "---> Cancelado", doc.PageSize.GetLeft(550), doc.PageSize.GetTop(CuncurrentY), 0);
+                    cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, miDsRI.Tables[0].Rows[g][0].ToString() + "---> Cancelado", doc.PageSize.GetLeft(300), doc.PageSize.GetTop(CuncurrentY), 0);
                     cb.EndText();
 
                     cb.BeginText();
                     // Trims the last 14 characters of the receipt date in the same way as the
                     // invoice date, and has the same length requirement.
-                    cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, miDsRI.Tables[0].Rows[g][2].ToString().Substring(0, miDsRI.Tables[0].Rows[g][2].ToString().Length - 14), doc.PageSize.GetLeft(680), doc.PageSize.GetTop(CuncurrentY), 0);
+                    cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, miDsRI.Tables[0].Rows[g][2].ToString().Substring(0, miDsRI.Tables[0].Rows[g][2].ToString().Length - 14), doc.PageSize.GetLeft(420), doc.PageSize.GetTop(CuncurrentY), 0);
                     cb.EndText();
 
                     cb.BeginText();
@@ -455,6 +455,7 @@ namespace Almacen
 
             // Resets the shared offsets and global totals so the next report or print starts from
             // zero.
+            saltarTodo = false;
             IniciarDesde = 0;
 
             TotalPrecioCompraGlobal = 0;

@@ -6,7 +6,7 @@ namespace Almacen
 {
     /// <summary>
     /// Alerta de existencia minima: los articulos con menos disponibles que su ExistMin. Principal2
-    /// la crea sin mostrarla; se carga cada vez que se muestra.
+    /// la muestra en su panel; se carga cada vez que se muestra.
     /// </summary>
     public partial class ExistenciMinima : Form
     {

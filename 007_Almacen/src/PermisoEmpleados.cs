@@ -117,6 +117,11 @@ namespace Almacen
         private CheckBox ListaProveedores;
         private System.ComponentModel.IContainer components = null;
 
+        /// <summary>
+        /// Set while the boxes are unticked before another user's permissions are loaded.
+        /// </summary>
+        private bool limpiando = false;
+
         public PermisoEmpleados()
         {
             InitializeComponent();
@@ -182,7 +187,9 @@ namespace Almacen
         {
             // Only direct children of panel2 are reset. The boxes inside groupBox1 and checkBox5,
             // which sits on the form itself, are never touched here. Unticking a box that has a
-            // CheckedChanged handler also runs that handler.
+            // CheckedChanged handler also runs that handler, which writes nothing while
+            // limpiando is set, so the newly selected user's stored values are not overwritten.
+            limpiando = true;
             foreach (Control item in panel2.Controls)
             {
                 if (item is CheckBox)
@@ -190,6 +197,7 @@ namespace Almacen
                     ((CheckBox)item).Checked = false;
                 }
             }
+            limpiando = false;
             MySqlConnection conexio = new MySqlConnection(ConexionDB.obtenerConexion());
             MySqlDataAdapter da = new MySqlDataAdapter("SELECT id FROM empleados WHERE nombreUsuario = @nombreUsuario", conexio);
             da.SelectCommand.Parameters.AddWithValue("@nombreUsuario", comboBoxEmpleados.Text);
@@ -1001,9 +1009,14 @@ namespace Almacen
         /// column name goes into the SQL text as is, so it must be a real column name, which the
         /// callers supply from their control Name. If no empleados row matches the selected name,
         /// reading Rows[0] throws, and an employee without a privilegios row gets no change.
+        /// Nothing is written while limpiando is set.
         /// </summary>
         private void actualizarPermiso(string nombre, Boolean activo)
         {
+            if (limpiando)
+            {
+                return;
+            }
             MySqlConnection conexion = new MySqlConnection(ConexionDB.obtenerConexion());
             MySqlDataAdapter da = new MySqlDataAdapter("SELECT id FROM empleados WHERE nombreUsuario = @nombreUsuario", conexion);
             da.SelectCommand.Parameters.AddWithValue("@nombreUsuario", comboBoxEmpleados.Text);

@@ -478,11 +478,14 @@ namespace Almacen
         {
             esconderVentanas();
 
-            // The expired products screen is created here when missing.
+            // The expired products screen is created here when missing and shown in panelFondo.
             if (MIproductosVencidos == null)
             {
                 MIproductosVencidos = new productosVencidos( );
             }
+            MIproductosVencidos.TopLevel = false;
+            MIproductosVencidos.Parent = panelFondo;
+            MIproductosVencidos.Show();
         }
 
         /// <summary>
@@ -495,11 +498,14 @@ namespace Almacen
         
 
             esconderVentanas();
-            // The minimum stock screen is created here when missing.
+            // The minimum stock screen is created here when missing and shown in panelFondo.
             if (MIExistenciMinima == null)
             {
                 MIExistenciMinima = new ExistenciMinima();
             }
+            MIExistenciMinima.TopLevel = false;
+            MIExistenciMinima.Parent = panelFondo;
+            MIExistenciMinima.Show();
         }
 
         /// <summary>

@@ -457,11 +457,11 @@ namespace Almacen
                                 e1.Graphics.DrawString("_____________________________________________", drawFont, System.Drawing.Brushes.Black, 550, CuncurrentY);
 
                             cb.BeginText();
-                            cb.ShowTextAligned(Element.ALIGN_LEFT, "Recibo de Ingreso Cancelado", pdfDoc.PageSize.GetLeft(620), pdfDoc.PageSize.GetTop(CuncurrentY), 0);
+                            cb.ShowTextAligned(Element.ALIGN_LEFT, "Recibo de Ingreso Cancelado", pdfDoc.PageSize.GetLeft(370), pdfDoc.PageSize.GetTop(CuncurrentY), 0);
                             cb.EndText();
 
                             cb.BeginText();
-                            cb.ShowTextAligned(Element.ALIGN_LEFT, "_____________________________________________", pdfDoc.PageSize.GetLeft(550), pdfDoc.PageSize.GetTop(CuncurrentY), 0);
+                            cb.ShowTextAligned(Element.ALIGN_LEFT, "_____________________________________________", pdfDoc.PageSize.GetLeft(300), pdfDoc.PageSize.GetTop(CuncurrentY), 0);
                             cb.EndText();
 
 
@@ -473,7 +473,7 @@ namespace Almacen
 
 
                             cb.BeginText();
-                            cb.ShowTextAligned(Element.ALIGN_LEFT, ds3.Tables[0].Rows[i][0].ToString() + "---> Cancelado", pdfDoc.PageSize.GetLeft(550), pdfDoc.PageSize.GetTop(CuncurrentY), 0);
+                            cb.ShowTextAligned(Element.ALIGN_LEFT, ds3.Tables[0].Rows[i][0].ToString() + "---> Cancelado", pdfDoc.PageSize.GetLeft(300), pdfDoc.PageSize.GetTop(CuncurrentY), 0);
                             cb.EndText();
 
 
@@ -482,7 +482,7 @@ namespace Almacen
 
 
                         cb.BeginText();
-                        cb.ShowTextAligned(Element.ALIGN_LEFT, ds3.Tables[0].Rows[i][2].ToString().Substring (0, ds3.Tables[0].Rows[i][2].ToString().Length - 14), pdfDoc.PageSize.GetLeft(680), pdfDoc.PageSize.GetTop(CuncurrentY), 0);
+                        cb.ShowTextAligned(Element.ALIGN_LEFT, ds3.Tables[0].Rows[i][2].ToString().Substring (0, ds3.Tables[0].Rows[i][2].ToString().Length - 14), pdfDoc.PageSize.GetLeft(420), pdfDoc.PageSize.GetTop(CuncurrentY), 0);
                         cb.EndText();
 
                         alto = e1.Graphics.MeasureString("$" + ds3.Tables[0].Rows[i][1].ToString(), drawFont, ancho, formatSombra).Height;

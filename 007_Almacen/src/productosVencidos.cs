@@ -6,7 +6,7 @@ namespace Almacen
 {
     /// <summary>
     /// Alerta de productos vencidos: los articulos cuya FechaVencimiento ya paso. Principal2 la
-    /// crea sin mostrarla; se carga cada vez que se muestra.
+    /// muestra en su panel; se carga cada vez que se muestra.
     /// </summary>
     public partial class productosVencidos : Form
     {

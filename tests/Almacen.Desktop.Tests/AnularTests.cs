@@ -95,6 +95,8 @@ namespace Almacen.Desktop.Tests
                     Assert.Empty(AnularConMotivo(anular, "Devolucion"));
 
                     Assert.Empty(Buscar(anular, "VCO-1"));
+                    // Lo que se escriba despues de buscar no cambia el documento que se anula.
+                    Campo<TextBox>(anular, "textBoxAnular").Text = "VCO-2";
                     Assert.Contains("Documento Anulado", AnularConMotivo(anular, "Devolucion"));
                 }
 

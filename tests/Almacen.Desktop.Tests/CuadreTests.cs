@@ -1,11 +1,13 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using iTextSharp.text.pdf;
@@ -124,6 +126,8 @@ namespace Almacen.Desktop.Tests
             {
                 SembrarCajeros(db);
                 SembrarVentas(db);
+                // Un recibo anulado de la factura a credito sale bajo ella en el reporte.
+                BaseDatosPrueba.Ejecutar(db.Conexion, "INSERT INTO historialabonos (ID, Fecha, Importe, IDUsuraio, IDFactura, Codigo, Estado) VALUES (5, NOW(), 100, 1, 3, 'RI', 'Cancelado');");
                 // Una instalacion nueva no tiene la carpeta cuadres.
                 if (Directory.Exists("cuadres"))
                 {
@@ -139,6 +143,10 @@ namespace Almacen.Desktop.Tests
                     Assert.Contains("(F-1)", sinNcf);
                     Assert.Contains("(FR-3)", sinNcf);
                     Assert.Contains("(TOTAL en caja $2,100.00)", sinNcf);
+                    // Todo empieza dentro de la pagina A4 (595 puntos de ancho), y el recibo cabe en ella.
+                    Assert.All(Regex.Matches(sinNcf, @"([\d.]+) [\d.]+ Tm").Cast<Match>(), m => Assert.True(float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture) < 595, m.Value));
+                    Match recibo = Regex.Match(sinNcf, @"([\d.]+) [\d.]+ Tm\s*\(RI-5---> Cancelado\)");
+                    Assert.True(recibo.Success && float.Parse(recibo.Groups[1].Value, CultureInfo.InvariantCulture) + 6 * 18 < 595, recibo.Value);
                     Assert.Contains("(TOTAL en caja $450.00)", TextoPdf("cuadres/cuadreF.pdf"));
                     Assert.Contains("(TOTAL en caja $300.00)", TextoPdf("cuadres/cuadreled.pdf"));
 

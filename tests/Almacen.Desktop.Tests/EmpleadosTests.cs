@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -53,7 +54,20 @@ namespace Almacen.Desktop.Tests
                     Campo<TextBox>(crear, "textBoxCorfirmarContrasena").Text = "m123";
                     Campo<Button>(crear, "buttonAgregar").PerformClick();
                     Assert.Contains("Empleado Agregado", mensajes.Textos);
+
+                    // Jose entra despues; editar a maria deja su id, no el mas nuevo, en el registro.
+                    BaseDatosPrueba.Ejecutar(db.Conexion,
+                        "INSERT INTO empleados (id, Nombre, Apellido, Cedula, NombreUsuario, pass, TieneUsuario, Estado) VALUES (50, 'Jose', 'Diaz', '00299999999', 'jose', 'j1', 'Y', 'Activo');" +
+                        "INSERT INTO privilegios (idEmpleado, preventas) VALUES (50, 'Y');");
+                    Invocar(crear, "cargar");
+                    var lista = Campo<DataGridView>(crear, "dataGridViewArticulos");
+                    int fila = lista.Rows.Cast<DataGridViewRow>().First(f => f.Cells["NombreUsuario"].Value.ToString() == "maria").Index;
+                    lista.CurrentCell = lista.Rows[fila].Cells[1];
+                    Invocar(crear, "dataGridViewArticulos_CellDoubleClick", lista, new DataGridViewCellEventArgs(1, fila));
+                    Campo<Button>(crear, "btnEditar").PerformClick();
+                    Assert.Contains("Empleado Actualizado", mensajes.Textos);
                 }
+                Assert.Equal("INSERT maria,UPDATE maria", db.Valor("SELECT GROUP_CONCAT(CONCAT(r.Accion, ' ', e.NombreUsuario) ORDER BY r.IDRegistro) FROM registroActividades r JOIN empleados e ON e.id = r.IDtabla WHERE r.nombreTabla = 'empleados'"));
                 Assert.Equal("maria|m123|Y|30000", db.Valor("SELECT CONCAT(NombreUsuario, '|', pass, '|', TieneUsuario, '|', Sueldo) FROM empleados"));
 
                 // La pestana Facturar con su boton Facturar y, de Empleados, solo el boton "Ver
@@ -78,7 +92,12 @@ namespace Almacen.Desktop.Tests
                     Assert.True(Campo<CheckBox>(permisos, "preventas").Checked);
                     Assert.False(Campo<CheckBox>(permisos, "checkBoxVerEmpleado").Checked);
                     Assert.False(Campo<CheckBox>(permisos, "checkBoxverFactura").Checked);
+
+                    // Pasar a jose quita las marcas de maria sin escribirlas en los permisos de jose.
+                    Campo<ComboBox>(permisos, "comboBoxEmpleados").SelectedItem = "jose";
+                    Assert.True(Campo<CheckBox>(permisos, "preventas").Checked);
                 }
+                Assert.Equal("Y", db.Valor("SELECT preventas FROM privilegios WHERE idEmpleado = 50"));
             }
         }
 

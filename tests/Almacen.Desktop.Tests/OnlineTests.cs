@@ -143,29 +143,47 @@ namespace Almacen.Desktop.Tests
                     // Un pedido de otra estacion que nadie atendio en 40 segundos.
                     "INSERT INTO solitudes_ncf (identificador, tipo_ncf, estado, fecha) VALUES ('VIEJO001', 'FACTURA CON VALOR FISCAL', 'solicitando', NOW() - INTERVAL 1 MINUTE);");
                 Campo<CheckBox>(compras, "ckVentaExterne").Checked = true;
-                compras.GetType().GetField("uniqueCode", Privado).SetValue(compras, "EXTERNA1");
                 Campo<ComboBox>(compras, "comboBoxFacturaEspeciales").Text = "FACTURA CON VALOR FISCAL";
 
-                // La tienda principal atiende una ronda mientras la estacion externa espera.
-                InicioSecc.almacenPrincipal = true;
-                Thread tienda = new Thread(() => { Thread.Sleep(1000); Llamar(principal, "validarNCF"); });
-                string ncf;
-                try
+                // La estacion externa pide su NCF con este codigo; la tienda principal atiende una ronda
+                // a los milisegundos dados (ninguna si no se dan).
+                string Pedir(string codigo, int atender = -1)
                 {
-                    tienda.Start();
-                    ncf = (string)Llamar(compras, "CalcularNCF");
-                    tienda.Join();
-                }
-                finally
-                {
-                    InicioSecc.almacenPrincipal = false;
+                    compras.GetType().GetField("uniqueCode", Privado).SetValue(compras, codigo);
+                    InicioSecc.almacenPrincipal = atender >= 0;
+                    Thread tienda = new Thread(() => { Thread.Sleep(Math.Max(atender, 0)); if (atender >= 0) Llamar(principal, "validarNCF"); });
+                    try
+                    {
+                        tienda.Start();
+                        string ncf = (string)Llamar(compras, "CalcularNCF");
+                        tienda.Join();
+                        return ncf;
+                    }
+                    finally
+                    {
+                        InicioSecc.almacenPrincipal = false;
+                    }
                 }
 
-                Assert.Equal("B0100000042", ncf);
+                Assert.Equal("B0100000042", Pedir("EXTERNA1", 1000));
                 Assert.Equal("aceptado 42|cancelado", Remotas.Valor(remotas.Online,
                     "SELECT CONCAT_WS('|', (SELECT CONCAT(estado, ' ', ncf_anterior) FROM solitudes_ncf WHERE identificador = 'EXTERNA1'), (SELECT estado FROM solitudes_ncf WHERE identificador = 'VIEJO001'))"));
                 Assert.Equal("42 99", db.Valor("SELECT CONCAT(SecuenciaVariable, ' ', Autorizados) FROM ncf WHERE Descripcion = 'FACTURA CON VALOR FISCAL'"));
                 Assert.Equal("EXTERNA1 aumento", db.Valor("SELECT GROUP_CONCAT(CONCAT(identificador, ' ', estado)) FROM registros_ncf"));
+
+                using (var mensajes = new Mensajes())
+                {
+                    // La estacion lee cinco veces, cada 5 segundos: un pedido aceptado antes de la quinta lectura vale.
+                    Assert.Equal("B0100000043", Pedir("EXTERNA2", 17500));
+                    Assert.Empty(mensajes.Textos);
+
+                    // Sin respuesta en las cinco lecturas se cancela su pedido, no el de otra estacion.
+                    BaseDatosPrueba.Ejecutar(remotas.Online, "INSERT INTO solitudes_ncf (identificador, tipo_ncf, estado, fecha) VALUES ('OTRA0001', 'FACTURA CON VALOR FISCAL', 'solicitando', NOW());");
+                    Assert.Equal("error", Pedir("EXTERNA3"));
+                    Assert.Equal(new[] { "Se produjo un error" }, mensajes.Textos);
+                }
+                Assert.Equal("cancelado|solicitando", Remotas.Valor(remotas.Online,
+                    "SELECT CONCAT_WS('|', (SELECT estado FROM solitudes_ncf WHERE identificador = 'EXTERNA3'), (SELECT estado FROM solitudes_ncf WHERE identificador = 'OTRA0001'))"));
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -128,6 +129,13 @@ namespace Almacen.Desktop.Tests
                     Assert.Equal(1, grid.Rows.Count);
                     Assert.Equal("VCR-2", grid.Rows[0].Cells["Codigo"].Value.ToString());
                     Assert.Equal("Total Pendiente : $1,500.00", Campo<Label>(cuentas, "labelTotalPendiente").Text);
+
+                    // Pago lista la saldada, y Todas las dos; la anulada nunca.
+                    var estado = Campo<ComboBox>(cuentas, "comboBoxestado");
+                    estado.Text = "Pago";
+                    Assert.Equal("VCR-1", string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(f => f.Cells["Codigo"].Value)));
+                    estado.Text = "Todas";
+                    Assert.Equal("VCR-1,VCR-2", string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(f => f.Cells["Codigo"].Value.ToString()).OrderBy(c => c)));
                 }
             }
         }

@@ -102,6 +102,30 @@ namespace Almacen.Desktop.Tests
         }
 
         /// <summary>
+        /// "Desde Venta Anterior" copies each line of the invoice typed in DesdeFacturaAnterior with
+        /// its quantity and unit, at today's price (Compras.Importar.cs).
+        /// </summary>
+        [Fact]
+        public void LaVentaDesdeUnaFacturaAnteriorCopiaSusCantidadesYSusUnidades()
+        {
+            using (var db = new BaseDatosPrueba())
+            {
+                // The lines are read joined to itbis by group, so the group stands once (the new database already has General).
+                BaseDatosPrueba.Ejecutar(db.Conexion, "DELETE FROM itbis;" + Datos +
+                    "INSERT INTO detatalleventa (IDFactura, IDArticulo, P_D, Cantidad, Total) VALUES (1, 1, 'Detalle', 3, 450), (1, 2, 'Pormayor', 2, 3000);");
+                Sesion();
+                using (var compras = new Compras())
+                {
+                    compras.Show();
+                    AnularTests.ConDialogo<DesdeFacturaAnterior>(d => { d.textBox1.Text = "VCRF-1"; Campo<Button>(d, "buttonAceptar").PerformClick(); },
+                        () => Campo<ComboBox>(compras, "comboBoxImportar").SelectedIndex = 0);
+                    // 3 x 150 and 2 boxes x 1,500.
+                    Assert.Equal("$3,450.00", Campo<TextBox>(compras, "textBoxToTal").Text);
+                }
+            }
+        }
+
+        /// <summary>
         /// A click on the price of a retail-only line opens CambioPrecio, which refuses a price under
         /// the minimum (purchase price per unit plus margin: 100 * 1.20) and sets one above it.
         /// </summary>

@@ -156,7 +156,7 @@ namespace Almacen.Mobile.Tests
 
         /// <summary>
         /// A note whose prices include taxes, on a line in sacks (50 kg, 2 sacks at 22 with 10 %):
-        /// the tax is worked out on the 2 sacks, as the gross is.
+        /// the tax is worked out on the 2 sacks, as the gross is, and freight is spread once.
         /// </summary>
         [Fact]
         public async Task Valoracion_ImpuestosIncluidos_SobreLaCantidadConvertida()
@@ -168,6 +168,11 @@ namespace Almacen.Mobile.Tests
             await new Almacen.Helpers.CalculoValoracionAlbaran(bd).ValorarLineaCompraDetalle(new CompraMaestro { ImpuestosIncluidos = true }, linea);
 
             Assert.Equal((40m, 4m, 44m), (linea.BaseImponible, linea.Impuestos, linea.Importe));
+
+            // Freight 11 with its tax: the line takes its share without tax (10) once, and the total grows by the 11.
+            var nota = new CompraMaestro { ImpuestosIncluidos = true, TotalGastosPorte = 11, TotalBruto = 40, ComprasDetalle = new System.Collections.ObjectModel.ObservableCollection<CompraDetalle> { linea } };
+            await new Almacen.Helpers.CalculoValoracionAlbaran(bd).ValorarLineasConGastosPorte(nota);
+            Assert.Equal((10m, 55m), (linea.GastosPorte, nota.TotalImporte));
         }
 
         /// <summary>

@@ -169,9 +169,9 @@ namespace Almacen.Helpers
             {
                 if(precioGastosPorte > 0)
                 {
-                    // The per-unit shipping price is first stripped of tax when taxes are
-                    // included, then multiplied by the converted quantity, as Bruto is.
-                    gastosPorteDetalle = Math.Round(CalcularPrecioUnidad(precioGastosPorte, tipoImpuesto, impuestosIncluidos) * (compraDetalle.FactorConversion.HasValue ? compraDetalle.Unidades / compraDetalle.FactorConversion.Value : compraDetalle.Unidades), 2);
+                    // The per-unit shipping price, already without tax, is multiplied by the
+                    // converted quantity, as Bruto is.
+                    gastosPorteDetalle = Math.Round(precioGastosPorte * (compraDetalle.FactorConversion.HasValue ? compraDetalle.Unidades / compraDetalle.FactorConversion.Value : compraDetalle.Unidades), 2);
                 }
             }
             catch (Exception ex)
