@@ -46,7 +46,7 @@ namespace Almacen
         string Usuario = "";
         string IntervaloTiempo = "";
         /// <summary>
-        /// Base query. It already excludes 'pago' and 'Cancelado', and every filter below is
+        /// Base query. It already excludes 'Cancelado', and every filter below is
         /// appended to it, so each fragment must start with " and" or " AND".
         /// </summary>
         string FilasSelecionadas = " SELECT  CONCAT(codigo,'-',IDFactura) as 'Codigo',  FechaFactura, FechaLimitePago as  'Fecha de venc.'  , FORMAT(total, 2) AS Total , FORMAT(pagado, 2) AS Pagado,FORMAT(Adeudado, 2) AS Adeudado,factura.estado ,  DATEDIFF(FechaLimitePago,  now()) AS 'Dias restantes'   ,codigo  as codigo2 FROM factura  factura JOIN usuarios u ON factura.IDusuario = u.id   WHERE  factura.estado <> 'Cancelado'  ";

@@ -65,7 +65,7 @@ namespace Almacen.Desktop.Tests
                     // Y sus botones abren su ventana dentro de la principal.
                     Campo<Button>(principal, "btnConduce").PerformClick();
                     Assert.Contains(Campo<Panel>(principal, "panelFondo").Controls.OfType<frmConduce>(), f => f.Visible);
-                    // Como las alertas de Inventario, ocultando las demas.
+                    // Tambien las alertas de Inventario; cada una oculta las demas.
                     foreach (string clic in new[] { "barButtonItemProdVencidos_Click", "barButtonItenExisMinin_Click" })
                     {
                         typeof(Principal2).GetMethod(clic, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(principal, new object[] { null, EventArgs.Empty });

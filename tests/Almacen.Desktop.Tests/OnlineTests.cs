@@ -151,12 +151,12 @@ namespace Almacen.Desktop.Tests
                 {
                     compras.GetType().GetField("uniqueCode", Privado).SetValue(compras, codigo);
                     InicioSecc.almacenPrincipal = atender >= 0;
-                    Thread tienda = new Thread(() => { Thread.Sleep(Math.Max(atender, 0)); if (atender >= 0) Llamar(principal, "validarNCF"); });
+                    Thread tienda = atender < 0 ? null : new Thread(() => { Thread.Sleep(atender); Llamar(principal, "validarNCF"); });
                     try
                     {
-                        tienda.Start();
+                        tienda?.Start();
                         string ncf = (string)Llamar(compras, "CalcularNCF");
-                        tienda.Join();
+                        tienda?.Join();
                         return ncf;
                     }
                     finally

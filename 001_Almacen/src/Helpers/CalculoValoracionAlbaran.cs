@@ -162,7 +162,7 @@ namespace Almacen.Helpers
             return impuestos;
         }
 
-        private decimal CalculoGastosPorteDetalle(decimal precioGastosPorte, CompraDetalle compraDetalle, TipoImpuesto tipoImpuesto, bool impuestosIncluidos)
+        private decimal CalculoGastosPorteDetalle(decimal precioGastosPorte, CompraDetalle compraDetalle)
         {
             decimal gastosPorteDetalle = 0;
             try
@@ -272,7 +272,7 @@ namespace Almacen.Helpers
                     // Per-unit shipping is the line's share of shipping with the tax taken off,
                     // e.g. 10.00 × 0.05 / 1.21 ≈ 0.4132.
                     precioUnidadGastosPorte = precioUnidadConIVA * factorConversionGastosPorte / (1 + (tipoImpuesto.PorcentajeImpuesto / 100));
-                    compraDetalle.GastosPorte = CalculoGastosPorteDetalle(precioUnidadGastosPorte, compraDetalle, tipoImpuesto, compraMaestro.ImpuestosIncluidos);
+                    compraDetalle.GastosPorte = CalculoGastosPorteDetalle(precioUnidadGastosPorte, compraDetalle);
                     // From here on Bruto includes shipping, so the base below also carries
                     // shipping.
                     compraDetalle.Bruto += compraDetalle.GastosPorte;
