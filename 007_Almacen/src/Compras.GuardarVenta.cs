@@ -704,10 +704,7 @@ namespace Almacen
                             com = new MySqlCommand("INSERT INTO factura (FechaFactura,IDusuario,IDEmpleado,Total,TipoFactura,FacturaEspeciales,FechaLimitePago,estado,Adeudado,pagado,codigo,itbis,NCF,descuento,VentGravada,VentExenta,VentBruta,ClienteNuevo,NombreCliente,CedulaCliente,TelefonoCliente,DireccionCliente,nota,vuelta,efectivoRecibido,vendedor,tipoPago) VALUES (NOW(), @NCliente, @IDUsuario, @Total, @TipoFactura, @FacturaEspeciales, @FechaLimitePago, @Estado, @Adeudado, @Pagado, @Codigo, @ITBIS, @NCF, @Descuento, @VentGravada, @VentExenta, @VentBruta, @ClienteNuevo, @NuevoNombre, @NuevoCedula, @NuevoTelefono, @NuevoDireccion, @Nota, @Vuelta, @EfectivoRecibido, @Vendedor, @TipoPago)", cone);
                             com.Parameters.AddWithValue("@NCliente", int.Parse(codigoCliente));
                             com.Parameters.AddWithValue("@IDUsuario", id_empleado);
-                            // This insert (credit, new, not from a pre-sale) takes the total
-                            // straight from the text box. It stores the amount without the card
-                            // surcharge, unlike the other inserts that use total.
-                            com.Parameters.AddWithValue("@Total", QuitaCaracter(QuitaCaracter(textBoxToTal.Text, ','), '$'));
+                            com.Parameters.AddWithValue("@Total", total);
                             com.Parameters.AddWithValue("@TipoFactura", tipoFactura);
                             com.Parameters.AddWithValue("@FacturaEspeciales", comboBoxFacturaEspeciales.Text);
                             com.Parameters.AddWithValue("@FechaLimitePago", dateTimePicker1.Value.ToString("yyyy-MM-dd"));

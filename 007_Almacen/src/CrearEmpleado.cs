@@ -73,7 +73,7 @@ namespace Almacen
             }
 
 
-            if (!editar && UsuarioExiste(usuario))
+            if (UsuarioExiste(usuario))
             {
                 MessageBox.Show("El usuario ya existe. Elige otro.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -488,7 +488,7 @@ namespace Almacen
             tabControl1.SelectedIndex = 0;
             labelCedu.ForeColor = Color.Green;
             labelCedu.Text = "Cedula  valida";
-            UsuarioActual = textBoxUsuario.Text;
+            UsuarioActual = dataGridViewArticulos.CurrentRow.Cells["NombreUsuario"].Value.ToString();
 
             comboBoxID.Text = "E-" + dataGridViewArticulos.CurrentRow.Cells[0].Value.ToString();
             textBoxUsuario.Text = dataGridViewArticulos.CurrentRow.Cells["NombreUsuario"].Value.ToString();

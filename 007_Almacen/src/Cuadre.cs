@@ -168,7 +168,7 @@ namespace Almacen
             {
                 k += " ";
                 Debug.WriteLine("4534534 SELECT SUM( Total) FROM factura WHERE TipoFactura ='Contado'   and  estado <> 'Cancelado'     AND (tipoPago <> 'efectivo' or  tipoPago <> '')   " + s);
-                MySqlDataAdapter mySqlDataAdapter2 = new MySqlDataAdapter("SELECT SUM( Total) FROM factura WHERE TipoFactura ='Contado'   and  estado <> 'Cancelado'     AND (tipoPago <> 'efectivo' and  tipoPago <> '')   " + s, MySqlConnection1);
+                MySqlDataAdapter mySqlDataAdapter2 = new MySqlDataAdapter("SELECT SUM( Total) FROM factura WHERE TipoFactura ='Contado'   and  estado <> 'Cancelado'     AND (tipoPago <> 'efectivo' and  tipoPago <> '')   " + k + s, MySqlConnection1);
                 DataSet data2 = new DataSet();
                 mySqlDataAdapter2.Fill(data2);
                 if (data2.Tables[0].Rows[0][0].ToString() != "")
@@ -286,12 +286,12 @@ namespace Almacen
 
             if (radioButtonF.Checked)
             {
-                Conditions = " AND ncf <> '' ";
+                Conditions += " AND ncf <> '' ";
             }
 
             if (radioButtonB.Checked)
             {
-                Conditions = " AND ncf = ''  ";
+                Conditions += " AND ncf = ''  ";
             }
             if (comboBoxEmpleados.Text != "Todos")
             {
@@ -313,8 +313,8 @@ namespace Almacen
             // Two SELECTs joined by UNION ALL, so two equal sums stay two rows. The first row is the part already paid on credit
             // invoices, with IFNULL so it is 0 rather than empty. The second row is the total of
             // invoices whose pending status was cleared (pendientePago = 0) with
-            // FechaPendientePago inside the chosen dates. Both rows take the same invoice-kind,
-            // extra and employee filters.
+            // FechaPendientePago inside the chosen dates. Both rows take the same payment-type,
+            // invoice-kind, extra and employee filters.
             string squ = "SELECT ifnull( SUM( total-Adeudado), 0) FROM factura WHERE TipoFactura ='Credito'  and   estado <> 'Cancelado'   " + Conditions + strFactura + s1 + "  UNION ALL  SELECT SUM( total) FROM factura WHERE   estado <> 'Cancelado'   and pendientePago = 0 and  DATE(FechaPendientePago) BETWEEN DATE(@desde) AND DATE(@hasta)   " + Conditions + strFactura + s1;
             mySqlDataAdapter = new MySqlDataAdapter(squ, MySqlConnection1);
             mySqlDataAdapter.SelectCommand.Parameters.AddWithValue("@idEmpleado", idEmpleado);

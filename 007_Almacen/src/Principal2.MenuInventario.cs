@@ -443,10 +443,11 @@ namespace Almacen
 
                             command.Connection = con;
                             command.CommandType = CommandType.Text;
-                            // New rows leave idimgArticulo out, so the online table assigns that
-                            // ID, and it can differ from the local one.
-                            command.CommandText = "INSERT INTO img_articulo (idArticulo, img) VALUES (@idArticulo , @img)";
+                            // New rows carry the local idimgArticulo, so both tables keep the
+                            // same keys and the next upload matches them by ID.
+                            command.CommandText = "INSERT INTO img_articulo (idimgArticulo, idArticulo, img) VALUES (@idimgArticulo, @idArticulo , @img)";
 
+                            command.Parameters.AddWithValue("@idimgArticulo", dt2.Rows[i]["idimgArticulo"].ToString());
                             command.Parameters.AddWithValue("@idArticulo", dt2.Rows[i]["idArticulo"].ToString());
                             command.Parameters.AddWithValue("@img", dt2.Rows[i]["img"]);
                             con.Open();

@@ -212,7 +212,7 @@ namespace Almacen
 
                     for (this.z = IniciarDesde; this.z < ds2.Tables[0].Rows.Count; this.z++)
                     {
-                        if (CuncurrentY < 1050)
+                        if (CuncurrentY + (z == 0 ? 65 : 0) + 15 < pdfDoc.PageSize.Height - pdfDoc.BottomMargin)
                         {
                             Sumar = false;
                         }
@@ -507,7 +507,7 @@ namespace Almacen
                 {
 
                     this.saltarTodo = true;
-                    if (CuncurrentY < 900)
+                    if (CuncurrentY + 35 < pdfDoc.PageSize.Height - pdfDoc.BottomMargin)
                     {
 
                     }

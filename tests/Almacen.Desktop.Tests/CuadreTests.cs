@@ -113,6 +113,19 @@ namespace Almacen.Desktop.Tests
                     Campo<Button>(cuadre, "button1").PerformClick();
                     correo.Esperar(9);
                     Assert.Equal("$400.00", Texto(cuadre, "textBoxTotalCobrado"));
+
+                    // Con NCF: la venta con tarjeta sin NCF no se resta de la caja, y con Efectivo
+                    // lo cobrado a credito con tarjeta no cuenta.
+                    BaseDatosPrueba.Ejecutar(db.Conexion, "INSERT INTO factura (IDFactura, FechaFactura, IDusuario, IDEmpleado, Total, TipoFactura, FacturaEspeciales, estado, Adeudado, pagado, codigo, NCF, ClienteNuevo, tipoPago) VALUES " +
+                        "(5, NOW(), 0, 2, 400, 'Contado', 'FACTURA', 'pago', 0, 400, 'F', '', 'N', 'Tarjeta'), (6, NOW(), 1, 2, 500, 'Credito', 'FACTURA', 'adeudado', 300, 200, 'VCR', 'B0100000001', 'N', 'Tarjeta');");
+                    Campo<RadioButton>(cuadre, "radioButtonF").Checked = true;
+                    Campo<Button>(cuadre, "button1").PerformClick();
+                    correo.Esperar(12);
+                    Assert.Equal("$850.00", Texto(cuadre, "txtTotalCajaNuevo"));
+                    Campo<ComboBox>(cuadre, "cbTipoPago").Text = "Efectivo";
+                    Campo<Button>(cuadre, "button1").PerformClick();
+                    correo.Esperar(15);
+                    Assert.Equal("$0.00", Texto(cuadre, "textBoxTotalCobrado"));
                 }
             }
         }

@@ -66,6 +66,13 @@ namespace Almacen.Desktop.Tests
                     Invocar(crear, "dataGridViewArticulos_CellDoubleClick", lista, new DataGridViewCellEventArgs(1, fila));
                     Campo<Button>(crear, "btnEditar").PerformClick();
                     Assert.Contains("Empleado Actualizado", mensajes.Textos);
+
+                    // El usuario de jose no se le puede dar a maria.
+                    lista.CurrentCell = lista.Rows[fila].Cells[1];
+                    Invocar(crear, "dataGridViewArticulos_CellDoubleClick", lista, new DataGridViewCellEventArgs(1, fila));
+                    Campo<TextBox>(crear, "textBoxUsuario").Text = "jose";
+                    Campo<Button>(crear, "btnEditar").PerformClick();
+                    Assert.Equal("El usuario ya existe. Elige otro.", mensajes.Textos.Last());
                 }
                 Assert.Equal("INSERT maria,UPDATE maria", db.Valor("SELECT GROUP_CONCAT(CONCAT(r.Accion, ' ', e.NombreUsuario) ORDER BY r.IDRegistro) FROM registroActividades r JOIN empleados e ON e.id = r.IDtabla WHERE r.nombreTabla = 'empleados'"));
                 Assert.Equal("maria|m123|Y|30000", db.Valor("SELECT CONCAT(NombreUsuario, '|', pass, '|', TieneUsuario, '|', Sueldo) FROM empleados"));

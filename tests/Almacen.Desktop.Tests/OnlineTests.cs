@@ -103,6 +103,12 @@ namespace Almacen.Desktop.Tests
                 // La subida completa ya cubre lo que los triggers dejaron pendiente de cada tipo
                 // (el abono no tiene boton).
                 Assert.Equal("abono", db.Valor("SELECT GROUP_CONCAT(DISTINCT tipo) FROM solicitudes_online"));
+
+                // Las imagenes suben con su id: la siguiente subida las encuentra y no las repite.
+                BaseDatosPrueba.Ejecutar(db.Conexion, "INSERT INTO img_articulo (idimgArticulo, idArticulo, img) VALUES (5, 1, 'a'), (6, 1, 'b');");
+                Llamar(principal, "btnSubirOnlineArticulo_Click", null, EventArgs.Empty);
+                Llamar(principal, "btnSubirOnlineArticulo_Click", null, EventArgs.Empty);
+                Assert.Equal("5:a,6:b", Remotas.Valor(remotas.Online, "SELECT GROUP_CONCAT(CONCAT(idimgArticulo, ':', CAST(img AS CHAR)) ORDER BY idimgArticulo) FROM img_articulo"));
             }
         }
 

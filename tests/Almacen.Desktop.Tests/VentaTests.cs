@@ -190,9 +190,19 @@ namespace Almacen.Desktop.Tests
                     Campo<Button>(compras, "buttonBorrar").PerformClick();
                     Agregar(compras, "7501");
                     Campo<Button>(compras, "buttonFacturar").PerformClick();
+
+                    // Paid by card with a 10 % surcharge, as the payment dialog hands it on: the
+                    // total carries the surcharge, the debt does not.
+                    FuncionesPropias.porcentajeTarjeta = 10;
+                    compras.comboBoxID.Text = "C-2";
+                    Campo<CheckBox>(compras, "checkBoxTipoFactura").Checked = true;
+                    Agregar(compras, "7501");
+                    typeof(Compras).GetMethod("terminarVenta", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(compras, new object[] { "tarjeta", false });
+                    FuncionesPropias.porcentajeTarjeta = 0;
                 }
                 Assert.Equal("Credito|adeudado|VCRF|B0100000008|150|150",
                     db.Valor("SELECT CONCAT_WS('|', TipoFactura, Estado, Codigo, NCF, Total, Adeudado) FROM factura WHERE IDFactura = 2"));
+                Assert.Equal("tarjeta|165|150", db.Valor("SELECT CONCAT_WS('|', tipoPago, Total, Adeudado) FROM factura WHERE IDFactura = 3"));
             }
         }
 

@@ -156,7 +156,8 @@ namespace Almacen.Mobile.Tests
 
         /// <summary>
         /// A note whose prices include taxes, on a line in sacks (50 kg, 2 sacks at 22 with 10 %):
-        /// the tax is worked out on the 2 sacks, as the gross is, and freight is spread once.
+        /// the tax is worked out on the 2 sacks, as the gross is, and freight is spread once, then taken off;
+        /// a line with no tax type is valued without tax.
         /// </summary>
         [Fact]
         public async Task Valoracion_ImpuestosIncluidos_SobreLaCantidadConvertida()
@@ -173,6 +174,17 @@ namespace Almacen.Mobile.Tests
             var nota = new CompraMaestro { ImpuestosIncluidos = true, TotalGastosPorte = 11, TotalBruto = 40, ComprasDetalle = new System.Collections.ObjectModel.ObservableCollection<CompraDetalle> { linea } };
             await new Almacen.Helpers.CalculoValoracionAlbaran(bd).ValorarLineasConGastosPorte(nota);
             Assert.Equal((10m, 55m), (linea.GastosPorte, nota.TotalImporte));
+
+            // Freight taken off the note again leaves none on the line or in its tax.
+            nota.TotalGastosPorte = 0;
+            await new Almacen.Helpers.CalculoValoracionAlbaran(bd).ValorarLineasConGastosPorte(nota);
+            Assert.Equal((0m, 4m, 44m), (linea.GastosPorte, linea.Impuestos, nota.TotalImporte));
+
+            // A line whose tax type is not on the device is valued without tax, freight and discount included.
+            var sinTipo = new CompraDetalle { Unidades = 2, PrecioUnidad = 20, DescuentoUnidad = 1, IdTipoImpuesto = 999 };
+            var otra = new CompraMaestro { ImpuestosIncluidos = true, TotalGastosPorte = 10, TotalBruto = 40, ComprasDetalle = new System.Collections.ObjectModel.ObservableCollection<CompraDetalle> { sinTipo } };
+            await new Almacen.Helpers.CalculoValoracionAlbaran(bd).ValorarLineasConGastosPorte(otra);
+            Assert.Equal((10m, 48m, 48m), (sinTipo.GastosPorte, sinTipo.Importe, otra.TotalImporte));
         }
 
         /// <summary>

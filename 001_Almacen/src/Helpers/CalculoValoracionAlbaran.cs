@@ -93,7 +93,7 @@ namespace Almacen.Helpers
                     {
                         // With taxes included the per-unit discount is taken off net of tax, e.g.
                         // 2 units, 21 % tax, 1.21 off gives 2 / 1.21 × 1.21 = 2.00.
-                        descuento = Math.Round(((compraDetalle.FactorConversion.HasValue ? (compraDetalle.Unidades / compraDetalle.FactorConversion.Value) : compraDetalle.Unidades) / (1 + ((tipoImpuesto.PorcentajeImpuesto / 100))) * compraDetalle.DescuentoUnidad), 2);
+                        descuento = Math.Round(((compraDetalle.FactorConversion.HasValue ? (compraDetalle.Unidades / compraDetalle.FactorConversion.Value) : compraDetalle.Unidades) / (1 + (((tipoImpuesto?.PorcentajeImpuesto ?? 0) / 100))) * compraDetalle.DescuentoUnidad), 2);
                     }
                     else
                     {
@@ -247,8 +247,7 @@ namespace Almacen.Helpers
                 decimal precioUnidadConIVA=0;
                 decimal precioUnidadGastosPorte = 0;
 
-                // tipoImpuesto may be null. Several later steps dereference it, and the resulting
-                // exception is only logged, leaving the line partly valued.
+                // tipoImpuesto may be null: the line is then valued without tax.
                 var tipoImpuesto = await _sqliteService.GetItemWithChildrenAsync<TipoImpuesto>(compraDetalle.IdTipoImpuesto);
                 if (tipoImpuesto != null)
                     compraDetalle.PorcentajeImpuesto = tipoImpuesto.PorcentajeImpuesto;
@@ -271,7 +270,7 @@ namespace Almacen.Helpers
                 {
                     // Per-unit shipping is the line's share of shipping with the tax taken off,
                     // e.g. 10.00 × 0.05 / 1.21 ≈ 0.4132.
-                    precioUnidadGastosPorte = precioUnidadConIVA * factorConversionGastosPorte / (1 + (tipoImpuesto.PorcentajeImpuesto / 100));
+                    precioUnidadGastosPorte = precioUnidadConIVA * factorConversionGastosPorte / (1 + ((tipoImpuesto?.PorcentajeImpuesto ?? 0) / 100));
                     compraDetalle.GastosPorte = CalculoGastosPorteDetalle(precioUnidadGastosPorte, compraDetalle);
                     // From here on Bruto includes shipping, so the base below also carries
                     // shipping.
@@ -281,6 +280,8 @@ namespace Almacen.Helpers
                 }
                 else
                 {
+                    // Shipping removed from the header leaves none on the line or in its tax.
+                    compraDetalle.GastosPorte = 0;
                     compraDetalle.PrecioUnidadConGastosPorte = compraDetalle.PrecioUnidad;
                 }
 
