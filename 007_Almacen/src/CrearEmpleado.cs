@@ -488,10 +488,10 @@ namespace Almacen
             tabControl1.SelectedIndex = 0;
             labelCedu.ForeColor = Color.Green;
             labelCedu.Text = "Cedula  valida";
-            UsuarioActual = dataGridViewArticulos.CurrentRow.Cells["NombreUsuario"].Value.ToString();
 
             comboBoxID.Text = "E-" + dataGridViewArticulos.CurrentRow.Cells[0].Value.ToString();
             textBoxUsuario.Text = dataGridViewArticulos.CurrentRow.Cells["NombreUsuario"].Value.ToString();
+            UsuarioActual = textBoxUsuario.Text;
 
             textBoxNombre.Text = dataGridViewArticulos.CurrentRow.Cells[1].Value.ToString();
             textBoxApellido.Text = dataGridViewArticulos.CurrentRow.Cells[2].Value.ToString();
